@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no state or behaviour of its own.
+/// </summary>
+public class HonorCupIconSc : MonoBehaviour {
+
+
+
+	void Start () {
+        
+	}
+	
+	void Update () {
+	
+	}
+}
