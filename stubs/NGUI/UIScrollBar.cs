@@ -1,0 +1,4 @@
+// Stand-in for NGUI's UIScrollBar (a progress bar that a scroll view would drive).
+public class UIScrollBar : UIProgressBar
+{
+}

@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine's Random (System.Random underneath).
+namespace UnityEngine
+{
+    public static class Random
+    {
+        static System.Random rng = new System.Random();
+
+        public static void InitState(int seed) { rng = new System.Random(seed); }
+
+        // 0..1 inclusive.
+        public static float value { get { return (float)(rng.Next(0, 16777217) / 16777216.0); } }
+
+        // Max exclusive; min when the range is empty.
+        public static int Range(int min, int max)
+        {
+            if (min == max) return min;
+            return min < max ? rng.Next(min, max) : max + 1 + rng.Next(0, min - max);
+        }
+
+        // Both ends inclusive.
+        public static float Range(float min, float max) { return min + (max - min) * value; }
+    }
+}
