@@ -1,0 +1,12 @@
+public class BallInfoUtil
+{
+	public static string GetBallName(BallCfgData ballCfgData)
+	{
+		return I18NUtil.GetValue("ball_name_" + ballCfgData.m_DesId);
+	}
+
+	public static void UpdateAtlasAndSpriteName(UISprite sprite, BallCfgData ballCfgData)
+	{
+		sprite.spriteName = "ball_" + ballCfgData.m_IconId;
+	}
+}

@@ -1,0 +1,6 @@
+public class BaseItemData
+{
+    public int type;
+    public int id;
+    public int num;
+}

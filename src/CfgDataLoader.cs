@@ -1,0 +1,43 @@
+//下载阶段把配置表放进persistentDataPath/Cfg后，进入主场景前载入全部配置表
+public class CfgDataLoader
+{
+	public static void LoadAll()
+	{
+		AchCfgData.LoadData();
+		BallCfgData.LoadData();
+		BallSkillCfgData.LoadData();
+		ClubCfgData.LoadData();
+		CommonBoxCfgData.LoadData();
+		DirtyWordCfgData.LoadData();
+		DollarCfgData.LoadData();
+		FreeBonusCfgData.LoadData();
+		HairHatResCfgData.LoadData();
+		HonorCupCfgData.LoadData();
+		IDDCfgData.LoadData();
+		ItemsDetailCfgData.LoadData();
+		LeagueBoxCfgData.LoadData();
+		LeagueCfgData.LoadData();
+		LeagueRewardCfgData.LoadData();
+		LevelCfgData.LoadData();
+		MainSceneAttrCfgData.LoadData();
+		NewSuitPartsCfgData.LoadData();
+		PantsCfgData.LoadData();
+		PlayerAttrCfgData.LoadData();
+		PmtBoxCfgData.LoadData();
+		ResourceKeyWordCfgData.LoadData();
+		SevenHoleBoxCfgData.LoadData();
+		StoreBallCfgData.LoadData();
+		StoreBoxCfgData.LoadData();
+		StoreClubCfgData.LoadData();
+		StoreCoinCfgData.LoadData();
+		StoreDailySpecialCfgData.LoadData();
+		StoreDailySpecialRandomItemCfgData.LoadData();
+		StoreGemCfgData.LoadData();
+		TierBoxCfgData.LoadData();
+		TnmtGradeCfgData.LoadData();
+		TnmtRewardCfgData.LoadData();
+		TnmtTypeCfgData.LoadData();
+		VsBoxCfgData.LoadData();
+		VsModeCfgData.LoadData();
+	}
+}
