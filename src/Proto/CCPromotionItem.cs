@@ -1,0 +1,24 @@
+using Google.ProtocolBuffers;
+using ProtoBuf;
+
+namespace com.golf.proto
+{
+    [ProtoContract]
+    public sealed class CCPromotionItem : GeneratedMessage<CCPromotionItem, CCPromotionItem.Builder>
+    {
+        [ProtoMember(1)] int? type_;
+        [ProtoMember(2)] int? id_;
+        [ProtoMember(3)] long? endTime_;
+
+        public int Type { get { return type_ ?? 0; } }
+        public int Id { get { return id_ ?? 0; } }
+        public long EndTime { get { return endTime_ ?? 0; } }
+
+        public sealed class Builder : GeneratedBuilder<CCPromotionItem, Builder>
+        {
+            public Builder SetType(int v) { M.type_ = v; return this; }
+            public Builder SetId(int v) { M.id_ = v; return this; }
+            public Builder SetEndTime(long v) { M.endTime_ = v; return this; }
+        }
+    }
+}

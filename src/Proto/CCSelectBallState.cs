@@ -1,0 +1,21 @@
+using Google.ProtocolBuffers;
+using ProtoBuf;
+
+namespace com.golf.proto
+{
+    [ProtoContract]
+    public sealed class CCSelectBallState : GeneratedMessage<CCSelectBallState, CCSelectBallState.Builder>
+    {
+        [ProtoMember(1)] int? id_;
+        [ProtoMember(2)] int? state_;
+
+        public int Id { get { return id_ ?? 0; } }
+        public int State { get { return state_ ?? 0; } }
+
+        public sealed class Builder : GeneratedBuilder<CCSelectBallState, Builder>
+        {
+            public Builder SetId(int v) { M.id_ = v; return this; }
+            public Builder SetState(int v) { M.state_ = v; return this; }
+        }
+    }
+}
