@@ -22,6 +22,7 @@ public class CfgDataLoader
 		MainSceneAttrCfgData.LoadData();
 		NewSuitPartsCfgData.LoadData();
 		PantsCfgData.LoadData();
+		PkgCfgData.LoadData();
 		PlayerAttrCfgData.LoadData();
 		PmtBoxCfgData.LoadData();
 		ResourceKeyWordCfgData.LoadData();

@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 
 public class TnmtTypeCfgData
 {
@@ -84,5 +85,23 @@ public class TnmtTypeCfgData
 	public static TnmtTypeCfgData GetData(int type)
 	{
 		return GetDataById(type);
+	}
+
+	//按服务器配置的比例缩放保留时间，总是从表里的值算起
+	public static void UpdateReverseTimeByScale()
+	{
+		for (int i = 0; i < datas.Length; i++)
+		{
+			datas[i].m_ReserveTime = (long)(datas[i].originReserveTime * ConfigInfo.config.TnmtConfig.ReserveTimeScale);
+		}
+	}
+
+	//按服务器配置的比例缩放晋级名次
+	public static void UpdatePrmtRankScale()
+	{
+		for (int i = 0; i < datas.Length; i++)
+		{
+			datas[i].m_PromoteRank = Mathf.RoundToInt(datas[i].originPromoteRank * ConfigInfo.config.TnmtConfig.PromoteRankScale);
+		}
 	}
 }
