@@ -8,6 +8,7 @@ public class CfgDataLoader
 		BallSkillCfgData.LoadData();
 		ClubCfgData.LoadData();
 		CommonBoxCfgData.LoadData();
+		ComPmtGiftPkgCfgData.LoadData();
 		DirtyWordCfgData.LoadData();
 		DollarCfgData.LoadData();
 		FreeBonusCfgData.LoadData();
@@ -38,6 +39,7 @@ public class CfgDataLoader
 		TnmtGradeCfgData.LoadData();
 		TnmtRewardCfgData.LoadData();
 		TnmtTypeCfgData.LoadData();
+		TriggerGiftPkgCfgData.LoadData();
 		VsBoxCfgData.LoadData();
 		VsModeCfgData.LoadData();
 	}

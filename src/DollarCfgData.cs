@@ -133,11 +133,12 @@ public class DollarCfgData
         {
             if (datas[i].m_Used == 1)
             {
-                result += datas[i].m_Sku;
-                if (i < datas.Length - 1)
+                // "#" goes between used SKUs only; after the last used row it would add an empty SKU.
+                if (result.Length > 0)
                 {
                     result += "#";
                 }
+                result += datas[i].m_Sku;
             }
         }
         return result;
