@@ -48,7 +48,7 @@ public class DelayEvent : IPoolable
 
     public bool Update()
     {
-        float t = ignoreTimeScale ? Time.timeScale : Time.deltaTime;
+        float t = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
         // The callback fires on the first Update where the accumulated time has reached delayTime;
         // a delayTime of 0 fires on the first call. With ignoreTimeScale false, time grows by
         // Time.deltaTime, so delayTime is in seconds.

@@ -46,4 +46,9 @@ public static class NGUITools
 		Transform t = go.transform;
 		for (int i = 0; i < t.childCount; i++) SetLayer(t.GetChild(i).gameObject, layer);
 	}
+
+	// Widgets here keep no cached panel, so there is nothing to refresh.
+	public static void MarkParentAsChanged(GameObject go)
+	{
+	}
 }

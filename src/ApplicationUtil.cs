@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ApplicationUtil {
+	public static void Quit() {
+		Application.Quit();
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class GameInWindowManager : BaseWindowManager {
+	public static GameInWindowManager instance;
+
+	public WaitingServerRespWindow waitingServerRespWindow;
+	public BlackScreenSwitchWindow blackScreenSwitchWindow;
+
+	protected override void Awake() {
+		base.Awake();
+		instance = this;
+	}
+
+	void Update() {
+		if (Input.GetKeyDown(KeyCode.Escape) && !GlobalWindowManager.instance.OnBack()) {
+			OnBack();
+		}
+	}
+}

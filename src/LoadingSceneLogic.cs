@@ -1,0 +1,52 @@
+using UnityEngine;
+
+/// <summary>
+/// The loading scene's root: loads texts and saved data, shows the start-up step, then goes on to
+/// the main scene.
+/// </summary>
+public class LoadingSceneLogic : MonoBehaviour {
+	public static LoadingSceneLogic inst;
+	public static ScenePlayType scenePlayType;
+
+	public UILabel stepLabel;
+	public UIProgressBar progressBar;
+
+	void Awake() {
+		inst = this;
+		I18NUtil.Init();
+		GameData.Instance();
+	}
+
+	void Start() {
+		// The network flow (connect, check resources, create account, login) starts here.
+	}
+
+	public void SetNetSmConnectStep() {
+		SetStep(LoadStep.connect);
+	}
+
+	public void SetNetSmCheckRsAndVersionStep() {
+		SetStep(LoadStep.check_rs_and_version);
+	}
+
+	public void SetNetSmCreateAccountStep() {
+		SetStep(LoadStep.create_account);
+	}
+
+	public void SetNetSmLoginStep() {
+		SetStep(LoadStep.login);
+	}
+
+	void SetStep(LoadStep step) {
+		stepLabel.text = I18NUtil.GetValue("loading_step_" + step);
+		progressBar.value = (float)step / (float)LoadStep.load_scene;
+	}
+
+	public static void ReloadGame() {
+		Application.LoadLevel(SceneNameUtil.loading_scene);
+	}
+
+	public static void LoadToMainScene() {
+		Application.LoadLevel(SceneNameUtil.main_scene);
+	}
+}

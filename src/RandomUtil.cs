@@ -1,0 +1,3 @@
+public class RandomUtil {
+	public static System.Random random = new System.Random();
+}

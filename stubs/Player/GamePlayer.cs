@@ -1,0 +1,134 @@
+// Stand-in for the Unity player: the scene table, the frame loop and the typed commands.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public class GamePlayer
+{
+    public const float FrameTime = 1f / 30f;
+
+    // Scene name -> the game's root components in that scene, one root object each.
+    static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
+    {
+        { SceneNameUtil.loading_scene, new[] { typeof(GlobalWindowManager), typeof(LoadingSceneWindowManager), typeof(LoadingSceneLogic) } },
+        { SceneNameUtil.main_scene, new[] { typeof(MainSceneLogic), typeof(MainSceneWindowManager) } },
+        { SceneNameUtil.game_scene, new[] { typeof(GameInWindowManager), typeof(GameSceneUIRootManager) } },
+    };
+
+    readonly List<GameObject> roots = new List<GameObject>();
+    readonly Stopwatch clock = new Stopwatch();
+    long frames;
+    bool quitCommand;
+
+    /// Paces frames to the clock (the program); false runs them at once (tests).
+    public bool RealTime;
+
+    public bool Quit { get { return quitCommand || EngineLoop.QuitRequested; } }
+
+    public void Start()
+    {
+        EngineLoop.SceneLoader = LoadScene;
+        Application.LoadLevel(SceneNameUtil.loading_scene);
+        clock.Start();
+        Frame();
+    }
+
+    bool LoadScene(string name)
+    {
+        Type[] components;
+        if (!Scenes.TryGetValue(name, out components)) return false;
+        foreach (Type type in components)
+        {
+            GameObject go = EngineLoop.CreatePlaceholder(type.Name);
+            go.AddComponent(type);
+            roots.Add(go);
+        }
+        return true;
+    }
+
+    public void Frame()
+    {
+        EngineLoop.Frame(FrameTime);
+        frames++;
+        roots.RemoveAll(go => go == null);
+        if (!RealTime) return;
+        long wait = (long)(frames * FrameTime * 1000) - clock.ElapsedMilliseconds;
+        if (wait > 0) Thread.Sleep((int)wait);
+    }
+
+    public void Wait(float seconds)
+    {
+        for (int i = Mathf.CeilToInt(seconds / FrameTime); i > 0 && !Quit; i--) Frame();
+    }
+
+    /// Runs one typed command and returns what it prints.
+    public string Command(string line)
+    {
+        string[] parts = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (parts.Length == 0) return "";
+        GameObject go = null;
+        if ((parts[0] == "click" || parts[0] == "type") && parts.Length > 1)
+        {
+            go = GameObject.Find(parts[1]);
+            if (go == null) return "no active object at " + parts[1];
+        }
+        switch (parts[0])
+        {
+            case "ls":
+                return List();
+            case "click":
+                UICamera.Notify(go, "OnPress", true);
+                UICamera.Notify(go, "OnPress", false);
+                UICamera.Notify(go, "OnClick", null);
+                return "";
+            case "type":
+                UIInput[] inputs = go.GetComponents<UIInput>();
+                if (inputs.Length == 0) return "no UIInput at " + parts[1];
+                inputs[0].value = parts.Length > 2 ? parts[2] : "";
+                return "";
+            case "back":
+                EngineLoop.PressKey(KeyCode.Escape);
+                Frame();
+                return "";
+            case "wait":
+                float seconds;
+                if (parts.Length < 2 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                    return "usage: wait <seconds>";
+                Wait(seconds);
+                return "";
+            case "quit":
+                quitCommand = true;
+                return "";
+        }
+        return "commands: ls, click <path>, type <path> <text>, back, wait <seconds>, quit";
+    }
+
+    // The scene, then each active window with its visible labels and inputs.
+    string List()
+    {
+        StringBuilder sb = new StringBuilder("scene " + Application.loadedLevelName + "\n");
+        foreach (GameObject root in roots.ToArray())
+        {
+            foreach (BaseWindow window in root.GetComponentsInChildren<BaseWindow>())
+            {
+                sb.Append(PathOf(window.transform)).Append('\n');
+                foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
+                    if (label.text.Length > 0) sb.Append("  ").Append(PathOf(label.transform, window.transform)).Append(": ").Append(label.text).Append('\n');
+                foreach (UIInput input in window.GetComponentsInChildren<UIInput>())
+                    sb.Append("  ").Append(PathOf(input.transform, window.transform)).Append(" [input]: ").Append(input.value).Append('\n');
+            }
+        }
+        return sb.ToString().TrimEnd('\n');
+    }
+
+    static string PathOf(Transform t, Transform above = null)
+    {
+        string path = t.name;
+        for (Transform p = t.parent; p != null && p != above; p = p.parent) path = p.name + "/" + path;
+        return path;
+    }
+}

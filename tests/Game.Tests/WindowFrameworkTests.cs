@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The player's start, its scenes and the window framework, driven as the player drives them.
+public class WindowFrameworkTests : EngineTest
+{
+    readonly GamePlayer player = new GamePlayer();
+
+    public WindowFrameworkTests()
+    {
+        // language.csv as the download stage leaves it in the data folder.
+        string dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "src/Cfg/language.csv"))) dir = Path.GetDirectoryName(dir);
+        Directory.CreateDirectory(Path.Combine(EngineLoop.DataPath, "Cfg"));
+        File.Copy(Path.Combine(dir, "src/Cfg/language.csv"), Path.Combine(EngineLoop.DataPath, "Cfg/language.csv"));
+        player.Start();
+    }
+
+    void ToMainScene()
+    {
+        LoadingSceneLogic.LoadToMainScene();
+        player.Frame();
+    }
+
+    [Fact]
+    public void GameStartsIntoTheLoadingSceneAndRunsFrames()
+    {
+        int frame = Time.frameCount;
+        player.Command("wait 1");
+        Assert.Equal("LoadingScene", Application.loadedLevelName);
+        Assert.NotNull(LoadingSceneLogic.inst);
+        Assert.True(Time.frameCount >= frame + 30);
+        LoadingSceneLogic.inst.SetNetSmLoginStep();
+        Assert.Equal("Logging in", LoadingSceneLogic.inst.stepLabel.text);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void MainSceneLoadsWithItsManagersAndHiddenWindows()
+    {
+        ToMainScene();
+        player.Frame();
+        Assert.Equal("scene MainScene", player.Command("ls"));
+        Assert.NotNull(MainSceneWindowManager.instance);
+        Assert.NotNull(GlobalWindowManager.instance);
+        Assert.False(MainSceneWindowManager.instance.confirmWindow.gameObject.activeSelf);
+        Assert.False(MainSceneWindowManager.instance.waitingServerRespWindow.gameObject.activeSelf);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ConfirmWindowShowsItsTextsAndOkRunsItsActionsInOrder()
+    {
+        ToMainScene();
+        List<string> order = new List<string>();
+        MainSceneWindowManager.instance.confirmWindow.Show("Title", "Body", () => order.Add("hide"), () => order.Add("finish"));
+        player.Command("wait 0.5");
+        string ls = player.Command("ls");
+        Assert.Contains("MainSceneWindowManager/confirmWindow\n", ls);
+        Assert.Contains("titleLabel: Title", ls);
+        Assert.Contains("contentLabel: Body", ls);
+        Assert.Contains("okBtnLabel: OK", ls);
+        player.Command("click MainSceneWindowManager/confirmWindow/okBtnGo");
+        Assert.Equal(new[] { "hide" }, order);
+        player.Command("wait 0.5");
+        Assert.Equal(new[] { "hide", "finish" }, order);
+        Assert.Equal("scene MainScene", player.Command("ls"));
+    }
+
+    [Fact]
+    public void WaitingOverlayClosesOnlyForItsCodeOrOneThousandAway()
+    {
+        ToMainScene();
+        WaitingServerRespWindow waiting = MainSceneWindowManager.instance.waitingServerRespWindow;
+        waiting.Show(5);
+        player.Command("wait 1.5");
+        Assert.True(waiting.IsWaitingMsg(1005));
+        BaseWindowManager.HideWaitingServerRespWindow(6);
+        player.Command("wait 0.5");
+        Assert.True(waiting.gameObject.activeSelf);
+        BaseWindowManager.HideWaitingServerRespWindow(1005);
+        player.Command("wait 0.5");
+        Assert.False(waiting.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void BackReachesOnlyTheTopWindow()
+    {
+        ToMainScene();
+        List<string> cancelled = new List<string>();
+        MainSceneWindowManager.instance.confirmWindowEx.Show("A", "a", (Action)null, null, () => cancelled.Add("A"));
+        MainSceneWindowManager.instance.yesNoConfirmWindow.Show("B", "b", (Action)null, null, () => cancelled.Add("B"));
+        player.Command("wait 0.5");
+        player.Command("back");
+        player.Command("wait 0.5");
+        Assert.Equal(new[] { "B" }, cancelled);
+        Assert.False(MainSceneWindowManager.instance.yesNoConfirmWindow.gameObject.activeSelf);
+        Assert.True(MainSceneWindowManager.instance.confirmWindowEx.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void BlackScreenSwitchRunsItsActionAtFullBlackThenFadesOut()
+    {
+        Application.LoadLevel(SceneNameUtil.game_scene);
+        player.Frame();
+        BlackScreenSwitchWindow window = GameInWindowManager.instance.blackScreenSwitchWindow;
+        float alphaAtAction = -1f;
+        window.Show(() => alphaAtAction = window.blackBgWidget.color.a);
+        player.Command("wait 0.5");
+        Assert.Equal(-1f, alphaAtAction);
+        player.Command("wait 0.2");
+        Assert.Equal(1f, alphaAtAction);
+        Assert.True(window.gameObject.activeSelf);
+        player.Command("wait 0.5");
+        Assert.False(window.gameObject.activeSelf);
+        Assert.Equal(0f, window.blackBgWidget.color.a);
+    }
+
+    [Fact]
+    public void PressingQRunsTheFirstCountTaskToItsFinish()
+    {
+        Attach<TaskManager>("taskManager");
+        Attach<AsyncTaskWorker>("asyncTaskWorker");
+        Attach<TestTaskExample>("testTaskExample");
+        player.Frame();
+        EngineLoop.PressKey(KeyCode.Q);
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!Log.Contains("OnFinish 100") && DateTime.Now < end) player.Frame();
+        Assert.Contains("OnStart", Log);
+        Assert.Contains("OnProgressChanged = ", Log);
+        Assert.Contains("OnFinish 100", Log);
+    }
+
+    [Fact]
+    public void DelayedCallbackFiresAfterItsDelayInSeconds()
+    {
+        DelayEventManager manager = new DelayEventManager();
+        bool fired = false;
+        manager.AddDelayEvent(() => fired = true, 1f);
+        for (int i = 0; i < 25; i++)
+        {
+            player.Frame();
+            manager.Update();
+        }
+        Assert.False(fired);
+        for (int i = 0; i < 6; i++)
+        {
+            player.Frame();
+            manager.Update();
+        }
+        Assert.True(fired);
+    }
+}
