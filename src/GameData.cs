@@ -6,6 +6,7 @@ using UnityEngine;
 public class GameData {
 	private static GameData instance;
 
+	public PlayerData playerData;
 	public SettingData settingData;
 	public AchData achData;
 	public HonorCupRecordData honorCupRecordData;
@@ -19,12 +20,14 @@ public class GameData {
 	}
 
 	void Load() {
+		playerData = RWData.Load<PlayerData>(PlayerData.prefsKey);
 		settingData = RWData.Load<SettingData>(SettingData.prefsKey);
 		achData = RWData.Load<AchData>(AchData.prefsKey);
 		honorCupRecordData = RWData.Load<HonorCupRecordData>(HonorCupRecordData.prefsKey);
 	}
 
 	public void Save() {
+		playerData.Save(PlayerData.prefsKey);
 		settingData.Save(SettingData.prefsKey);
 		achData.Save(AchData.prefsKey);
 		honorCupRecordData.Save(HonorCupRecordData.prefsKey);

@@ -6,6 +6,9 @@ using UnityEngine;
 public class GlobalWindowManager : BaseWindowManager {
 	public static GlobalWindowManager instance;
 
+	public NotifyWindow notifyWindow;
+	public NotifySmallWindow notifySmallWindow;
+
 	protected override void Awake() {
 		// The loading scene is loaded again on reload; the first manager stays.
 		if (instance != null && instance != this) {

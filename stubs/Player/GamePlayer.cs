@@ -34,6 +34,8 @@ public class GamePlayer
         EngineLoop.SceneLoader = LoadScene;
         Application.LoadLevel(SceneNameUtil.loading_scene);
         clock.Start();
+        // The load happens at the end of the first frame; the scene's Start runs in the second.
+        Frame();
         Frame();
     }
 

@@ -120,6 +120,25 @@ public class WindowFrameworkTests : EngineTest
     }
 
     [Fact]
+    public void NoticeCountdownHidesTheNoticeWhenItEnds()
+    {
+        NotifySmallWindow notice = GlobalWindowManager.instance.notifySmallWindow;
+        player.Frame();
+        long endTime = NetData.GetEstimateServerTime() + 5000;
+        notice.Show(com.golf.proto.CCNoticeItem.CreateBuilder().SetContent("Maintenance")
+            .SetEndTimeContent("Ends in [end_time]" + endTime + "[-]").SetEndTimeDoneType(1).Build());
+        player.Command("wait 1.1");
+        string ls = player.Command("ls");
+        Assert.Contains("GlobalWindowManager/notifySmallWindow\n", ls);
+        Assert.Contains("contentLabel: Maintenance", ls);
+        Assert.Contains("endTimeLabel: Ends in 00:00:0", ls);
+        NetData.SetServerTime(endTime + 100);
+        player.Command("wait 1.1");
+        Assert.False(notice.gameObject.activeSelf);
+        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
+    }
+
+    [Fact]
     public void PressingQRunsTheFirstCountTaskToItsFinish()
     {
         Attach<TaskManager>("taskManager");
