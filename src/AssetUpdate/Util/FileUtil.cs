@@ -12,5 +12,12 @@ namespace AssetUpdate.Util
             }
             return File.ReadAllText(filePath);
         }
+
+        //写本地文件，目录不存在时先建
+        public static void WriteLocalFile(byte[] bytes, string filePath)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
+            File.WriteAllBytes(filePath, bytes);
+        }
     }
 }
