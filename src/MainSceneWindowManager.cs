@@ -7,6 +7,13 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ConfirmWindowEx confirmWindowEx;
 	public ConfirmWindowEx yesNoConfirmWindow;
 	public WaitingServerRespWindow waitingServerRespWindow;
+	public BindAccountMenuWindow bindAccountMenuWindow;
+	public InputEmailWindow inputEmailWindow;
+	public InputPhoneNumberWindow inputPhoneNumberWindow;
+	public InputIdtyCodeWindow inputIdtyCodeWindow;
+	public AccountUsedWindow accountUsedWindow;
+	public RecoverAccountMenuWindow recoverAccountMenuWindow;
+	public RecoverAccountWindow recoverAccountWindow;
 
 	protected override void Awake() {
 		base.Awake();

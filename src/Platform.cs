@@ -10,6 +10,8 @@ public class Platform : SDKBase
 
     public static string country = "";
 
+    public ThirdPlatformUserItem facebookUserItem;
+
     public static Platform Instance()
     {
         if (instance == null) {

@@ -109,11 +109,11 @@ public class RecoverAccountMenuWindow : BaseWindow
         }
         else if (go == emailBtnGo)
         {
-            MainSceneWindowManager.instance.inputEmailWindow.Show();
+            MainSceneWindowManager.instance.inputEmailWindow.Show(false);
         }
         else if (go == phoneBtnGo)
         {
-            MainSceneWindowManager.instance.inputPhoneNumberWindow.Show();
+            MainSceneWindowManager.instance.inputPhoneNumberWindow.Show(false);
         }
         else if (go == guestBtnGo)
         {
@@ -166,7 +166,7 @@ public class RecoverAccountMenuWindow : BaseWindow
             string content = I18NUtil.GetValue("login_fb_err_content");
             string btnLabel = I18NUtil.GetValue("btn_try_again");
 
-            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null);
+            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null, null);
         }
         else if (GameData.Instance().playerData.account.IsSameFB(fbId))
         {
@@ -174,7 +174,7 @@ public class RecoverAccountMenuWindow : BaseWindow
             string content = I18NUtil.GetValue("no_recover_same_account_content");
             string btnLabel = I18NUtil.GetValue("ok_btn");
 
-            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null);
+            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null, null);
         }
         else
         {
