@@ -222,7 +222,7 @@ public class BindAccountMenuWindow : BaseWindow {
             string tipMsgStr = I18NUtil.GetValue("login_fb_err_content");
             string btnContentStr = I18NUtil.GetValue("btn_try_again");
 
-            MainSceneWindowManager.instance.confirmWindow.Show(tipTitleStr, tipMsgStr, btnContentStr, null, null);
+            MainSceneWindowManager.instance.confirmWindow.Show(tipTitleStr, tipMsgStr, btnContentStr);
         }
         else {
             // The waiting window is shown before the link request is sent. Clearing it depends on

@@ -34,7 +34,7 @@ public class ConfirmWindow : BaseWindow {
 		}
 	}
 
-	public void Show(string titleText, string contentText, string btnLabelText, Action hideAction, Action finishHideAction) {
+	public void Show(string titleText, string contentText, string btnLabelText, Action hideAction = null, Action finishHideAction = null) {
 		if (IsShowAble ()) {
 			BaseShow ();
 			InitWindow (titleText, contentText, btnLabelText, hideAction, finishHideAction);

@@ -166,7 +166,7 @@ public class RecoverAccountMenuWindow : BaseWindow
             string content = I18NUtil.GetValue("login_fb_err_content");
             string btnLabel = I18NUtil.GetValue("btn_try_again");
 
-            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null, null);
+            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null);
         }
         else if (GameData.Instance().playerData.account.IsSameFB(fbId))
         {
@@ -174,7 +174,7 @@ public class RecoverAccountMenuWindow : BaseWindow
             string content = I18NUtil.GetValue("no_recover_same_account_content");
             string btnLabel = I18NUtil.GetValue("ok_btn");
 
-            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null, null);
+            MainSceneWindowManager.instance.confirmWindow.Show(title, content, btnLabel, null);
         }
         else
         {
