@@ -1,0 +1,7 @@
+public class PrintUtil
+{
+    public static string GetMsgDesc(RenvoRa.RequestMessage msg)
+    {
+        return "transactionId=" + msg.transactionId + " msgCode=" + msg.msgCode + " length=" + msg.content.Length;
+    }
+}
