@@ -1,0 +1,18 @@
+using Google.ProtocolBuffers;
+using ProtoBuf;
+
+namespace com.golf.proto
+{
+    [ProtoContract]
+    public sealed class CCHeartbeatResponse : GeneratedMessage<CCHeartbeatResponse, CCHeartbeatResponse.Builder>
+    {
+        [ProtoMember(1)] long? time_;
+
+        public long Time { get { return time_ ?? 0; } }
+
+        public sealed class Builder : GeneratedBuilder<CCHeartbeatResponse, Builder>
+        {
+            public Builder SetTime(long v) { M.time_ = v; return this; }
+        }
+    }
+}
