@@ -1,0 +1,268 @@
+// Stand-in for the game's server: answers the client's frames on 127.0.0.1 and serves the config files over HTTP.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using com.golf.proto;
+using Google.ProtocolBuffers;
+using RenvoRa;
+
+public class GameServer
+{
+    // The answer to a request, sent back with the request's code + 1000; null sends nothing.
+    public delegate IMessage Answer(ServerSession session, byte[] content);
+
+    public readonly ServerData data;
+    readonly Dictionary<int, Answer> answers = new Dictionary<int, Answer>();
+    readonly List<Socket> sockets = new List<Socket>();
+    readonly string cfgPath;
+    TcpListener listener;
+    HttpListener http;
+
+    public int Port { get; private set; }
+    public int HttpPort { get; private set; }
+
+    public GameServer(string dataFile, string cfgPath)
+    {
+        data = new ServerData(dataFile);
+        this.cfgPath = cfgPath;
+        answers[(int)MessageCode.cs_check_resource_req] = CheckResource;
+        answers[(int)MessageCode.cs_create_account_req] = CreateAccount;
+        answers[(int)MessageCode.cs_login_req] = Login;
+        answers[(int)MessageCode.cs_heartbeat_req] = Heartbeat;
+    }
+
+    // The files beside the program: server-data.txt and the Cfg folder.
+    public static GameServer FromOutputFolder()
+    {
+        string dir = AppContext.BaseDirectory;
+        return new GameServer(Path.Combine(dir, "server-data.txt"), Path.Combine(dir, "Cfg"));
+    }
+
+    // Port 0 takes a free port.
+    public void Start(int port, int httpPort)
+    {
+        listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        HttpPort = httpPort != 0 ? httpPort : FreePort();
+        http = new HttpListener();
+        http.Prefixes.Add("http://127.0.0.1:" + HttpPort + "/");
+        http.Start();
+        Run(AcceptLoop);
+        Run(HttpLoop);
+        Console.WriteLine("[GameServer] listening on 127.0.0.1:" + Port + ", config files on http://127.0.0.1:" + HttpPort + "/Cfg/");
+    }
+
+    public void Stop()
+    {
+        listener.Stop();
+        http.Close();
+        lock (sockets)
+        {
+            foreach (Socket s in sockets)
+            {
+                s.Close();
+            }
+            sockets.Clear();
+        }
+    }
+
+    static void Run(ThreadStart loop)
+    {
+        Thread thread = new Thread(loop);
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    void AcceptLoop()
+    {
+        while (true)
+        {
+            Socket socket;
+            try
+            {
+                socket = listener.AcceptSocket();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            lock (sockets)
+            {
+                sockets.Add(socket);
+            }
+            ServerSession session = new ServerSession { socket = socket };
+            Run(() => Serve(session));
+        }
+    }
+
+    // Frames as RenvoRa writes them: length (of code + content), code, content.
+    void Serve(ServerSession session)
+    {
+        byte[] head = new byte[4];
+        try
+        {
+            while (ReadFull(session.socket, head))
+            {
+                byte[] body = new byte[NetUtils.byteArrayToInt(head, 0)];
+                if (!ReadFull(session.socket, body))
+                {
+                    break;
+                }
+                int code = NetUtils.byteArrayToInt(body, 0);
+                byte[] content = new byte[body.Length - 4];
+                Array.Copy(body, 4, content, 0, content.Length);
+                Answer answer;
+                if (!answers.TryGetValue(code, out answer))
+                {
+                    Console.WriteLine("[GameServer] no answer for code " + code);
+                    continue;
+                }
+                IMessage resp;
+                lock (data)
+                {
+                    resp = answer(session, content);
+                }
+                if (resp != null)
+                {
+                    session.socket.Send(new NetMessage(code + 1000, resp.ToByteArray()).PackWithLength());
+                }
+            }
+        }
+        catch (Exception)
+        {
+        }
+        session.socket.Close();
+    }
+
+    static bool ReadFull(Socket socket, byte[] buffer)
+    {
+        int read = 0;
+        while (read < buffer.Length)
+        {
+            int n = socket.Receive(buffer, read, buffer.Length - read, SocketFlags.None);
+            if (n <= 0)
+            {
+                return false;
+            }
+            read += n;
+        }
+        return true;
+    }
+
+    // GET /Cfg/<name> gives that file; /Cfg/RsInfoCfg.txt lists every file as name,size,md5.
+    void HttpLoop()
+    {
+        while (true)
+        {
+            HttpListenerContext ctx;
+            try
+            {
+                ctx = http.GetContext();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            string name = Path.GetFileName(ctx.Request.Url.AbsolutePath);
+            string path = Path.Combine(cfgPath, name);
+            byte[] bytes = null;
+            if (name == "RsInfoCfg.txt")
+            {
+                bytes = Encoding.UTF8.GetBytes(RsInfoCfg());
+            }
+            else if (ctx.Request.Url.AbsolutePath.StartsWith("/Cfg/") && File.Exists(path))
+            {
+                bytes = File.ReadAllBytes(path);
+            }
+            if (bytes == null)
+            {
+                ctx.Response.StatusCode = 404;
+            }
+            else
+            {
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            }
+            ctx.Response.Close();
+        }
+    }
+
+    string RsInfoCfg()
+    {
+        StringBuilder sb = new StringBuilder();
+        if (Directory.Exists(cfgPath))
+        {
+            foreach (string file in Directory.GetFiles(cfgPath))
+            {
+                byte[] bytes = File.ReadAllBytes(file);
+                sb.Append(Path.GetFileName(file)).Append(',').Append(bytes.Length).Append(',')
+                    .Append(BitConverter.ToString(MD5.HashData(bytes)).Replace("-", "")).Append('\n');
+            }
+        }
+        return sb.ToString();
+    }
+
+    IMessage CheckResource(ServerSession session, byte[] content)
+    {
+        Version client = new Version(CCCheckResourceRequest.ParseFrom(content).ClientVersion);
+        // 2: below the lowest version served, the upgrade is forced; 1: an upgrade is offered.
+        int upgradeType = 0;
+        if (client < new Version(data.Get("min_client_version")))
+        {
+            upgradeType = 2;
+        }
+        else if (client < new Version(data.Get("latest_client_version")))
+        {
+            upgradeType = 1;
+        }
+        CCItem item = CCItem.CreateBuilder().SetId(data.GetInt("upgrade_reward_item_id")).SetNum(data.GetInt("upgrade_reward_num")).Build();
+        return CCCheckResourceResponse.CreateBuilder().SetResult(ResultCode.ok).SetUpgradeType(upgradeType)
+            .SetReward(CCRewardItem.CreateBuilder().SetItem(item).Build())
+            .SetRsUrl("http://127.0.0.1:" + HttpPort + "/Cfg/").Build();
+    }
+
+    IMessage CreateAccount(ServerSession session, byte[] content)
+    {
+        ServerAccount account = data.NewAccount();
+        Console.WriteLine("[GameServer] created account " + account.id + " (" + CCCreateAccountRequest.ParseFrom(content).Country + ")");
+        return CCCreateAccountResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserAccount(account.ToUserAccount()).Build();
+    }
+
+    IMessage Login(ServerSession session, byte[] content)
+    {
+        CCLoginRequest req = CCLoginRequest.ParseFrom(content);
+        ServerAccount account;
+        if (!data.accounts.TryGetValue(req.Id, out account) || account.token != req.Token)
+        {
+            return CCLoginResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
+        }
+        session.account = account;
+        Console.WriteLine("[GameServer] login " + account.id);
+        CCTnmtConfig tnmtConfig = CCTnmtConfig.CreateBuilder().SetSignUpMustPlayCnt(data.GetInt("tnmt_sign_up_must_play_cnt")).Build();
+        CCConfig config = CCConfig.CreateBuilder().SetTcpThreadSleepTime(data.GetInt("tcp_thread_sleep_time"))
+            .SetEnableResendOpData(data.GetBool("enable_resend_op_data")).SetEnableCompressOpData(data.GetBool("enable_compress_op_data"))
+            .SetEnableSlowMotion(data.GetBool("enable_slow_motion")).SetLdbdPromoteRankScale(data.GetFloat("ldbd_promote_rank_scale"))
+            .SetTnmtConfig(tnmtConfig).Build();
+        return CCLoginResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserData(account.ToUserData()).SetConfig(config)
+            .SetSettingStatus(account.settingStatus).SetServerTime(MyTimeUtil.CurrentTimeMillis()).Build();
+    }
+
+    IMessage Heartbeat(ServerSession session, byte[] content)
+    {
+        return CCHeartbeatResponse.CreateBuilder().SetTime(CCHeartbeatRequest.ParseFrom(content).Time).Build();
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for the game server's record of one account (kept in memory).
+using com.golf.proto;
+
+public class ServerAccount
+{
+    public string id;
+    public string token;
+    public string name;
+    public long coin;
+    public long gem;
+    public long cup;
+    public int leagueLv;
+    public CCSettingStatus settingStatus = CCSettingStatus.CreateBuilder().SetSound(true).SetNotification(true).Build();
+
+    public CCUserAccount ToUserAccount()
+    {
+        // "nil" marks a third-party channel that is not bound.
+        CCThirdAccount third = CCThirdAccount.CreateBuilder().SetSocialId("nil").SetMailAddr("nil").SetPhoneNo("nil").Build();
+        return CCUserAccount.CreateBuilder().SetId(id).SetToken(token).SetThirdAccount(third).Build();
+    }
+
+    public CCUserData ToUserData()
+    {
+        CCBaseData baseData = CCBaseData.CreateBuilder().SetId(id).SetName(name).SetCoin(coin).SetGem(gem)
+            .SetCup(cup).SetLeagueLv(leagueLv).Build();
+        return CCUserData.CreateBuilder().SetBaseData(baseData).SetAssetData(CCAssetData.DefaultInstance).Build();
+    }
+}

@@ -1,0 +1,74 @@
+// Stand-in for the game server's store: settings and accounts, seeded from server-data.txt.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+
+public class ServerData
+{
+    readonly Dictionary<string, string> settings = new Dictionary<string, string>();
+    public readonly Dictionary<string, ServerAccount> accounts = new Dictionary<string, ServerAccount>();
+    int nextId = 100001;
+
+    public ServerData(string path)
+    {
+        foreach (string line in File.ReadAllLines(path))
+        {
+            int eq = line.IndexOf('=');
+            if (line.StartsWith("#") || eq < 0)
+            {
+                continue;
+            }
+            string key = line.Substring(0, eq).Trim();
+            string value = line.Substring(eq + 1).Trim();
+            if (key == "account")
+            {
+                string[] f = value.Split(',');
+                ServerAccount a = new ServerAccount { id = f[0], token = f[1], name = f[2], coin = long.Parse(f[3]),
+                    gem = long.Parse(f[4]), cup = long.Parse(f[5]), leagueLv = int.Parse(f[6]) };
+                accounts[a.id] = a;
+            }
+            else
+            {
+                settings[key] = value;
+            }
+        }
+    }
+
+    public string Get(string key)
+    {
+        return settings[key];
+    }
+
+    public void Set(string key, string value)
+    {
+        settings[key] = value;
+    }
+
+    public int GetInt(string key)
+    {
+        return int.Parse(settings[key]);
+    }
+
+    public float GetFloat(string key)
+    {
+        return float.Parse(settings[key], CultureInfo.InvariantCulture);
+    }
+
+    public bool GetBool(string key)
+    {
+        return settings[key] == "true";
+    }
+
+    public ServerAccount NewAccount()
+    {
+        while (accounts.ContainsKey(nextId.ToString()))
+        {
+            nextId++;
+        }
+        ServerAccount a = new ServerAccount { id = nextId.ToString(), token = Guid.NewGuid().ToString("N"),
+            name = "Guest" + nextId, coin = GetInt("new_account_coin"), gem = GetInt("new_account_gem") };
+        accounts[a.id] = a;
+        return a;
+    }
+}
