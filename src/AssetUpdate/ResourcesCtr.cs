@@ -1,0 +1,105 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using UnityEngine;
+
+namespace AssetUpdate
+{
+    /// <summary>
+    /// Fetches the resource list (RsInfoCfg.txt, a "name,size,md5" line per file) from the address
+    /// the resource check gave, downloads each config file whose line is new into
+    /// persistentDataPath/Cfg, then reloads the texts and ends the download state.
+    /// </summary>
+    public class ResourcesCtr
+    {
+        public const string rs_info_cfg_name = "RsInfoCfg.txt";
+        private const float download_time_out = 30f;
+        private static readonly HttpClient httpClient = new HttpClient();
+        private static byte[] downloaded;
+
+        public static string rsUrl;
+
+        public static void CheckNewRsInfoCfg()
+        {
+            AssetUpdateManager.Run(CheckNewRsInfoCfgCo());
+        }
+
+        private static IEnumerator CheckNewRsInfoCfgCo()
+        {
+            RsInfoCfgFileInfo rsInfo = new RsInfoCfgFileInfo();
+            rsInfo.Name = rs_info_cfg_name;
+            rsInfo.RemoteUrl = rsUrl + rs_info_cfg_name;
+            yield return Download(rsInfo);
+            if (downloaded == null)
+            {
+                NetSM.dlFileState.state = _State.FAILED;
+                yield break;
+            }
+            string newRsInfo = Encoding.UTF8.GetString(downloaded);
+            HashSet<string> oldLines = new HashSet<string>(Util.FileUtil.ReadLocalFile(rsInfo.LocalPath).Split('\n'));
+            foreach (string line in newRsInfo.Split('\n'))
+            {
+                string[] fields = line.Split(',');
+                if (fields.Length < 3)
+                {
+                    continue;
+                }
+                ConfigFileInfo file = new ConfigFileInfo();
+                file.Name = fields[0];
+                file.Size = long.Parse(fields[1]);
+                file.RemoteUrl = rsUrl + file.Name;
+                if (oldLines.Contains(line) && File.Exists(file.LocalPath))
+                {
+                    continue;
+                }
+                yield return Download(file);
+                if (downloaded == null)
+                {
+                    NetSM.dlFileState.state = _State.FAILED;
+                    yield break;
+                }
+                Save(file.LocalPath, downloaded);
+                file.Updated = true;
+            }
+            // Saved last, so an interrupted download is fetched again next time.
+            Save(rsInfo.LocalPath, Encoding.UTF8.GetBytes(newRsInfo));
+            I18NUtil.Init();
+            NetSM.dlFileState.state = _State.SUCCESS;
+        }
+
+        // Leaves the file's bytes in downloaded, or null when it failed or its OverTimer ran out.
+        private static IEnumerator Download(ConfigFileInfo file)
+        {
+            downloaded = null;
+            file.DownloadTimes++;
+            file.OverTimer = new Pool3D.TimerUtil.Timer(download_time_out);
+            Task<byte[]> task = httpClient.GetByteArrayAsync(file.RemoteUrl);
+            while (!task.IsCompleted)
+            {
+                if (file.OverTimer.IsOver())
+                {
+                    file.OnOverTime();
+                    yield break;
+                }
+                yield return null;
+            }
+            if (task.Status == TaskStatus.RanToCompletion)
+            {
+                downloaded = task.Result;
+            }
+            else
+            {
+                Debug.LogError("[ResourcesCtr] " + file.RemoteUrl + ": " + task.Exception.GetBaseException().Message);
+            }
+        }
+
+        private static void Save(string path, byte[] bytes)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, bytes);
+        }
+    }
+}

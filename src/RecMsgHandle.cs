@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using com.golf.proto;
+using RenvoRa;
+using UnityEngine;
+
+/// <summary>
+/// Hands each response to the code that reads it and each unanswered request to its time-out
+/// handler: one line per code in the constructor.
+/// </summary>
+public class RecMsgHandle : INetMessageCallback
+{
+    private delegate void Handler(NetMessage msg, WaittingResponseMessage waitting);
+
+    private NetMgr m_NetMgr;
+    private Dictionary<int, Handler> m_Handlers = new Dictionary<int, Handler>();
+    private Dictionary<int, Action<WaittingResponseMessage>> m_TimeOutHandlers = new Dictionary<int, Action<WaittingResponseMessage>>();
+
+    public RecMsgHandle(NetMgr netMgr)
+    {
+        m_NetMgr = netMgr;
+        On(MessageCode.cs_check_resource_resp, (m, w) => Handle_CheckResource(CCCheckResourceResponse.ParseFrom(m.content)));
+        On(MessageCode.cs_create_account_resp, (m, w) => Handle_CreateAccount(CCCreateAccountResponse.ParseFrom(m.content)));
+        On(MessageCode.cs_login_resp, (m, w) => Handle_Login(CCLoginResponse.ParseFrom(m.content)));
+        On(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
+    }
+
+    private void On(MessageCode responseCode, Handler handler)
+    {
+        m_Handlers[(int)responseCode] = handler;
+    }
+
+    // Keyed by the response code that did not come.
+    private void OnTimeOut(MessageCode responseCode, Action<WaittingResponseMessage> handler)
+    {
+        m_TimeOutHandlers[(int)responseCode] = handler;
+    }
+
+    private static Action<object> CallBack(WaittingResponseMessage waitting)
+    {
+        return waitting == null ? null : waitting.callBack;
+    }
+
+    /// <summary>
+    /// Every code is taken, so each answer clears its waiting request.
+    /// </summary>
+    public bool Accept(int msgCode)
+    {
+        return true;
+    }
+
+    public void HandleMessage(NetMessage responseMsg)
+    {
+        WaittingResponseMessage waitting = m_NetMgr.TakeWaittingMessage(responseMsg.msgCode);
+        Handler handler;
+        if (m_Handlers.TryGetValue(responseMsg.msgCode, out handler))
+        {
+            handler(responseMsg, waitting);
+        }
+        else
+        {
+            Debug.Log("[RecMsgHandle] no handler for code " + responseMsg.msgCode);
+        }
+    }
+
+    public void OnTimeOut(WaittingResponseMessage msg)
+    {
+        Action<WaittingResponseMessage> handler;
+        if (m_TimeOutHandlers.TryGetValue(msg.requestMessage.msgCode + 1000, out handler))
+        {
+            handler(msg);
+        }
+    }
+
+    private void Handle_CheckResource(CCCheckResourceResponse resp)
+    {
+        if (resp.Result != ResultCode.ok)
+        {
+            NetSM.checkRsState.state = _State.FAILED;
+            return;
+        }
+        AssetUpdate.ResourcesCtr.rsUrl = resp.RsUrl;
+        if (resp.UpgradeType == 0)
+        {
+            NetSM.checkRsState.SetIn_Finish();
+            return;
+        }
+        // The text prompt needs no upgrade resources, so it is shown at once.
+        NetSM.checkRsState.SetIn_DlUpgradeRs();
+        NetSM.checkRsState.SetIn_UpgradeTip();
+        LoadingSceneWindowManager.instance.versionUpgradeTextWindow.Show(resp.UpgradeType, resp.Reward);
+    }
+
+    private void Handle_CreateAccount(CCCreateAccountResponse resp)
+    {
+        if (resp.Result != ResultCode.ok)
+        {
+            NetSM.cAccountState.state = _State.FAILED;
+            return;
+        }
+        // The new account is also the guest account that "new guest" returns to.
+        PlayerData playerData = GameData.Instance().playerData;
+        playerData.account.Update(resp.UserAccount);
+        playerData.guestAccount.Update(resp.UserAccount);
+        playerData.Save(PlayerData.prefsKey);
+        NetSM.cAccountState.state = _State.SUCCESS;
+    }
+
+    private void Handle_Login(CCLoginResponse resp)
+    {
+        if (resp.Result != ResultCode.ok)
+        {
+            NetSM.loginState.state = _State.FAILED;
+            return;
+        }
+        UserInfo.SyncCCUserData(resp.UserData);
+        SettingInfo.SyncSettingStatus(resp.SettingStatus);
+        m_NetMgr.netQualityMgrByHeartbeat = new NetQualityMgrByHeartbeat(m_NetMgr);
+        m_NetMgr.netQualityMgrByHeartbeat.ResetByLogin(resp.HeartbeatMaxMissTimes, resp.HeartbeatInterval);
+        NetSM.loginState.state = _State.SUCCESS;
+    }
+}
