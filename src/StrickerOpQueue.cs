@@ -635,7 +635,7 @@ public class StrickerOpQueue
                     .SetIsRobot(false)
                     .Build();
 
-                NetMgr.Instance().Request(RenvoRa.MessageCode.CC_STRICK_REQUEST, req.ToByteArray(), NetManager.INVALID_MESSAGE_INDEX);
+                NetMgr.Instance().Request(RenvoRa.MessageCode.CC_STRICK_REQUEST, req.ToByteArray(), NetMgr.INVALID_MESSAGE_INDEX);
             }
             else
             {
