@@ -102,7 +102,7 @@ public class RecMsgHandle : INetMessageCallback
         PlayerData playerData = GameData.Instance().playerData;
         playerData.account.Update(resp.UserAccount);
         playerData.guestAccount.Update(resp.UserAccount);
-        playerData.Save(PlayerData.prefsKey);
+        GameData.Instance().Save();
         NetSM.cAccountState.state = _State.SUCCESS;
     }
 
@@ -114,6 +114,7 @@ public class RecMsgHandle : INetMessageCallback
             return;
         }
         UserInfo.SyncCCUserData(resp.UserData);
+        ConfigInfo.SyncConfig(resp.Config);
         SettingInfo.SyncSettingStatus(resp.SettingStatus);
         m_NetMgr.netQualityMgrByHeartbeat = new NetQualityMgrByHeartbeat(m_NetMgr);
         m_NetMgr.netQualityMgrByHeartbeat.ResetByLogin(resp.HeartbeatMaxMissTimes, resp.HeartbeatInterval);

@@ -11,7 +11,7 @@ namespace AssetUpdate
     /// <summary>
     /// Fetches the resource list (RsInfoCfg.txt, a "name,size,md5" line per file) from the address
     /// the resource check gave, downloads each config file whose line is new into
-    /// persistentDataPath/Cfg, then reloads the texts and ends the download state.
+    /// persistentDataPath/Cfg, then reloads the texts, loads the config tables and ends the download state.
     /// </summary>
     public class ResourcesCtr
     {
@@ -67,6 +67,7 @@ namespace AssetUpdate
             // Saved last, so an interrupted download is fetched again next time.
             Save(rsInfo.LocalPath, Encoding.UTF8.GetBytes(newRsInfo));
             I18NUtil.Init();
+            CfgDataLoader.LoadAll();
             NetSM.dlFileState.state = _State.SUCCESS;
         }
 
