@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Reflection;
 using LitJson;
 using UnityEngine;
 
@@ -16,6 +18,11 @@ public class RWData {
 		if (json.Length == 0) {
 			return new T();
 		}
-		return JsonMapper.ToObject<T>(json);
+		// LitJson also writes the static fields (prefsKey), which cannot be set back.
+		JsonData data = JsonMapper.ToObject(json);
+		foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static)) {
+			((IDictionary)data).Remove(field.Name);
+		}
+		return JsonMapper.ToObject<T>(data.ToJson());
 	}
 }

@@ -258,7 +258,8 @@ public class GameServer
             .SetEnableSlowMotion(data.GetBool("enable_slow_motion")).SetLdbdPromoteRankScale(data.GetFloat("ldbd_promote_rank_scale"))
             .SetTnmtConfig(tnmtConfig).Build();
         return CCLoginResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserData(account.ToUserData()).SetConfig(config)
-            .SetSettingStatus(account.settingStatus).SetServerTime(MyTimeUtil.CurrentTimeMillis()).Build();
+            .SetSettingStatus(account.settingStatus).SetServerTime(MyTimeUtil.CurrentTimeMillis())
+            .SetHeartbeatMaxMissTimes(data.GetInt("heartbeat_max_miss_times")).SetHeartbeatInterval(data.GetFloat("heartbeat_interval")).Build();
     }
 
     IMessage Heartbeat(ServerSession session, byte[] content)
