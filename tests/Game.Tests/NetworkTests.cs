@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The startup flow against the server stand-in, started in-process on a free loopback port.
+public class NetworkTests : EngineTest
+{
+    readonly GamePlayer player = new GamePlayer();
+    GameServer server;
+
+    public NetworkTests()
+    {
+        // A new start reads the saved data again from this test's data folder.
+        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    public override void Dispose()
+    {
+        if (server != null) server.Stop();
+        base.Dispose();
+    }
+
+    void StartServer(int port)
+    {
+        server = GameServer.FromOutputFolder();
+        server.Start(port, 0);
+        UseServerPort(server.Port);
+    }
+
+    static void UseServerPort(int port)
+    {
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", port.ToString());
+        NetMgr.SetToServer(false, 0);
+    }
+
+    static int FreePort()
+    {
+        TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    // Frames run ahead of the clock; the server answers in real time between them.
+    bool RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
+        {
+            player.Frame();
+            Thread.Sleep(1);
+        }
+        return done();
+    }
+
+    static bool InMainScene()
+    {
+        return Application.loadedLevelName == SceneNameUtil.main_scene;
+    }
+
+    [Fact]
+    public void FirstRunDownloadsCreatesTheAccountLogsInAndSavesIt()
+    {
+        StartServer(0);
+        player.Start();
+        Assert.True(RunUntil(InMainScene, 60));
+
+        string id = GameData.Instance().playerData.account.id;
+        Assert.True(server.data.accounts.ContainsKey(id));
+        Assert.Equal(id, RWData.Load<PlayerData>(PlayerData.prefsKey).account.id);
+        Assert.Equal(id, UserInfo.baseData.Id);
+        Assert.Equal(20, ConfigInfo.config.TcpThreadSleepTime);
+        Assert.True(File.Exists(Path.Combine(EngineLoop.DataPath, "Cfg/TnmtTypeCfg.csv")));
+        Assert.Equal("Later", I18NUtil.GetValue("later_btn"));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void SecondStartLogsInWithTheSavedAccount()
+    {
+        StartServer(0);
+        PlayerData saved = new PlayerData();
+        saved.account.id = "900001";
+        saved.account.token = "seedtoken";
+        saved.Save(PlayerData.prefsKey);
+        PlayerPrefs.Save();
+        int accounts = server.data.accounts.Count;
+
+        player.Start();
+        Assert.True(RunUntil(InMainScene, 60));
+        Assert.Equal(accounts, server.data.accounts.Count);
+        Assert.Equal("Ace", UserInfo.baseData.Name);
+        Assert.DoesNotContain("enter create account", Log);
+    }
+
+    [Fact]
+    public void OfferedUpgradeWaitsForLaterThenGoesOn()
+    {
+        StartServer(0);
+        server.data.Set("latest_client_version", "1.1.0");
+        player.Start();
+        Assert.True(RunUntil(() => LoadingSceneWindowManager.instance.versionUpgradeTextWindow.IsInNormalDisplay(), 30));
+        Assert.Equal("x50", LoadingSceneWindowManager.instance.versionUpgradeTextWindow.rewardNumLabel.text);
+        RunUntil(() => false, 3);
+        Assert.Equal(SceneNameUtil.loading_scene, Application.loadedLevelName);
+
+        player.Command("click LoadingSceneWindowManager/versionUpgradeTextWindow/laterUpgradeBtnGo");
+        Assert.True(RunUntil(InMainScene, 60));
+    }
+
+    [Fact]
+    public void ConnectRetriesWhileTheServerIsDownAndGoesOnOnceItIsBack()
+    {
+        int port = FreePort();
+        UseServerPort(port);
+        player.Start();
+        RunUntil(() => false, 5);
+        Assert.Contains("connect try times=1", Log);
+        Assert.Equal(SceneNameUtil.loading_scene, Application.loadedLevelName);
+
+        StartServer(port);
+        Assert.True(RunUntil(InMainScene, 60));
+    }
+
+    [Fact]
+    public void UnansweredCheckRequestTimesOutAndIsSentAgain()
+    {
+        // A server that takes the connection and never answers.
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        UseServerPort(((IPEndPoint)silent.LocalEndpoint).Port);
+        player.Start();
+        RunUntil(() => false, RenvoRa.WaittingResponseMessage.TIME_OUT + 1);
+        silent.Stop();
+        Assert.Contains("enter check rs", Log);
+        // Retried after the request's time-out, well before the state's own 30 s.
+        Assert.Contains("checkrs try times=0", Log);
+        Assert.DoesNotContain("checkrs time out", Log);
+    }
+
+    [Fact]
+    public void HeartbeatRatesTheNetQuality()
+    {
+        StartServer(0);
+        player.Start();
+        Assert.True(RunUntil(InMainScene, 60));
+        NetQualityMgrByHeartbeat quality = NetMgr.Instance().netQualityMgrByHeartbeat;
+        Assert.Equal(NetQualityState.BAD, quality.M_NetQualityState);
+
+        Assert.True(RunUntil(() => quality.M_NetQualityState == NetQualityState.BEST, 10));
+        server.Stop();
+        server = null;
+        Assert.True(RunUntil(() => quality.M_NetQualityState == NetQualityState.WORST, 30));
+        Assert.Equal(DisConnectReason.SERVER_UNREACHABLE, quality.M_DisConnectReson);
+    }
+}
