@@ -75,16 +75,11 @@ public class NetMgr : BaseNetMgr
     }
 
     /// <summary>
-    /// Starts the flow at the connect state; a saved account skips account creation.
+    /// Starts the flow at the connect state. A saved account skips account creation; on a reload
+    /// the check and download done before are skipped too (NetSM skips a stage whose state is 0).
     /// </summary>
     public void StartNetSM()
     {
-        netQualityMgrByHeartbeat = null;
-        m_NetQualityMgr = null;
-        NetSM.connectState.state = _State.NONE;
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        NetSM.loginState.state = _State.NONE;
         NetSM.cAccountState.state = string.IsNullOrEmpty(GameData.Instance().playerData.account.id) ? _State.NONE : _State.SUCCESS;
         m_NetSM.Reset();
         m_NetSM.ChangeState(NetSM.connectState);

@@ -19,33 +19,28 @@ public class RecMsgHandle : INetMessageCallback
     public RecMsgHandle(NetMgr netMgr)
     {
         m_NetMgr = netMgr;
-        On(MessageCode.cs_check_resource_resp, (m, w) => Handle_CheckResource(CCCheckResourceResponse.ParseFrom(m.content)));
-        On(MessageCode.cs_create_account_resp, (m, w) => Handle_CreateAccount(CCCreateAccountResponse.ParseFrom(m.content)));
-        On(MessageCode.cs_login_resp, (m, w) => Handle_Login(CCLoginResponse.ParseFrom(m.content)));
-        On(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
-        On(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
-        On(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_check_resource_resp, (m, w) => Handle_CheckResource(CCCheckResourceResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_create_account_resp, (m, w) => Handle_CreateAccount(CCCreateAccountResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_login_resp, (m, w) => Handle_Login(CCLoginResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
+        Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
 
         // A startup request with no answer fails its state, which then tries again.
-        OnTimeOut(MessageCode.cs_check_resource_resp, w => NetSM.checkRsState.state = _State.FAILED);
-        OnTimeOut(MessageCode.cs_create_account_resp, w => NetSM.cAccountState.state = _State.FAILED);
-        OnTimeOut(MessageCode.cs_login_resp, w => NetSM.loginState.state = _State.FAILED);
+        AddTimeOut(MessageCode.cs_check_resource_resp, w => NetSM.checkRsState.state = _State.FAILED);
+        AddTimeOut(MessageCode.cs_create_account_resp, w => NetSM.cAccountState.state = _State.FAILED);
+        AddTimeOut(MessageCode.cs_login_resp, w => NetSM.loginState.state = _State.FAILED);
     }
 
-    private void On(MessageCode responseCode, Handler handler)
+    private void Add(MessageCode responseCode, Handler handler)
     {
         m_Handlers[(int)responseCode] = handler;
     }
 
     // Keyed by the response code that did not come.
-    private void OnTimeOut(MessageCode responseCode, Action<WaittingResponseMessage> handler)
+    private void AddTimeOut(MessageCode responseCode, Action<WaittingResponseMessage> handler)
     {
         m_TimeOutHandlers[(int)responseCode] = handler;
-    }
-
-    private static Action<object> CallBack(WaittingResponseMessage waitting)
-    {
-        return waitting == null ? null : waitting.callBack;
     }
 
     /// <summary>

@@ -15,8 +15,11 @@ public class NetworkTests : EngineTest
 
     public NetworkTests()
     {
-        // A new start reads the saved data again from this test's data folder.
+        // A new start: the saved data is read again from this test's data folder, and no check or
+        // download has been done yet.
         typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        NetSM.checkRsState.state = _State.NONE;
+        NetSM.dlFileState.state = _State.NONE;
     }
 
     public override void Dispose()
