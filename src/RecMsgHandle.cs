@@ -25,11 +25,6 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
-
-        // A startup request with no answer fails its state, which then tries again.
-        AddTimeOut(MessageCode.cs_check_resource_resp, w => NetSM.checkRsState.state = _State.FAILED);
-        AddTimeOut(MessageCode.cs_create_account_resp, w => NetSM.cAccountState.state = _State.FAILED);
-        AddTimeOut(MessageCode.cs_login_resp, w => NetSM.loginState.state = _State.FAILED);
     }
 
     private void Add(MessageCode responseCode, Handler handler)

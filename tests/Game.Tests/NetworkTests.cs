@@ -131,19 +131,20 @@ public class NetworkTests : EngineTest
     }
 
     [Fact]
-    public void UnansweredCheckRequestTimesOutAndIsSentAgain()
+    public void UnansweredCheckRequestTimesOutAndGoesBackToConnect()
     {
         // A server that takes the connection and never answers.
         TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
         silent.Start();
         UseServerPort(((IPEndPoint)silent.LocalEndpoint).Port);
         player.Start();
-        RunUntil(() => false, RenvoRa.WaittingResponseMessage.TIME_OUT + 1);
+        RunUntil(() => Log.Contains("checkrs time out"), 35);
         silent.Stop();
         Assert.Contains("enter check rs", Log);
-        // Retried after the request's time-out, well before the state's own 30 s.
-        Assert.Contains("checkrs try times=0", Log);
-        Assert.DoesNotContain("checkrs time out", Log);
+        // No reply means no retry: the check waits for its 30 s limit, then connects again.
+        Assert.DoesNotContain("checkrs try times=0", Log);
+        Assert.Contains("checkrs time out", Log);
+        Assert.Equal(2, Log.Split(new[] { "enter connect" }, StringSplitOptions.None).Length - 1);
     }
 
     [Fact]
