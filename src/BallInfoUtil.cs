@@ -9,4 +9,14 @@ public class BallInfoUtil
 	{
 		sprite.spriteName = "ball_" + ballCfgData.m_IconId;
 	}
+
+	/// <summary>
+	/// Set when a ball type the player has not looked at yet arrives.
+	/// </summary>
+	public static bool hasNewBall;
+
+	public static bool IsHasNewBall()
+	{
+		return hasNewBall;
+	}
 }

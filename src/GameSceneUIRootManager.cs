@@ -6,7 +6,14 @@ using UnityEngine;
 public class GameSceneUIRootManager : MonoBehaviour {
 	public static GameSceneUIRootManager instance;
 
+	public TopTip_AchCompleteUI topTip_AchCompleteUI;
+	public TopTip_HonorCup topTip_HonorCup;
+
 	void Awake() {
 		instance = this;
+	}
+
+	void Update() {
+		TopPopTipUI.CheckToDisplayNewTip();
 	}
 }

@@ -19,8 +19,8 @@ public class HonorCupRecordData : RWData
     {
         string idStr = id.ToString();
         int level = -1;
-        // TryGetValue sets level to 0 on a miss, so an unseen cup returns 0, not -1.
-        honorCupTipLevelDict.TryGetValue(idStr, out level);
+        if (!honorCupTipLevelDict.TryGetValue(idStr, out level))
+            level = -1;
         return level;
     }
 

@@ -8,6 +8,25 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ConfirmWindowEx yesNoConfirmWindow;
 	public WaitingServerRespWindow waitingServerRespWindow;
 
+	public UserInfoWindow userInfoWindow;
+	public HistoryHonorCupWindow historyHonorCupWindow;
+	public DecorateWindow decorateWindow;
+	public LeagueRankInfoWindow leagueRankInfoWindow;
+	public SevenHoleDetailWindow sevenHoleDetailWindow;
+	public SevenHoleRewardWindow sevenHoleRewardWindow;
+	public ClubDescWindow clubDescWindow;
+	public EquipedDescWindow equipedDescWindow;
+	public SceneAttrFirstTipWindow sceneAttrFirstTipWindow;
+	public SceneAttrUpgradeTipWindow sceneAttrUpgradeTipWindow;
+	public TouchPassThroughHelper touchPassThroughHelper;
+	public TopTip_AchCompleteUI topTip_AchCompleteUI;
+	public TopTip_HonorCup topTip_HonorCup;
+
+	public GameMainWindow gameMainWindow;
+	public BoxInfoWindow boxInfoWindow;
+	public OpenBoxWindow openBoxWindow;
+	public IndividualMatchChooseWindow individualMatchChooseWindow;
+
 	protected override void Awake() {
 		base.Awake();
 		instance = this;
@@ -18,5 +37,6 @@ public class MainSceneWindowManager : BaseWindowManager {
 		if (Input.GetKeyDown(KeyCode.Escape) && !GlobalWindowManager.instance.OnBack()) {
 			OnBack();
 		}
+		TopPopTipUI.CheckToDisplayNewTip();
 	}
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.golf.proto;
 
 /// <summary>
 /// Shows one timed box slot in one of four panels (empty, locked, unlocking, ready to open);

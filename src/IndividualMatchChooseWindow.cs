@@ -1,0 +1,14 @@
+/// <summary>
+/// The match mode choice.
+/// </summary>
+public class IndividualMatchChooseWindow : BaseWindow
+{
+    public void HideToMatchingWindow()
+    {
+        if (IsHideAble())
+        {
+            BaseHide();
+            OnFinishDisappearing();
+        }
+    }
+}
