@@ -64,11 +64,13 @@ public class DecoratePartSc : MonoBehaviour
 	public void SetHairHatInfo(CCSuitPartItemLocal hairItemLocal, CCSuitPartItemLocal hatItemLocal, int headModelId)
 	{
 		this.suitPartItemLocal.UpdateValue(hairItemLocal);
-		// A null hat leaves the stored hat untouched, so an earlier hat stays recorded and
-		// IsHairHatSame still sees it.
 		if (hatItemLocal != null)
 		{
 			hatPartItemLocal.UpdateValue(hatItemLocal);
+		}
+		else
+		{
+			hatPartItemLocal = new CCSuitPartItemLocal(decorate_type_none, decorate_id_none);
 		}
 		this.headModelId = headModelId;
 

@@ -123,4 +123,179 @@ public class ProfileTests : EngineTest
         Assert.Equal("badge_2", panel.leagueScrollViewContainer.transform.GetChild(2).GetComponent<BadgeItemSc>().badgeIconSprite.spriteName);
         Assert.Empty(EngineLoop.Exceptions);
     }
+
+    [Fact]
+    public void ClubHelpPagesUpgradeAnimationAndTrailRun()
+    {
+        ClubCfgData club = ClubCfgData.GetDataById(0);
+        MainSceneWindowManager.instance.clubDescWindow.Show(club);
+        MainSceneWindowManager.instance.equipedDescWindow.Show();
+        player.Command("wait 0.5");
+        string ls = player.Command("ls");
+        Assert.Contains("windowTitleLabel: club_name_0", ls);
+        Assert.Contains("clubDescValueLabel: club_desc_0", ls);
+        Assert.Contains("MainSceneWindowManager/equipedDescWindow", ls);
+        player.Command("back");
+        player.Command("wait 0.5");
+        player.Command("back");
+        player.Command("wait 0.5");
+        Assert.Equal("scene MainScene", player.Command("ls"));
+
+        ClubUpgradeEftPanel panel = Attach<ClubUpgradeEftPanel>("clubUpgradeEftPanel");
+        UpgradeClubEffectCtl effect = panel.upgradeClubEffectCtl;
+        int finished = 0;
+        CCClubItem item = CCClubItem.CreateBuilder().SetId(0).SetLv(1).SetCardNum(3).Build();
+        panel.Show(club, item, new Vector3(100, 0, 0), Vector3.one, () => finished++);
+        Assert.Equal("Lv.1", effect.clubItemSc.lvLabel.text);
+        player.Command("wait 0.6");
+        Assert.True(effect.effectObj.activeSelf);
+        Assert.Equal(new Vector3(2, 2, 2), effect.target.transform.localScale);
+        Assert.Equal(Vector3.zero, effect.target.transform.localPosition);
+        player.Command("wait 1.6");
+        Assert.Equal(1, finished);
+        Assert.False(effect.clubItemSc.gameObject.activeSelf);
+        Assert.True(effect.gameObject.activeSelf);
+        player.Command("wait 2");
+        Assert.False(effect.gameObject.activeSelf);
+
+        ClubInfoData clubModel = Attach<ClubInfoData>("clubModel");
+        ClubTrailCtl trail = new GameObject("trail").AddComponent<ClubTrailCtl>();
+        trail.transform.parent = clubModel.transform;
+        trail.trailAry = new[] { new GameObject("normal").AddComponent<ParticleSystem>(), new GameObject("rare").AddComponent<ParticleSystem>() };
+        clubModel.SetClubCfgData(ClubCfgData.GetDataById(1));
+        clubModel.PlayTail();
+        Assert.True(trail.trailAry[1].isPlaying);
+        Assert.False(trail.trailAry[0].gameObject.activeSelf);
+        clubModel.StopTrail();
+        Assert.False(trail.trailAry[1].isPlaying);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    static string MatNames(Renderer renderer)
+    {
+        return string.Join(",", Array.ConvertAll(renderer.sharedMaterials, m => m == null ? "-" : m.name));
+    }
+
+    [Fact]
+    public void WardrobeCellSelectsAPartAndPartsPutTheirTableMaterialsOnTheAvatar()
+    {
+        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR, 0);
+        player.Frame();
+        DecoratePartItemSc[] cells = MainSceneWindowManager.instance.decorateWindow.GetComponentsInChildren<DecoratePartItemSc>();
+        Assert.Equal(2, cells.Length);
+        Assert.True(cells[0].IsSelect());
+        Assert.Equal("hair_icon_1", cells[1].iconSprite.spriteName);
+        Assert.True(cells[1].womanFlagSprite.gameObject.activeSelf);
+        UICamera.Notify(cells[1].gameObject, "OnClick", null);
+        Assert.False(cells[0].IsSelect());
+        Assert.True(cells[1].IsSelect());
+
+        // A part with one renderer takes its first material list for the head model.
+        GameObject hairGo = new GameObject("hair");
+        SkinnedMeshRenderer hairRenderer = new GameObject("mesh").AddComponent<SkinnedMeshRenderer>();
+        hairRenderer.transform.parent = hairGo.transform;
+        hairRenderer.sharedMaterials = new Material[2];
+        DecoratePartSc hair = hairGo.AddComponent<DecoratePartSc>();
+        Assert.NotNull(hairRenderer.GetComponent<RebindSkeleton>());
+        CCSuitPartItemLocal shortHair = new CCSuitPartItemLocal(501, 0);
+        CCSuitPartItemLocal cap = new CCSuitPartItemLocal(505, 0);
+        hair.SetHairHatInfo(shortHair, null, 0);
+        Assert.Equal("hair_0_a,hair_0_b", MatNames(hairRenderer));
+        hair.SetHairHatInfo(shortHair, cap, 0);
+        Assert.Equal("hair_0_cap,-", MatNames(hairRenderer));
+        Assert.False(NewDecorateInfoUtil.matRefDict.ContainsKey("hair_0_a"));
+        Assert.True(hair.IsHairHatSame(shortHair, cap, 0));
+        // Taking the hat off again: the avatar has no hat, and says so.
+        hair.SetHairHatInfo(shortHair, null, 0);
+        Assert.Equal("hair_0_a,hair_0_b", MatNames(hairRenderer));
+        Assert.True(hair.IsHairHatSame(shortHair, null, 0));
+        Assert.False(hair.IsHairHatSame(shortHair, cap, 0));
+
+        // Shorts draw pants and socks on two renderers, the socks under socks_point.
+        GameObject pantsGo = new GameObject("pants");
+        Renderer pantsRenderer = new GameObject("pantsMesh").AddComponent<SkinnedMeshRenderer>();
+        pantsRenderer.transform.parent = pantsGo.transform;
+        pantsRenderer.sharedMaterials = new Material[1];
+        GameObject socksPoint = new GameObject("socks_point");
+        socksPoint.transform.parent = pantsGo.transform;
+        Renderer socksRenderer = new GameObject("socksMesh").AddComponent<SkinnedMeshRenderer>();
+        socksRenderer.transform.parent = socksPoint.transform;
+        socksRenderer.sharedMaterials = new Material[1];
+        DecoratePartSc pants = pantsGo.AddComponent<DecoratePartSc>();
+        pants.SetInfo_ExceptHairHat(new CCSuitPartItemLocal(503, 0), 0);
+        Assert.Equal("pants_0", MatNames(pantsRenderer));
+        Assert.Equal("socks_0", MatNames(socksRenderer));
+        Assert.False(pants.IsPantsAndMustHideSock());
+        pants.SetInfo_ExceptHairHat(new CCSuitPartItemLocal(503, 4), 0);
+        Assert.True(pants.IsPantsAndMustHideSock());
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TimedBoxSlotShowsEmptyLockedUnlockingWithTimeLeftOrReady()
+    {
+        NetData.SetServerTime(1000000000);
+        MainWindowTimeBoxItemSc slot = Attach<MainWindowTimeBoxItemSc>("timeBoxItem");
+        // The box atlas the slot's prefab holds.
+        UIAtlas atlas = new GameObject("boxAtlas").AddComponent<UIAtlas>();
+        atlas.spriteList.Add(new UISpriteData { name = "box_15", width = 70, height = 60 });
+        slot.bagIconSprite.atlas = atlas;
+        slot.UpdateInfo(null);
+        Assert.True(slot.emptyContentGo.activeSelf);
+        Assert.Equal(BoxAnimationCtl.EMPTY, slot.boxAnimCtl.state);
+
+        slot.UpdateInfo(CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)VSTimeBoxStatePBEnum.LOCKED).Build());
+        Assert.True(slot.lockedContentGo.activeSelf);
+        Assert.False(slot.emptyContentGo.activeSelf);
+        Assert.Equal("03:00:00", slot.lockTimeLabel.text);
+        Assert.Equal(70, slot.bagIconSprite.width);
+
+        // About half of the three hours left: half of the 30 gems to open now.
+        slot.UpdateInfo(CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)VSTimeBoxStatePBEnum.UNLOCKING)
+            .SetUnlockEndTime(NetData.GetEstimateServerTime() + 5399000).Build());
+        Assert.True(slot.unlockingContentGo.activeSelf);
+        Assert.StartsWith("01:29:5", slot.timeLabel.text);
+        Assert.Equal("15", slot.priceLabel.text);
+        Assert.Equal(BoxAnimationCtl.UNLOCKING, slot.boxAnimCtl.state);
+
+        slot.UpdateInfo(CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)VSTimeBoxStatePBEnum.UNLOCKING)
+            .SetUnlockEndTime(NetData.GetEstimateServerTime() + 1500).Build());
+        Assert.True(slot.unlockingContentGo.activeSelf);
+        NetData.SetServerTime(NetData.GetEstimateServerTime() + 2000);
+        player.Command("wait 1.1");
+        Assert.True(slot.openContentGo.activeSelf);
+        Assert.False(slot.unlockingContentGo.activeSelf);
+        Assert.Equal(BoxAnimationCtl.FINISH, slot.boxAnimCtl.state);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ProfilePicturesAreCachedOnDiskAndInMemoryOldestLeavingFirst()
+    {
+        AvatarFileUtil.max_save_avatar_num = 2;
+        byte[] png = new byte[] { 1, 2, 3 };
+        AvatarFileUtil.SaveLocalAvatar("first", png);
+        System.Threading.Thread.Sleep(20);
+        AvatarFileUtil.SaveLocalAvatar("second", png);
+        System.Threading.Thread.Sleep(20);
+        AvatarFileUtil.SaveLocalAvatar("third", png);
+        Assert.False(File.Exists(AvatarFileUtil.GetFilePath("first")));
+        Assert.True(File.Exists(AvatarFileUtil.GetFilePath("second")));
+        Assert.True(File.Exists(AvatarFileUtil.GetFilePath("third")));
+
+        // Fifteen pictures stay decoded in memory; the sixteenth pushes out the first loaded.
+        AvatarFileUtil.max_save_avatar_num = 100;
+        for (int i = 0; i < 16; i++)
+        {
+            AvatarFileUtil.SaveLocalAvatar("fb" + i, png);
+            AvatarFileUtil.LoadLocalAvatar("fb" + i, null);
+        }
+        File.Delete(AvatarFileUtil.GetFilePath("fb0"));
+        File.Delete(AvatarFileUtil.GetFilePath("fb1"));
+        List<bool> errors = new List<bool>();
+        AvatarFileUtil.LoadLocalAvatar("fb0", info => errors.Add(info.errorOccurred));
+        AvatarFileUtil.LoadLocalAvatar("fb1", info => errors.Add(info.errorOccurred));
+        Assert.Equal(new[] { true, false }, errors);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
 }
