@@ -298,4 +298,62 @@ public class ProfileTests : EngineTest
         Assert.Equal(new[] { true, false }, errors);
         Assert.Empty(EngineLoop.Exceptions);
     }
+
+    static CCSevenHoleRewardStatus SevenHoleStatus(int progress, int ownCnt, long refreshTime)
+    {
+        return CCSevenHoleRewardStatus.CreateBuilder().SetProgress(progress).SetTarget(7).SetOwnCnt(ownCnt).SetRefreshTime(refreshTime).Build();
+    }
+
+    [Fact]
+    public void SevenHoleStatusShowsOnTheTileDetailAndRewardTable()
+    {
+        UserInfo.baseData = CCBaseData.CreateBuilder().SetLeagueLv(1).Build();
+        NetData.SetServerTime(1000000000);
+        SevenHoleInfo.SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse.CreateBuilder()
+            .SetStatus(SevenHoleStatus(3, 1, 0)).Build());
+        SevenHoleQuickEntranceSc tile = Attach<SevenHoleQuickEntranceSc>("sevenHoleTile");
+        tile.UpdateInfo();
+        Assert.Equal("3/7", tile.prgrsLabel.text);
+        Assert.True(tile.HasSevenHoleTip());
+
+        SevenHoleDetailWindow detail = MainSceneWindowManager.instance.sevenHoleDetailWindow;
+        // The seven hole markers of the window's prefab.
+        detail.holesAry = new GameObject[7];
+        for (int i = 0; i < 7; i++)
+        {
+            detail.holesAry[i] = new GameObject("hole" + i);
+            detail.holesAry[i].transform.parent = detail.unlockContainer.transform;
+        }
+        detail.Show();
+        player.Command("wait 0.5");
+        Assert.Equal("Holes 3/7", detail.finishHoleLabel.text);
+        Assert.True(detail.holesAry[2].activeSelf);
+        Assert.False(detail.holesAry[3].activeSelf);
+        Assert.False(detail.lockContainer.activeSelf);
+        player.Command("click MainSceneWindowManager/sevenHoleDetailWindow/okBtnGo");
+        player.Command("wait 0.5");
+
+        // No box held yet: the window counts down to the next refresh.
+        SevenHoleInfo.SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse.CreateBuilder()
+            .SetStatus(SevenHoleStatus(0, 0, NetData.GetEstimateServerTime() + 3600500)).Build());
+        detail.Show();
+        player.Command("wait 0.5");
+        Assert.True(detail.lockContainer.activeSelf);
+        Assert.Equal("Unlocks in 01:00:00", detail.lockTimeLabel.text);
+        NetData.SetServerTime(NetData.GetEstimateServerTime() + 1000);
+        player.Command("wait 1");
+        Assert.Equal("Unlocks in 00:59:59", detail.lockTimeLabel.text);
+        Assert.False(tile.HasSevenHoleTip());
+
+        SevenHoleRewardWindow rewards = MainSceneWindowManager.instance.sevenHoleRewardWindow;
+        rewards.Show();
+        player.Command("wait 0.5");
+        SevenHoleRewardItemSc[] rows = rewards.itemContainer.GetComponentsInChildren<SevenHoleRewardItemSc>();
+        Assert.Equal(3, rows.Length);
+        Assert.Equal("badge_name_2", rows[2].badgeNameLabel.text);
+        Assert.Equal("24", rows[2].totalNumLabel.text);
+        Assert.True(rows[1].selfContainer.activeSelf);
+        Assert.False(rows[2].selfContainer.activeSelf);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
 }
