@@ -19,6 +19,7 @@ public class LoadingSceneLogic : MonoBehaviour {
 
 	void Start() {
 		// The network flow (connect, check resources, create account, login) starts here.
+		NetMgr.Instance().StartNetSM();
 	}
 
 	public void SetNetSmConnectStep() {

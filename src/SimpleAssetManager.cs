@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Loads assets and keeps them until unloaded: local ones (shipped under Resources, grouped by
-/// tag) and bundled ones (by asset name; the bundle's path names where it was unpacked).
+/// Loads assets from the downloaded asset bundles. No bundle format is read on this host: a
+/// bundle that is there gives the asset from Resources (a blank placeholder when missing).
+/// Local (hot-fix) assets come from Resources under their path, grouped by tag; both kinds are
+/// kept until unloaded.
 /// </summary>
 public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 {
@@ -48,8 +51,22 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
         }
     }
 
+    // null when the bundle was never downloaded.
+    public Texture2D LoadABTexture2D(string abPath, string assetName)
+    {
+        if (!File.Exists(abPath))
+        {
+            return null;
+        }
+        return Resources.Load<Texture2D>(assetName);
+    }
+
     private Object LoadAB(string path, string name, Type type)
     {
+        if (!File.Exists(path))
+        {
+            return null;
+        }
         Object asset;
         if (!abAssetDict.TryGetValue(name, out asset) || asset == null)
         {
@@ -61,7 +78,8 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 
     public GameObject LoadABPfb(string path, string name)
     {
-        return (GameObject)Object.Instantiate(LoadAB(path, name, typeof(GameObject)));
+        Object prefab = LoadAB(path, name, typeof(GameObject));
+        return prefab == null ? null : (GameObject)Object.Instantiate(prefab);
     }
 
     public void UnloadABPfb(string name)
