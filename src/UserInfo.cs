@@ -27,4 +27,19 @@ public class UserInfo
         baseData = data;
         GameData.Instance().playerData.user_data.Update(data);
     }
+
+    /// <summary>
+    /// An unlocking box whose unlock time has passed is ready, though the server still says
+    /// unlocking.
+    /// </summary>
+    public static bool IsTimeBoxRealUnlocking(CCTimeBoxItem timeBoxItem)
+    {
+        return timeBoxItem.State == (int)VSTimeBoxStatePBEnum.UNLOCKING && GetUnlockingRemainTimeInMilSec(timeBoxItem) > 0;
+    }
+
+    public static long GetUnlockingRemainTimeInMilSec(CCTimeBoxItem timeBoxItem)
+    {
+        long remainTime = timeBoxItem.UnlockEndTime - NetData.GetEstimateServerTime();
+        return remainTime > 0 ? remainTime : 0;
+    }
 }
