@@ -21,6 +21,9 @@ public enum MessageCode
     cs_get_free_bonus_req = 23,
     cs_open_box_req = 24,
 
+    cs_get_leaderboard_req = 30,
+    cs_get_history_rank_status_req = 31,
+
     cs_get_tournament_status_req = 40,
     cs_sign_up_tournament_req = 41,
     cs_get_tournament_room_user_items_req = 42,
@@ -64,6 +67,9 @@ public enum MessageCode
     cs_get_item_change_details_resp = 1022,
     cs_get_free_bonus_resp = 1023,
     cs_open_box_resp = 1024,
+
+    cs_get_leaderboard_resp = 1030,
+    cs_get_history_rank_status_resp = 1031,
 
     cs_get_tournament_status_resp = 1040,
     cs_sign_up_tournament_resp = 1041,

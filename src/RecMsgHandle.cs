@@ -23,6 +23,10 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_create_account_resp, (m, w) => Handle_CreateAccount(CCCreateAccountResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_login_resp, (m, w) => Handle_Login(CCLoginResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
+        Add(MessageCode.cs_get_leaderboard_resp, (m, w) => LeaderboardInfo.SyncGetLeaderboardResponse(CCGetLeaderboardResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_history_rank_status_resp, (m, w) => Handle_GetHistoryRankStatus(CCGetHistoryRankStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_seven_hole_reward_status_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_seven_hole_reward_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardResponse(CCGetSevenHoleRewardResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
 
@@ -121,5 +125,19 @@ public class RecMsgHandle : INetMessageCallback
         m_NetMgr.netQualityMgrByHeartbeat = new NetQualityMgrByHeartbeat(m_NetMgr);
         m_NetMgr.netQualityMgrByHeartbeat.ResetByLogin(resp.HeartbeatMaxMissTimes, resp.HeartbeatInterval);
         NetSM.loginState.state = _State.SUCCESS;
+    }
+
+    // The player's trophies: a new level raises its toast, and the profile shows the shelf.
+    private void Handle_GetHistoryRankStatus(CCGetHistoryRankStatusResponse resp)
+    {
+        if (resp.Result != ResultCode.ok)
+        {
+            return;
+        }
+        HonorCupInfoUtil.CheckHonorTopTip(resp.BestStatus);
+        if (MainSceneWindowManager.instance != null)
+        {
+            MainSceneWindowManager.instance.userInfoWindow.Show(resp.BestStatus, resp.Status);
+        }
     }
 }

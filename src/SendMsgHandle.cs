@@ -173,6 +173,28 @@ public class SendMsgHandle
         Send(MessageCode.cs_change_replay_name_req, CCChangeReplayNameRequest.CreateBuilder().SetCombId(combId).SetName(name).Build());
     }
 
+    #region 个人信息
+    public void GetLeaderboardRequest()
+    {
+        Send(MessageCode.cs_get_leaderboard_req, CCGetLeaderboardRequest.DefaultInstance);
+    }
+
+    public void GetHistoryRankStatusRequest()
+    {
+        Send(MessageCode.cs_get_history_rank_status_req, CCGetHistoryRankStatusRequest.DefaultInstance);
+    }
+
+    public void GetSevenHoleRewardStatusRequest()
+    {
+        Send(MessageCode.cs_get_seven_hole_reward_status_req, CCGetSevenHoleRewardStatusRequest.DefaultInstance);
+    }
+
+    public void GetSevenHoleRewardRequest()
+    {
+        Send(MessageCode.cs_get_seven_hole_reward_req, CCGetSevenHoleRewardRequest.DefaultInstance);
+    }
+    #endregion
+
     public static CCVec3FloatToLong GetCCVec3FloatToLong(Vector3 v)
     {
         return CCVec3FloatToLong.CreateBuilder().SetX(FloatToLong(v.x)).SetY(FloatToLong(v.y)).SetZ(FloatToLong(v.z)).Build();

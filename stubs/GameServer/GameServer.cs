@@ -34,6 +34,10 @@ public class GameServer
         answers[(int)MessageCode.cs_create_account_req] = CreateAccount;
         answers[(int)MessageCode.cs_login_req] = Login;
         answers[(int)MessageCode.cs_heartbeat_req] = Heartbeat;
+        answers[(int)MessageCode.cs_get_leaderboard_req] = GetLeaderboard;
+        answers[(int)MessageCode.cs_get_history_rank_status_req] = GetHistoryRankStatus;
+        answers[(int)MessageCode.cs_get_seven_hole_reward_status_req] = GetSevenHoleRewardStatus;
+        answers[(int)MessageCode.cs_get_seven_hole_reward_req] = GetSevenHoleReward;
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.
@@ -265,5 +269,46 @@ public class GameServer
     IMessage Heartbeat(ServerSession session, byte[] content)
     {
         return CCHeartbeatResponse.CreateBuilder().SetTime(CCHeartbeatRequest.ParseFrom(content).Time).Build();
+    }
+
+    IMessage GetLeaderboard(ServerSession session, byte[] content)
+    {
+        CCLeagueLeaderboardState state = CCLeagueLeaderboardState.CreateBuilder().SetLeagueLv(session.account.leagueLv)
+            .SetLeagueLvFinal(session.account.leagueLv).Build();
+        CCLeaderboardStatus status = CCLeaderboardStatus.CreateBuilder().SetLwLeagueState(state).SetCwLeagueState(state).Build();
+        return CCGetLeaderboardResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(status).Build();
+    }
+
+    IMessage GetHistoryRankStatus(ServerSession session, byte[] content)
+    {
+        return CCGetHistoryRankStatusResponse.CreateBuilder().SetResult(ResultCode.ok)
+            .SetBestStatus(session.account.bestHistoryRankStatus).SetStatus(session.account.historyRankStatus).Build();
+    }
+
+    // The seven-hole event starts again each day (UTC); a box earned stays owned until claimed.
+    CCSevenHoleRewardStatus SevenHoleStatus(ServerAccount account)
+    {
+        long day = 24 * 3600 * 1000L;
+        return CCSevenHoleRewardStatus.CreateBuilder().SetProgress(account.sevenHoleProgress).SetTarget(data.GetInt("seven_hole_target"))
+            .SetOwnCnt(account.sevenHoleOwnCnt).SetRefreshTime((MyTimeUtil.CurrentTimeMillis() / day + 1) * day).Build();
+    }
+
+    IMessage GetSevenHoleRewardStatus(ServerSession session, byte[] content)
+    {
+        return CCGetSevenHoleRewardStatusResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(session.account)).Build();
+    }
+
+    // Gives the owned box of the player's league (type 20, the seven-hole boxes from id 100).
+    IMessage GetSevenHoleReward(ServerSession session, byte[] content)
+    {
+        ServerAccount account = session.account;
+        if (account.sevenHoleOwnCnt <= 0)
+        {
+            return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.err_not_own).SetStatus(SevenHoleStatus(account)).Build();
+        }
+        account.sevenHoleOwnCnt--;
+        CCItem box = CCItem.CreateBuilder().SetType(20).SetId(100 + account.leagueLv).SetNum(1).Build();
+        return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(account))
+            .SetUserData(account.ToUserData()).AddRitems(CCRewardItem.CreateBuilder().SetItem(box).Build()).Build();
     }
 }

@@ -10,6 +10,10 @@ public class ServerAccount
     public long gem;
     public long cup;
     public int leagueLv;
+    public int sevenHoleProgress;
+    public int sevenHoleOwnCnt;
+    public CCBestHistoryRankStatus bestHistoryRankStatus = CCBestHistoryRankStatus.DefaultInstance;
+    public CCHistoryRankStatus historyRankStatus = CCHistoryRankStatus.DefaultInstance;
     public CCSettingStatus settingStatus = CCSettingStatus.CreateBuilder().SetSound(true).SetNotification(true).Build();
 
     public CCUserAccount ToUserAccount()

@@ -357,3 +357,92 @@ public class ProfileTests : EngineTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 }
+
+// The profile's requests answered by the server stand-in, started in-process on a free loopback port.
+public class ProfileServerTests : EngineTest
+{
+    readonly GamePlayer player = new GamePlayer();
+    readonly GameServer server = GameServer.FromOutputFolder();
+    ServerAccount account;
+
+    public ProfileServerTests()
+    {
+        typeof(GameData).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        NetSM.checkRsState.state = _State.NONE;
+        NetSM.dlFileState.state = _State.NONE;
+        server.Start(0, 0);
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
+        NetMgr.SetToServer(false, 0);
+        PlayerData saved = new PlayerData();
+        saved.account.id = "900001";
+        saved.account.token = "seedtoken";
+        saved.Save(PlayerData.prefsKey);
+        PlayerPrefs.Save();
+        account = server.data.accounts["900001"];
+        player.Start();
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene));
+    }
+
+    public override void Dispose()
+    {
+        server.Stop();
+        base.Dispose();
+    }
+
+    // Frames run ahead of the clock; the server answers in real time between them.
+    bool RunUntil(Func<bool> done)
+    {
+        for (float t = 0; t < 60 && !done(); t += GamePlayer.FrameTime)
+        {
+            player.Frame();
+            System.Threading.Thread.Sleep(1);
+        }
+        return done();
+    }
+
+    [Fact]
+    public void SevenHoleStatusArrivesAndClaimingAddsTheBoxOnce()
+    {
+        account.sevenHoleProgress = 7;
+        account.sevenHoleOwnCnt = 1;
+        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
+        Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
+        Assert.Equal(7, SevenHoleInfo.GetSevenHoleRewardStatus().Target);
+        Assert.Equal(1, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
+
+        OpenBoxWindow openBox = MainSceneWindowManager.instance.openBoxWindow;
+        MainSceneWindowManager.instance.waitingServerRespWindow.Show(172);
+        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
+        Assert.True(RunUntil(() => openBox.gameObject.activeSelf));
+        Assert.Equal(0, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
+        Assert.False(MainSceneWindowManager.instance.waitingServerRespWindow.IsInNormalDisplay());
+        Assert.Equal(0, account.sevenHoleOwnCnt);
+
+        // Nothing left to claim: the answer comes back refused and no box opens.
+        openBox.SetDisappeared();
+        SevenHoleInfo.UpdateSevenHoleRewardStatus(null);
+        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
+        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
+        Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
+        Assert.False(openBox.gameObject.activeSelf);
+        Assert.Equal(0, account.sevenHoleOwnCnt);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void HistoryRankStatusOpensTheProfileAndLeaderboardStatusIsKept()
+    {
+        account.bestHistoryRankStatus = CCBestHistoryRankStatus.CreateBuilder()
+            .AddTnmtItems(CCTnmtBestHistoryRankItem.CreateBuilder().SetLevel(2).AddGradeCnts(3).Build()).Build();
+        NetMgr.Instance().SendMsgHandle.GetHistoryRankStatusRequest();
+        UserInfoWindow profile = MainSceneWindowManager.instance.userInfoWindow;
+        Assert.True(RunUntil(() => profile.IsInNormalDisplay()));
+        Assert.Contains("numLabel: 3", player.Command("ls"));
+        player.Command("wait 0.2");
+        Assert.True(MainSceneWindowManager.instance.topTip_HonorCup.gameObject.activeSelf);
+
+        NetMgr.Instance().SendMsgHandle.GetLeaderboardRequest();
+        Assert.True(RunUntil(() => LeaderboardInfo.GetLeaderboardStatus().LwLeagueState.LeagueLvFinal == 2));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+}
