@@ -1,0 +1,45 @@
+using com.golf.proto;
+
+/// <summary>
+/// The player's own data as the server last sent it; each update is also kept in PlayerData.
+/// </summary>
+public class UserInfo
+{
+    public static CCBaseData baseData = CCBaseData.DefaultInstance;
+    public static CCAssetData assetData = CCAssetData.DefaultInstance;
+
+    // A part the message leaves out stays as it was.
+    public static void SyncCCUserData(CCUserData userData)
+    {
+        if (userData.HasBaseData)
+        {
+            SyncBaseData(userData.BaseData);
+        }
+        if (userData.HasAssetData)
+        {
+            assetData = userData.AssetData;
+            GameData.Instance().playerData.user_data.Update(assetData);
+        }
+    }
+
+    public static void SyncBaseData(CCBaseData data)
+    {
+        baseData = data;
+        GameData.Instance().playerData.user_data.Update(data);
+    }
+
+    /// <summary>
+    /// An unlocking box whose unlock time has passed is ready, though the server still says
+    /// unlocking.
+    /// </summary>
+    public static bool IsTimeBoxRealUnlocking(CCTimeBoxItem timeBoxItem)
+    {
+        return timeBoxItem.State == (int)VSTimeBoxStatePBEnum.UNLOCKING && GetUnlockingRemainTimeInMilSec(timeBoxItem) > 0;
+    }
+
+    public static long GetUnlockingRemainTimeInMilSec(CCTimeBoxItem timeBoxItem)
+    {
+        long remainTime = timeBoxItem.UnlockEndTime - NetData.GetEstimateServerTime();
+        return remainTime > 0 ? remainTime : 0;
+    }
+}
