@@ -332,9 +332,8 @@ public class InputIdtyCodeWindow : BaseWindow
     void ToLinkAccountSucWindow()
     {
         string title = I18NUtil.GetValue("link_third_account_suc_title");
-        // The same key is used for the title and the content; the Id is passed as a format
-        // argument for the content.
-        string content = I18NUtil.GetValue("link_third_account_suc_title", this.linkSucThirdActItem.Id);
+        // The Id is passed as a format argument for the content.
+        string content = I18NUtil.GetValue("link_third_account_suc_content", this.linkSucThirdActItem.Id);
         MainSceneWindowManager.instance.confirmWindow.Show(title, content, null, null);
     }
 

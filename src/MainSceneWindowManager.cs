@@ -14,6 +14,7 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public AccountUsedWindow accountUsedWindow;
 	public RecoverAccountMenuWindow recoverAccountMenuWindow;
 	public RecoverAccountWindow recoverAccountWindow;
+	public ChangeUserNameWindow changeUserNameWindow;
 
 	public UserInfoWindow userInfoWindow;
 	public HistoryHonorCupWindow historyHonorCupWindow;

@@ -29,6 +29,12 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_get_seven_hole_reward_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardResponse(CCGetSevenHoleRewardResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_third_token_resp, (m, w) => ThirdAccountInfo.SyncGetThirdTokenResponse(CCGetThirdTokenResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_link_third_account_resp, (m, w) => ThirdAccountInfo.SyncLinkThirdAccountResp(CCLinkThirdAccountResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_restore_account_resp, (m, w) => ThirdAccountInfo.SyncRestoreAccountResponse(CCRestoreAccountResponse.ParseFrom(m.content)));
+        AddTimeOut(MessageCode.cs_get_third_token_resp, w => ThirdAccountInfo.Handle_GetThirdTokenError(ResultCode.local_time_out));
+        AddTimeOut(MessageCode.cs_link_third_account_resp, w => ThirdAccountInfo.Handle_LinkThirdAccountNotOK(ResultCode.local_time_out));
+        AddTimeOut(MessageCode.cs_restore_account_resp, w => ThirdAccountInfo.Handle_RestoreAccountNotOK(ResultCode.local_time_out));
     }
 
     private void Add(MessageCode responseCode, Handler handler)

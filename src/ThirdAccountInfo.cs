@@ -188,7 +188,7 @@ public class ThirdAccountInfo
 				if (resp.Item.Type == 0)
 				{
 					string Title = I18NUtil.GetValue("link_third_account_suc_title");
-					string Msg = I18NUtil.GetValue("link_third_account_suc_title", resp.Item.Id);
+					string Msg = I18NUtil.GetValue("link_third_account_suc_content", resp.Item.Id);
 					MainSceneWindowManager.instance.confirmWindow.Show(Title, Msg, null, new Action(ThirdAccountInfo.ToChangeUserNameWindow));
 				}
 				else if (MainSceneWindowManager.instance.inputIdtyCodeWindow.IsInNormalDisplay())

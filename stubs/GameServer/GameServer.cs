@@ -38,6 +38,9 @@ public class GameServer
         answers[(int)MessageCode.cs_get_history_rank_status_req] = GetHistoryRankStatus;
         answers[(int)MessageCode.cs_get_seven_hole_reward_status_req] = GetSevenHoleRewardStatus;
         answers[(int)MessageCode.cs_get_seven_hole_reward_req] = GetSevenHoleReward;
+        answers[(int)MessageCode.cs_get_third_token_req] = GetThirdToken;
+        answers[(int)MessageCode.cs_link_third_account_req] = LinkThirdAccount;
+        answers[(int)MessageCode.cs_restore_account_req] = RestoreAccount;
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.
@@ -310,5 +313,96 @@ public class GameServer
         CCItem box = CCItem.CreateBuilder().SetType(20).SetId(100 + account.leagueLv).SetNum(1).Build();
         return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(account))
             .SetUserData(account.ToUserData()).AddRitems(CCRewardItem.CreateBuilder().SetItem(box).Build()).Build();
+    }
+
+    // Email (type 1) and phone (type 2) accounts: a code is "sent" (printed) to the address, then
+    // linking or restoring checks it. Facebook (type 0) cannot be checked here.
+    IMessage GetThirdToken(ServerSession session, byte[] content)
+    {
+        CCGetThirdTokenRequest req = CCGetThirdTokenRequest.ParseFrom(content);
+        CCGetThirdTokenResponse.Builder resp = CCGetThirdTokenResponse.CreateBuilder().SetIsLink(req.IsLink);
+        ServerAccount owner = data.LinkedTo(req.Type, req.Id);
+        if (req.Type != 1 && req.Type != 2)
+        {
+            return resp.SetResult(ResultCode.err_third_account_invalid_type).Build();
+        }
+        if (req.IsLink && owner != null && owner != session.account)
+        {
+            return resp.SetResult(ResultCode.err_third_account_linked_to_another).SetSUserData(owner.ToSimpleUserData()).Build();
+        }
+        if (!req.IsLink && owner == null)
+        {
+            return resp.SetResult(ResultCode.err_third_account_not_linked).Build();
+        }
+        Console.WriteLine("[GameServer] verification code for " + req.Id + ": " + data.NewCode(req.Id));
+        CCThirdAccountItem item = CCThirdAccountItem.CreateBuilder().SetType(req.Type).SetSubType(req.SubType).SetId(req.Id).Build();
+        return resp.SetResult(ResultCode.ok).SetItem(item).Build();
+    }
+
+    // ok, or the error code of a wrong type or code.
+    int CheckCode(int type, string id, string code)
+    {
+        string sent;
+        if (type != 1 && type != 2)
+        {
+            return ResultCode.err_third_account_invalid_type;
+        }
+        if (!data.codes.TryGetValue(id, out sent) || sent != code)
+        {
+            return ResultCode.err_third_account_token_invalid;
+        }
+        return ResultCode.ok;
+    }
+
+    IMessage LinkThirdAccount(ServerSession session, byte[] content)
+    {
+        CCLinkThirdAccountRequest req = CCLinkThirdAccountRequest.ParseFrom(content);
+        CCThirdAccountItem item = CCThirdAccountItem.CreateBuilder().SetType(req.Type).SetSubType(req.SubType).SetId(req.Id).Build();
+        CCLinkThirdAccountResponse.Builder resp = CCLinkThirdAccountResponse.CreateBuilder().SetItem(item);
+        ServerAccount account = session.account;
+        ServerAccount owner = data.LinkedTo(req.Type, req.Id);
+        int result = CheckCode(req.Type, req.Id, req.Token);
+        if (result == ResultCode.ok && owner != null && owner != account)
+        {
+            result = ResultCode.err_third_account_linked_to_another;
+        }
+        else if (result == ResultCode.ok && (req.Type == 1 ? account.mailAddr : account.phoneNo) != "nil")
+        {
+            result = ResultCode.err_cur_account_has_linked;
+        }
+        if (result != ResultCode.ok)
+        {
+            return resp.SetResult(result).Build();
+        }
+        data.codes.Remove(req.Id);
+        if (req.Type == 1)
+        {
+            account.mailAddr = req.Id;
+        }
+        else
+        {
+            account.phoneNo = req.Id;
+        }
+        Console.WriteLine("[GameServer] account " + account.id + " linked to " + req.Id);
+        return resp.SetResult(ResultCode.ok).SetUserAccount(account.ToUserAccount()).Build();
+    }
+
+    IMessage RestoreAccount(ServerSession session, byte[] content)
+    {
+        CCRestoreAccountRequest req = CCRestoreAccountRequest.ParseFrom(content);
+        ServerAccount owner = data.LinkedTo(req.Type, req.Id);
+        int result = CheckCode(req.Type, req.Id, req.Token);
+        if (result == ResultCode.ok && owner == null)
+        {
+            result = ResultCode.err_third_account_not_linked;
+        }
+        if (result != ResultCode.ok)
+        {
+            return CCRestoreAccountResponse.CreateBuilder().SetResult(result).Build();
+        }
+        data.codes.Remove(req.Id);
+        Console.WriteLine("[GameServer] account " + owner.id + " restored by " + req.Id);
+        return CCRestoreAccountResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserAccount(owner.ToUserAccount())
+            .SetSUserData(owner.ToSimpleUserData()).Build();
     }
 }

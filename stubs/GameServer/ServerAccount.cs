@@ -10,6 +10,9 @@ public class ServerAccount
     public long gem;
     public long cup;
     public int leagueLv;
+    // "nil" marks a third-party channel that is not bound.
+    public string mailAddr = "nil";
+    public string phoneNo = "nil";
     public int sevenHoleProgress;
     public int sevenHoleOwnCnt;
     public CCBestHistoryRankStatus bestHistoryRankStatus = CCBestHistoryRankStatus.DefaultInstance;
@@ -18,9 +21,13 @@ public class ServerAccount
 
     public CCUserAccount ToUserAccount()
     {
-        // "nil" marks a third-party channel that is not bound.
-        CCThirdAccount third = CCThirdAccount.CreateBuilder().SetSocialId("nil").SetMailAddr("nil").SetPhoneNo("nil").Build();
+        CCThirdAccount third = CCThirdAccount.CreateBuilder().SetSocialId("nil").SetMailAddr(mailAddr).SetPhoneNo(phoneNo).Build();
         return CCUserAccount.CreateBuilder().SetId(id).SetToken(token).SetThirdAccount(third).Build();
+    }
+
+    public CCSimpleUserData ToSimpleUserData()
+    {
+        return CCSimpleUserData.CreateBuilder().SetId(id).SetName(name).SetCup((int)cup).SetLeagueLv(leagueLv).Build();
     }
 
     public CCUserData ToUserData()

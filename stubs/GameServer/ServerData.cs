@@ -8,6 +8,9 @@ public class ServerData
 {
     readonly Dictionary<string, string> settings = new Dictionary<string, string>();
     public readonly Dictionary<string, ServerAccount> accounts = new Dictionary<string, ServerAccount>();
+    // The verification code last sent to each email address or phone number.
+    public readonly Dictionary<string, string> codes = new Dictionary<string, string>();
+    readonly Random random = new Random();
     int nextId = 100001;
 
     public ServerData(string path)
@@ -58,6 +61,25 @@ public class ServerData
     public bool GetBool(string key)
     {
         return settings[key] == "true";
+    }
+
+    public string NewCode(string id)
+    {
+        codes[id] = random.Next(100000, 1000000).ToString();
+        return codes[id];
+    }
+
+    // The account an email address (type 1) or phone number (type 2) is linked to; null if none.
+    public ServerAccount LinkedTo(int type, string id)
+    {
+        foreach (ServerAccount a in accounts.Values)
+        {
+            if ((type == 1 ? a.mailAddr : a.phoneNo) == id)
+            {
+                return a;
+            }
+        }
+        return null;
     }
 
     public ServerAccount NewAccount()
