@@ -93,4 +93,162 @@ public class AccountTests : EngineTest
         Assert.Equal("Account secured", Msw.bindAccountMenuWindow.titleLabel.text);
         Assert.Empty(EngineLoop.Exceptions);
     }
+
+    [Fact]
+    public void AMalformedAddressIsRefusedHereAndAWrongCodeByTheServer()
+    {
+        Msw.inputEmailWindow.Show(true);
+        Assert.True(Shows(Msw.inputEmailWindow));
+        player.Command("type " + Wm + "inputEmailWindow/uiInput me.example.com");
+        player.Command("click " + Wm + "inputEmailWindow/sendBtnGo");
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("Please enter a valid email address", Msw.confirmWindow.contentLabel.text);
+        Assert.DoesNotContain("verification code for", Log);
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+
+        Assert.True(SendEmail("me@example.com"));
+        EnterCode(server.data.codes["me@example.com"] == "999999" ? "999998" : "999999");
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("Link failed", Msw.confirmWindow.titleLabel.text);
+        Assert.Equal("Wrong or expired verification code", Msw.confirmWindow.contentLabel.text);
+        Assert.Equal("nil", Me.mailAddr);
+        Assert.Equal("nil", SavedAccount().mail_addr);
+    }
+
+    [Fact]
+    public void LinkAPhoneNumberWithItsCountryCode()
+    {
+        // The country list as the prefab holds it: rows that the list fills with countries.
+        GameObject rows = Msw.inputPhoneNumberWindow.itemContainer;
+        for (int i = 0; i < 4; i++)
+        {
+            EngineLoop.CreatePlaceholder("row" + i).AddComponent<PhoneRegionItemSc>().transform.parent = rows.transform;
+        }
+        Msw.bindAccountMenuWindow.Show();
+        Assert.True(Shows(Msw.bindAccountMenuWindow));
+        player.Command("click " + Wm + "bindAccountMenuWindow/phoneBtnGo");
+        Assert.True(Shows(Msw.inputPhoneNumberWindow));
+        string window = Wm + "inputPhoneNumberWindow/";
+        player.Command("click " + window + "popBtnGo");
+        Assert.Contains("row2/desLabel: United Kingdom", player.Command("ls"));
+        Assert.Equal("", player.Command("click " + window + "itemContainer/row2"));
+        Assert.Equal("United Kingdom", Msw.inputPhoneNumberWindow.regionCodeValueLabel.text);
+
+        player.Command("type " + window + "phoneCodeInput 7700");
+        player.Command("click " + window + "sendBtnGo");
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("A phone number has 7 to 15 digits", Msw.confirmWindow.contentLabel.text);
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+
+        player.Command("type " + window + "phoneCodeInput 7700900123");
+        player.Command("click " + window + "sendBtnGo");
+        Assert.True(Shows(Msw.inputIdtyCodeWindow));
+        Assert.Equal("+447700900123", Msw.inputIdtyCodeWindow.receiverValueLabel.text);
+        EnterCode(server.data.codes["+447700900123"]);
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("+447700900123", Me.phoneNo);
+        Assert.Equal("+447700900123", SavedAccount().phone_no);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    bool InMainSceneAgain()
+    {
+        return RunUntil(() => Application.loadedLevelName == SceneNameUtil.loading_scene, 5)
+            && RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300);
+    }
+
+    [Fact]
+    public void AnEmailLinkedToAnotherProfileOpensAccountUsedWhichLeadsToItsRecovery()
+    {
+        server.data.accounts["900001"].mailAddr = "ace@example.com";
+        Msw.bindAccountMenuWindow.Show();
+        Assert.True(Shows(Msw.bindAccountMenuWindow));
+        Msw.inputEmailWindow.Show(true);
+        player.Command("type " + Wm + "inputEmailWindow/uiInput ace@example.com");
+        player.Command("click " + Wm + "inputEmailWindow/sendBtnGo");
+        Assert.True(Shows(Msw.accountUsedWindow));
+        Assert.Equal("Ace", Msw.accountUsedWindow.playerNameLabel.text);
+        Assert.Equal("120", Msw.accountUsedWindow.cupLabel.text);
+        Assert.False(server.data.codes.ContainsKey("ace@example.com"));
+
+        player.Command("click " + Wm + "accountUsedWindow/loadBtnGo");
+        Assert.True(Shows(Msw.recoverAccountMenuWindow));
+        Assert.False(Msw.bindAccountMenuWindow.gameObject.activeSelf);
+        player.Command("click " + Wm + "recoverAccountMenuWindow/emailBtnGo");
+        Assert.True(Shows(Msw.inputEmailWindow));
+        Assert.Equal("Restore by email", Msw.inputEmailWindow.titleLabel.text);
+        Assert.True(SendEmail("ace@example.com"));
+        Assert.Equal("Restore profile", Msw.inputIdtyCodeWindow.titleLabel.text);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    // From the recover menu, the phone number's code goes to the code window; false if it does not show.
+    bool SendPhoneToRecover(string number)
+    {
+        player.Command("click " + Wm + "recoverAccountMenuWindow/phoneBtnGo");
+        Assert.True(Shows(Msw.inputPhoneNumberWindow));
+        player.Command("type " + Wm + "inputPhoneNumberWindow/phoneCodeInput " + number);
+        player.Command("click " + Wm + "inputPhoneNumberWindow/sendBtnGo");
+        return Shows(Msw.inputIdtyCodeWindow);
+    }
+
+    [Fact]
+    public void RecoverAProfileByPhoneCodeSavesItAndReloadsIntoIt()
+    {
+        server.data.accounts["900001"].phoneNo = "5550001";
+        string guestId = GameData.Instance().playerData.guestAccount.id;
+        Msw.recoverAccountMenuWindow.Show();
+        Assert.True(Shows(Msw.recoverAccountMenuWindow));
+        Assert.True(SendPhoneToRecover("5550001"));
+        EnterCode("0");
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("Restore failed", Msw.confirmWindow.titleLabel.text);
+        Assert.Equal("Wrong or expired verification code", Msw.confirmWindow.contentLabel.text);
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+
+        Assert.True(SendPhoneToRecover("5550001"));
+        EnterCode(server.data.codes["5550001"]);
+        Assert.True(Shows(Msw.recoverAccountWindow));
+        Assert.Equal("Ace", Msw.recoverAccountWindow.playerNameLabel.text);
+        player.Command("click " + Wm + "recoverAccountWindow/loadBtnGo");
+        Assert.Equal("900001", SavedAccount().id);
+        Assert.True(InMainSceneAgain());
+        Assert.Equal("Ace", UserInfo.baseData.Name);
+        Assert.Equal("5550001", GameData.Instance().playerData.account.phone_no);
+        Assert.Equal(guestId, RWData.Load<PlayerData>(PlayerData.prefsKey).guestAccount.id);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void StartOverAsANewGuestFromTheRecoverMenu()
+    {
+        Msw.recoverAccountMenuWindow.Show();
+        Assert.True(Shows(Msw.recoverAccountMenuWindow));
+        player.Command("click " + Wm + "recoverAccountMenuWindow/guestBtnGo");
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("Already a guest", Msw.confirmWindow.titleLabel.text);
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+
+        string linkedId = GameData.Instance().playerData.account.id;
+        Msw.inputEmailWindow.Show(true);
+        Assert.True(SendEmail("me@example.com"));
+        EnterCode(server.data.codes["me@example.com"]);
+        Assert.True(Shows(Msw.confirmWindow));
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+
+        player.Command("click " + Wm + "recoverAccountMenuWindow/guestBtnGo");
+        Assert.True(Shows(Msw.yesNoConfirmWindow));
+        player.Command("click " + Wm + "yesNoConfirmWindow/okBtnGo");
+        Assert.True(InMainSceneAgain());
+        string guestId = GameData.Instance().playerData.account.id;
+        Assert.NotEqual(linkedId, guestId);
+        Assert.True(GameData.Instance().playerData.account.IsNotBindAnyThirdAct());
+        Assert.Equal(guestId, SavedAccount().id);
+        Assert.Equal(guestId, UserInfo.baseData.Id);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
 }
