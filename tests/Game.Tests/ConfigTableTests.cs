@@ -7,23 +7,16 @@ using Xunit;
 
 public class ConfigTableTests : EngineTest
 {
-    // The download stage puts the shipped tables under persistentDataPath/Cfg; then the loader runs.
-    void LoadShippedTables()
+    void LoadTables()
     {
-        string cfgDir = Path.Combine(Application.persistentDataPath, "Cfg");
-        Directory.CreateDirectory(cfgDir);
-        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Cfg"), "*.csv"))
-        {
-            File.Copy(file, Path.Combine(cfgDir, Path.GetFileName(file)));
-        }
-        CfgDataLoader.LoadAll();
+        LoadShippedTables();
         Assert.DoesNotContain("Warning", Log);
     }
 
     [Fact]
     public void ShopBoxAndPromotionTablesLoadAndAnswerLookups()
     {
-        LoadShippedTables();
+        LoadTables();
 
         BaseBoxData common = CommonBoxCfgData.GetDataById(100);
         Assert.Equal(6, common.GetShowCardMinNum(0));
@@ -73,7 +66,7 @@ public class ConfigTableTests : EngineTest
     [Fact]
     public void MatchLeagueAndTournamentTablesLoadAndAnswerLookups()
     {
-        LoadShippedTables();
+        LoadTables();
 
         VsModeCfgData idvd = VsModeCfgData.GetDataById(VsModeCfgData.idvd_ids[1]);
         Assert.Equal(3, idvd.m_LevelIds[1]);
@@ -108,7 +101,7 @@ public class ConfigTableTests : EngineTest
     [Fact]
     public void PlayerClubAndOutfitTablesLoadAndAnswerLookups()
     {
-        LoadShippedTables();
+        LoadTables();
 
         ClubCfgData driver = ClubCfgData.GetDataById(0);
         Assert.Equal(200, driver.upgradeCoinList[1]);
@@ -147,7 +140,7 @@ public class ConfigTableTests : EngineTest
     [Fact]
     public void BannedWordFilterCatchesWordsFromDirtyWordCfg()
     {
-        LoadShippedTables();
+        LoadTables();
 
         Assert.Equal(3, DirtyWordCfgData.GetDirtyWordNum());
         Assert.True(BannedWordsUtil.HasBannedWord("Big" + DirtyWordCfgData.GetDataByIndex(1).m_DirtyWord.ToUpper() + "99"));
@@ -157,7 +150,7 @@ public class ConfigTableTests : EngineTest
     [Fact]
     public void IDDCfgFindsCountryByNameAndFallsBackToFirstRow()
     {
-        LoadShippedTables();
+        LoadTables();
 
         IDDCfgData japan = IDDCfgData.FindCountry("Japan");
         Assert.Equal("+81", japan.GetRealIDD());
@@ -170,7 +163,7 @@ public class ConfigTableTests : EngineTest
     [Fact]
     public void LeagueAndTournamentTablesFollowServerConfigScales()
     {
-        LoadShippedTables();
+        LoadTables();
 
         ConfigInfo.SyncConfig(Config(1.25f, 0.5f, 1.5f));
         Assert.Equal(12, LeagueCfgData.GetDataById(0).m_PromRank);

@@ -21,9 +21,32 @@ public abstract class EngineTest : IDisposable
 
     protected string Log { get { return log.ToString(); } }
 
+    // What the download stage leaves in the data folder (the shipped Cfg files), then the table loader.
+    protected static void LoadShippedTables()
+    {
+        string cfgDir = Path.Combine(EngineLoop.DataPath, "Cfg");
+        Directory.CreateDirectory(cfgDir);
+        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Cfg")))
+        {
+            File.Copy(file, Path.Combine(cfgDir, Path.GetFileName(file)));
+        }
+        CfgDataLoader.LoadAll();
+    }
+
     protected static T Attach<T>(string name) where T : Component
     {
         return EngineLoop.CreatePlaceholder(name).AddComponent<T>();
+    }
+
+    // Frames run ahead of the clock (about ten times as fast); a server answers in real time between them.
+    protected static bool RunUntil(GamePlayer player, Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
+        {
+            player.Frame();
+            System.Threading.Thread.Sleep(3);
+        }
+        return done();
     }
 
     public virtual void Dispose()

@@ -50,15 +50,9 @@ public class NetworkTests : EngineTest
         return port;
     }
 
-    // Frames run ahead of the clock; the server answers in real time between them.
     bool RunUntil(Func<bool> done, float seconds)
     {
-        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            Thread.Sleep(1);
-        }
-        return done();
+        return RunUntil(player, done, seconds);
     }
 
     static bool InMainScene()

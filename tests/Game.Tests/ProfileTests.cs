@@ -13,13 +13,7 @@ public class ProfileTests : EngineTest
 
     public ProfileTests()
     {
-        string cfgDir = Path.Combine(EngineLoop.DataPath, "Cfg");
-        Directory.CreateDirectory(cfgDir);
-        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Cfg")))
-        {
-            File.Copy(file, Path.Combine(cfgDir, Path.GetFileName(file)));
-        }
-        CfgDataLoader.LoadAll();
+        LoadShippedTables();
         player.Start();
         LoadingSceneLogic.LoadToMainScene();
         player.Frame();
@@ -389,15 +383,9 @@ public class ProfileServerTests : EngineTest
         base.Dispose();
     }
 
-    // Frames run ahead of the clock; the server answers in real time between them.
     bool RunUntil(Func<bool> done)
     {
-        for (float t = 0; t < 60 && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            System.Threading.Thread.Sleep(1);
-        }
-        return done();
+        return RunUntil(player, done, 60);
     }
 
     [Fact]

@@ -11,11 +11,7 @@ public class WindowFrameworkTests : EngineTest
 
     public WindowFrameworkTests()
     {
-        // language.csv as the download stage leaves it in the data folder.
-        string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "src/Cfg/language.csv"))) dir = Path.GetDirectoryName(dir);
-        Directory.CreateDirectory(Path.Combine(EngineLoop.DataPath, "Cfg"));
-        File.Copy(Path.Combine(dir, "src/Cfg/language.csv"), Path.Combine(EngineLoop.DataPath, "Cfg/language.csv"));
+        LoadShippedTables();
         player.Start();
     }
 
