@@ -393,6 +393,7 @@ public class ProfileServerTests : EngineTest
     {
         account.sevenHoleProgress = 7;
         account.sevenHoleOwnCnt = 1;
+        SevenHoleInfo.UpdateSevenHoleRewardStatus(null);
         NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
         Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
         Assert.Equal(7, SevenHoleInfo.GetSevenHoleRewardStatus().Target);
