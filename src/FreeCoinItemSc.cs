@@ -52,7 +52,7 @@ public class FreeCoinItemSc : MonoBehaviour
             // The league buff is a percent added on top of the base. Example: buff 20 and base 500
             // give (20 + 100) * 500 / 100 = 600.
             long addCoin = (leagueCfgData.GetExtraCoinBuff() + 100) * baseCoin / 100;
-            string buffAddNum = StringUtil.GetNumberWithComma(addCoin);
+            string buffAddNum = StringUtil.GetNumberWithComma(addCoin).ToString();
             NGUITools.SetActive(buffAddCoinLabel.gameObject, true);
             buffAddCoinLabel.text = I18NUtil.GetValue("free_reward_wd_coin_buff_desc_pNum", buffAddNum);
             
@@ -100,7 +100,7 @@ public class FreeCoinItemSc : MonoBehaviour
         // instead.
         if (freeCoinState.UlkTime > 0) {
             long remainTime = FreeBonusInfo.GetFreeCoinUnlockRemainTime();
-            string remainTimeStr = StringUtil.GetTimeWithColonFormat(remainTime);
+            string remainTimeStr = StringUtil.GetTimeWithColonFormat(remainTime).ToString();
             cdTimeLabel.text = I18NUtil.GetValue("collect_in_Ptime", remainTimeStr);
         }
         else {

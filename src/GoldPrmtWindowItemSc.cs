@@ -96,7 +96,7 @@ public class GoldPrmtWindowItemSc : MonoBehaviour
         if (leftTime < 0) {
             leftTime = 0;
         }
-        timeLabel.text = StringUtil.GetTimeWithColonFormat(leftTime);
+        timeLabel.text = StringUtil.GetTimeWithColonFormat(leftTime).ToString();
     }
 
     public void OnClickBtn(GameObject go) {

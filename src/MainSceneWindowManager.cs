@@ -7,10 +7,32 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ConfirmWindowEx confirmWindowEx;
 	public ConfirmWindowEx yesNoConfirmWindow;
 	public WaitingServerRespWindow waitingServerRespWindow;
+	public GameMainWindow gameMainWindow;
+	public MainSceneShareContentWindow mainSceneShareContentWindow;
+	public ShopWindow shopWindow;
+	public ShopDailyItemWindow shopDailyItemWindow;
+	public ShopDiamondInfoWindow shopDiamondInfoWindow;
+	public ShopCoinInfoWindow shopCoinInfoWindow;
+	public ClubBuyInfoWindow clubBuyInfoWindow;
+	public BoxInfoWindow boxInfoWindow;
+	public BuyGolfWindow buyGolfWindow;
+	public RewardWindow rewardWindow;
+	public OpenBoxWindow openBoxWindow;
+	public DailyRewardWindow dailyRewardWindow;
+	public FreeRewardWindow freeRewardWindow;
+	public SinglePrmtWidnow singlePrmtWindow;
+	public MoreActivityWindow moreActivityWindow;
+	public ChangeUserNameWindow changeUserNameWindow;
+	public SettingWindow settingWindow;
+	public RateWindow rateWindow;
 
 	protected override void Awake() {
 		base.Awake();
 		instance = this;
+	}
+
+	public void ToGameMainWindow() {
+		gameMainWindow.Show();
 	}
 
 	void Update() {

@@ -229,9 +229,9 @@ public class ShopWindow : BaseWindow
 	private bool isToDiamondWhenShow;
 	public void ShowToDiamond()
 	{
-		// When the window is idle or fully shown it is already on screen, so only an animated
+		// When the window is fully shown it is already on screen, so only an animated
 		// scroll is needed; otherwise it is shown first and the scroll runs inside Show.
-		if(windowState == WindowState.none || windowState == WindowState.finish_appearing)
+		if(windowState == WindowState.finish_appearing)
 		{
 			ScrollToDiamond(false);
 		}
@@ -245,7 +245,7 @@ public class ShopWindow : BaseWindow
 	private bool isToCoinWhenShow;
 	public void ShowToCoin()
 	{
-		if(windowState == WindowState.none || windowState == WindowState.finish_appearing)
+		if(windowState == WindowState.finish_appearing)
 		{
 			ScrollToCoin(false);
 		}

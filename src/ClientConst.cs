@@ -1,0 +1,4 @@
+public class ClientConst
+{
+	public const int EC_SUCCESS = ResultCode.ok;
+}

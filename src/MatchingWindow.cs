@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MatchingWindow : BaseWindow
+{
+	public static long startMatchTime;
+}
