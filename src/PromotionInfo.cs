@@ -11,6 +11,7 @@ public class PromotionInfo
 	public static void SyncPromotionStatus(CCPromotionStatus status)
 	{
 		promotionStatus = status;
+		ShopWindow.isWindowDataNeedUpdate = true;
 	}
 
 	/// <summary>

@@ -20,6 +20,7 @@ public class ShopInfo
 	public static void SyncDailySpecialStatus(CCStoreDailySpecialStatus status)
 	{
 		dailySpecialStatus = status;
+		ShopWindow.isWindowDataNeedUpdate = true;
 	}
 
 	/// <summary>
