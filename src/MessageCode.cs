@@ -20,6 +20,8 @@ public enum MessageCode
     cs_get_item_change_details_req = 22,
     cs_get_free_bonus_req = 23,
     cs_open_box_req = 24,
+    cs_buy_item_req = 25,
+    cs_get_store_daily_special_req = 26,
 
     cs_get_tournament_status_req = 40,
     cs_sign_up_tournament_req = 41,
@@ -64,6 +66,8 @@ public enum MessageCode
     cs_get_item_change_details_resp = 1022,
     cs_get_free_bonus_resp = 1023,
     cs_open_box_resp = 1024,
+    cs_buy_item_resp = 1025,
+    cs_get_store_daily_special_resp = 1026,
 
     cs_get_tournament_status_resp = 1040,
     cs_sign_up_tournament_resp = 1041,

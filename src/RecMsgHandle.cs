@@ -24,6 +24,11 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_login_resp, (m, w) => Handle_Login(CCLoginResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_change_item_resp, (m, w) => ChangeItemInfo.SyncChangeItemResponse(CCChangeItemResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_free_bonus_resp, (m, w) => FreeBonusInfo.SyncGetFreeBonusResp(CCGetFreeBonusResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_open_box_resp, (m, w) => BoxInfo.SyncOpenBoxResp(CCOpenBoxResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_buy_item_resp, (m, w) => ShopInfo.SyncBuyItemResp(CCBuyItemResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_get_store_daily_special_resp, (m, w) => ShopInfo.SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
     }
 

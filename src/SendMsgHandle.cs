@@ -104,6 +104,29 @@ public class SendMsgHandle
     {
         Send(MessageCode.cs_get_free_bonus_req, CCGetFreeBonusRequest.CreateBuilder().SetId(id).Build()).callBack = callBack;
     }
+
+    public void ChangeItemRequest(int itemId, string value)
+    {
+        Send(MessageCode.cs_change_item_req, CCChangeItemRequest.CreateBuilder().SetItemId(itemId).SetValue(value).Build());
+    }
+    #endregion
+
+    #region 商店
+    public void GetStoreDailySpecialRequest()
+    {
+        Send(MessageCode.cs_get_store_daily_special_req, CCGetStoreDailySpecialRequest.DefaultInstance);
+    }
+
+    // type: ShopInfo.buy_type_* or a promotion's type
+    public void BuyItemRequest(int type, int id, Action<object> callBack)
+    {
+        Send(MessageCode.cs_buy_item_req, CCBuyItemRequest.CreateBuilder().SetType(type).SetId(id).Build()).callBack = callBack;
+    }
+
+    public void OpenBoxRequest(int type, int id)
+    {
+        Send(MessageCode.cs_open_box_req, CCOpenBoxRequest.CreateBuilder().SetType(type).SetId(id).Build());
+    }
     #endregion
 
     #region 锦标赛

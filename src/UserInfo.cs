@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using com.golf.proto;
 
 /// <summary>
@@ -7,6 +8,8 @@ public class UserInfo
 {
     public static CCBaseData baseData = CCBaseData.DefaultInstance;
     public static CCAssetData assetData = CCAssetData.DefaultInstance;
+    // The player's clubs by id, as the screens show them.
+    public static Dictionary<int, CCClubItem> uiClubDataDict = new Dictionary<int, CCClubItem>();
 
     // A part the message leaves out stays as it was.
     public static void SyncCCUserData(CCUserData userData)
@@ -20,11 +23,39 @@ public class UserInfo
             assetData = userData.AssetData;
             GameData.Instance().playerData.user_data.Update(assetData);
         }
+        if (userData.HasStoreDailySpecial)
+        {
+            ShopInfo.SyncDailySpecialStatus(userData.StoreDailySpecial);
+        }
+        if (userData.HasFreeBonus)
+        {
+            FreeBonusInfo.SyncFreeBonusStatus(userData.FreeBonus);
+        }
+        if (userData.HasPromotion)
+        {
+            PromotionInfo.SyncPromotionStatus(userData.Promotion);
+        }
     }
 
     public static void SyncBaseData(CCBaseData data)
     {
         baseData = data;
         GameData.Instance().playerData.user_data.Update(data);
+    }
+
+    public static void UpdateUIEquipedClubData()
+    {
+        uiClubDataDict.Clear();
+        for (int i = 0; i < assetData.ClubsCount; i++)
+        {
+            uiClubDataDict[assetData.GetClubs(i).Id] = assetData.GetClubs(i);
+        }
+    }
+
+    // item: a price (type_id_num) whose id is the currency, 0 coin, 1 gem
+    public static bool IsCoinOrGemSuit(BaseItemData item)
+    {
+        long have = item.id == ItemId.crcy_coin ? baseData.Coin : baseData.Gem;
+        return have >= item.num;
     }
 }
