@@ -14,6 +14,21 @@ public class FreeBonusInfo
 	}
 
 	/// <summary>
+	/// The collector's callback shows the reward, so it runs only for a bonus that was given.
+	/// </summary>
+	public static void SyncGetFreeBonusResp(CCGetFreeBonusResponse resp, System.Action<object> callBack)
+	{
+		if (resp.Result == ResultCode.ok)
+		{
+			UserInfo.SyncCCUserData(resp.UserData);
+			if (callBack != null)
+			{
+				callBack(resp);
+			}
+		}
+	}
+
+	/// <summary>
 	/// A bonus the server has not sent reads as locked with no unlock time.
 	/// </summary>
 	private static CCFreeBonusItemState GetState(int id)

@@ -23,6 +23,29 @@ public class ShopInfo
 		ShopWindow.isWindowDataNeedUpdate = true;
 	}
 
+	public static void SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse resp)
+	{
+		if (resp.Result == ResultCode.ok)
+		{
+			UserInfo.SyncCCUserData(resp.UserData);
+		}
+	}
+
+	/// <summary>
+	/// The buyer's callback gets the answer after the user data is synced, failed or not.
+	/// </summary>
+	public static void SyncBuyItemResp(CCBuyItemResponse resp, Action<object> callBack)
+	{
+		if (resp.Result == ResultCode.ok)
+		{
+			UserInfo.SyncCCUserData(resp.UserData);
+		}
+		if (callBack != null)
+		{
+			callBack(resp);
+		}
+	}
+
 	/// <summary>
 	/// True until the specials arrive, and again once their refresh time has passed.
 	/// </summary>

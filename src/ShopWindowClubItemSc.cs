@@ -9,6 +9,7 @@ public class ShopWindowClubItemSc : MonoBehaviour
 {
 	public GameObject unLockContent;
 	public UILabel clubNameLabel;
+	public UILabel cardNumLabel;
 	public UILabel priceLabel;
 	public GameObject sellOutContent;
 	public UILabel sellOutLabel;
@@ -28,6 +29,8 @@ public class ShopWindowClubItemSc : MonoBehaviour
 		if (isUnlock)
 		{
 			clubNameLabel.text = ClubInfoUtil.GetClubName(clubCfgData);
+			CCClubItem ownClub;
+			cardNumLabel.text = UserInfo.uiClubDataDict.TryGetValue(clubCfgData.m_Id, out ownClub) ? ownClub.CardNum.ToString() : "0";
 			StoreClubCfgData storeClubCfgData = StoreClubCfgData.GetStoreClubCfgData(clubCfgData.m_Quality, clubState.BuyCnt);
 			NGUITools.SetActive(sellOutContent, storeClubCfgData == null);
 			NGUITools.SetActive(priceLabel.gameObject, storeClubCfgData != null);
