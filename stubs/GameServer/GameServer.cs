@@ -17,6 +17,7 @@ public class GameServer
     public delegate IMessage Answer(ServerSession session, byte[] content);
 
     public readonly ServerData data;
+    readonly ServerShop shop;
     readonly Dictionary<int, Answer> answers = new Dictionary<int, Answer>();
     readonly List<Socket> sockets = new List<Socket>();
     readonly string cfgPath;
@@ -34,6 +35,12 @@ public class GameServer
         answers[(int)MessageCode.cs_create_account_req] = CreateAccount;
         answers[(int)MessageCode.cs_login_req] = Login;
         answers[(int)MessageCode.cs_heartbeat_req] = Heartbeat;
+        shop = new ServerShop(data, cfgPath);
+        answers[(int)MessageCode.cs_get_store_daily_special_req] = shop.GetStoreDailySpecial;
+        answers[(int)MessageCode.cs_buy_item_req] = shop.BuyItem;
+        answers[(int)MessageCode.cs_open_box_req] = shop.OpenBox;
+        answers[(int)MessageCode.cs_get_free_bonus_req] = shop.GetFreeBonus;
+        answers[(int)MessageCode.cs_change_item_req] = shop.ChangeItem;
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.

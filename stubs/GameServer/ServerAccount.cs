@@ -1,4 +1,5 @@
 // Stand-in for the game server's record of one account (kept in memory).
+using System.Collections.Generic;
 using com.golf.proto;
 
 public class ServerAccount
@@ -10,6 +11,12 @@ public class ServerAccount
     public long gem;
     public long cup;
     public int leagueLv;
+    // The shop's part (ServerShop): today's specials, the free bonuses, promotions, dress-up parts had.
+    public CCStoreDailySpecialStatus dailySpecial;
+    public Dictionary<int, CCFreeBonusItemState> bonuses = new Dictionary<int, CCFreeBonusItemState>();
+    public long videoResetTime;
+    public List<CCPromotionItem> promotions = new List<CCPromotionItem>();
+    public HashSet<int> parts = new HashSet<int>();
     public CCSettingStatus settingStatus = CCSettingStatus.CreateBuilder().SetSound(true).SetNotification(true).Build();
 
     public CCUserAccount ToUserAccount()
@@ -23,6 +30,19 @@ public class ServerAccount
     {
         CCBaseData baseData = CCBaseData.CreateBuilder().SetId(id).SetName(name).SetCoin(coin).SetGem(gem)
             .SetCup(cup).SetLeagueLv(leagueLv).Build();
-        return CCUserData.CreateBuilder().SetBaseData(baseData).SetAssetData(CCAssetData.DefaultInstance).Build();
+        CCFreeBonusStatus.Builder bonus = CCFreeBonusStatus.CreateBuilder().SetVideoResetTime(videoResetTime);
+        foreach (CCFreeBonusItemState state in bonuses.Values)
+        {
+            bonus.AddItems(state);
+        }
+        CCPromotionStatus.Builder promotion = CCPromotionStatus.CreateBuilder();
+        promotions.ForEach(p => promotion.AddItems(p));
+        CCUserData.Builder userData = CCUserData.CreateBuilder().SetBaseData(baseData).SetAssetData(CCAssetData.DefaultInstance)
+            .SetFreeBonus(bonus.Build()).SetPromotion(promotion.Build());
+        if (dailySpecial != null)
+        {
+            userData.SetStoreDailySpecial(dailySpecial);
+        }
+        return userData.Build();
     }
 }

@@ -33,6 +33,10 @@ public class ServerData
                 settings[key] = value;
             }
         }
+        foreach (ServerAccount a in accounts.Values)
+        {
+            ServerShop.Seed(a, this);
+        }
     }
 
     public string Get(string key)
@@ -69,6 +73,7 @@ public class ServerData
         ServerAccount a = new ServerAccount { id = nextId.ToString(), token = Guid.NewGuid().ToString("N"),
             name = "Guest" + nextId, coin = GetInt("new_account_coin"), gem = GetInt("new_account_gem") };
         accounts[a.id] = a;
+        ServerShop.Seed(a, this);
         return a;
     }
 }

@@ -1,0 +1,306 @@
+// Stand-in for the game server's shop: daily specials, buying, boxes and free bonuses, priced from the config tables in its Cfg folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using com.golf.proto;
+using Google.ProtocolBuffers;
+
+public class ServerShop
+{
+    const int state_showing = (int)EnumCCFreeBonusItemState.ITEM_SHOWING;
+    const int state_locked = (int)EnumCCFreeBonusItemState.ITEM_LOCKED;
+    const int state_received = (int)EnumCCFreeBonusItemState.ITEM_RECEIVED;
+    const long hour = 3600000L;
+
+    readonly ServerData data;
+    readonly ServerTable coins, dailyCfg, dailyItems, clubCards, clubs, storeBoxes, tierBoxes, bonuses, suitParts;
+    readonly Dictionary<int, ServerTable> gifts = new Dictionary<int, ServerTable>();
+    readonly Random random = new Random();
+
+    public ServerShop(ServerData data, string cfgPath)
+    {
+        this.data = data;
+        Func<string, string, ServerTable> table = (name, key) => new ServerTable(Path.Combine(cfgPath, name + ".csv"), key);
+        coins = table("StoreCoinCfg", "Id");
+        dailyCfg = table("StoreDailySpecialCfg", "Id");
+        dailyItems = table("StoreDailySpecialRandomItemCfg", "Id");
+        clubCards = table("StoreDailySpecialClubCardCfg", "Id");
+        clubs = table("ClubCfg", "Id");
+        storeBoxes = table("StoreBoxCfg", "Id");
+        tierBoxes = table("TierBoxCfg", "Id");
+        bonuses = table("FreeBonusCfg", "Id");
+        suitParts = table("NewSuitPartsCfg", "Count");
+        gifts[(int)EnumPmtItemType.TriggerGiftPackage] = table("TriggerGiftPkgCfg", "Id");
+        gifts[(int)EnumPmtItemType.ComGiftPackage] = table("ComPmtGiftPkgCfg", "Id");
+    }
+
+    static long Now()
+    {
+        return MyTimeUtil.CurrentTimeMillis();
+    }
+
+    /// <summary>
+    /// A new account's bonuses and promotions, from the settings: the login day whose reward is
+    /// ready (the days before it are taken), when the free coin unlocks, the promotions on offer.
+    /// </summary>
+    public static void Seed(ServerAccount a, ServerData data)
+    {
+        long now = Now();
+        int day = data.GetInt("daily_bonus_day");
+        for (int i = 0; i < FreeBonusCfgData.dayly_bonus_ids.Length; i++)
+        {
+            SetBonus(a, FreeBonusCfgData.dayly_bonus_ids[i], i + 1 < day ? state_received : i + 1 == day ? state_showing : state_locked, 0);
+        }
+        SetBonus(a, FreeBonusCfgData.free_coin_id, state_locked, now + data.GetInt("free_coin_unlock_seconds") * 1000L);
+        foreach (int id in FreeBonusCfgData.video_ids)
+        {
+            SetBonus(a, id, state_showing, 0);
+        }
+        SetBonus(a, FreeBonusCfgData.bind_fb_id, state_locked, 0);
+        a.videoResetTime = now + 24 * hour;
+        foreach (string p in data.Get("promotions").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] t = p.Split('_');
+            a.promotions.Add(CCPromotionItem.CreateBuilder().SetType(int.Parse(t[0])).SetId(int.Parse(t[1]))
+                .SetEndTime(now + int.Parse(t[2]) * hour).Build());
+        }
+    }
+
+    static void SetBonus(ServerAccount a, int id, int state, long ulkTime)
+    {
+        a.bonuses[id] = CCFreeBonusItemState.CreateBuilder().SetId(id).SetState(state).SetUlkTime(ulkTime).Build();
+    }
+
+    // New specials once the day's have expired: the slots the settings name, each bought 0 times.
+    public IMessage GetStoreDailySpecial(ServerSession session, byte[] content)
+    {
+        ServerAccount a = session.account;
+        if (a.dailySpecial == null || a.dailySpecial.RefreshTime <= Now())
+        {
+            CCStoreDailySpecialStatus.Builder status = CCStoreDailySpecialStatus.CreateBuilder()
+                .SetRefreshTime(Now() + data.GetInt("daily_special_refresh_hours") * hour);
+            string[] slots = data.Get("daily_specials").Split(',');
+            for (int i = 0; i < slots.Length; i++)
+            {
+                string[] t = slots[i].Split('_');
+                CCItem item = CCItem.CreateBuilder().SetType(int.Parse(t[0])).SetId(int.Parse(t[1])).Build();
+                status.AddStates(CCStoreDailySpcecialState.CreateBuilder().SetId(i).SetItem(item).SetBuyCnt(0).Build());
+            }
+            a.dailySpecial = status.Build();
+        }
+        return CCGetStoreDailySpecialResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserData(a.ToUserData()).Build();
+    }
+
+    public IMessage BuyItem(ServerSession session, byte[] content)
+    {
+        CCBuyItemRequest req = CCBuyItemRequest.ParseFrom(content);
+        ServerAccount a = session.account;
+        List<CCRewardItem> rewards = new List<CCRewardItem>();
+        int result;
+        if (req.Type == ShopInfo.buy_type_coin && coins.Has(req.Id))
+        {
+            result = Pay(a, coins.GetItems(req.Id, "Price")[0], coins.GetItems(req.Id, "Coin"), rewards);
+        }
+        else if (req.Type == ShopInfo.buy_type_daily_special && a.dailySpecial != null && req.Id < a.dailySpecial.StatesCount)
+        {
+            result = BuyDailySpecial(a, req.Id, rewards);
+        }
+        else if (gifts.ContainsKey(req.Type) && a.promotions.Exists(p => p.Type == req.Type && p.Id == req.Id && p.EndTime > Now()))
+        {
+            result = Pay(a, gifts[req.Type].GetItems(req.Id, "Cost")[0], gifts[req.Type].GetItems(req.Id, "Rewards"), rewards);
+            if (result == ResultCode.ok)
+            {
+                a.promotions.RemoveAll(p => p.Type == req.Type && p.Id == req.Id);
+            }
+        }
+        else
+        {
+            // Gems are sold only through a completed store purchase, which this host never has.
+            result = ResultCode.err_invalid;
+        }
+        CCBuyItemResponse.Builder resp = CCBuyItemResponse.CreateBuilder().SetResult(result).SetUserData(a.ToUserData());
+        rewards.ForEach(r => resp.AddRitems(r));
+        return resp.Build();
+    }
+
+    // A club card costs more with each bought that day; a box slot gives the box's contents; the
+    // other slots give between Min and Max of their goods.
+    int BuyDailySpecial(ServerAccount a, int slot, List<CCRewardItem> rewards)
+    {
+        CCStoreDailySpcecialState state = a.dailySpecial.GetStates(slot);
+        if (state.BuyCnt >= dailyCfg.GetInt(state.Id, "BuyToplimit"))
+        {
+            return ResultCode.err_top_limit;
+        }
+        CCItem price;
+        List<CCItem> goods = new List<CCItem>();
+        if (state.Item.Type == 204)
+        {
+            int quality = clubs.GetInt(state.Item.Id, "Quality");
+            price = null;
+            for (int i = 0; clubCards.Has(i); i++)
+            {
+                if (clubCards.GetInt(i, "Quality") == quality && clubCards.GetInt(i, "Times") == state.BuyCnt)
+                {
+                    price = clubCards.GetItems(i, "Price1")[0];
+                }
+            }
+            if (price == null)
+            {
+                return ResultCode.err_top_limit;
+            }
+            goods.Add(CCItem.CreateBuilder().SetType(104).SetId(state.Item.Id).SetNum(1).Build());
+        }
+        else
+        {
+            int id = state.Item.Id;
+            price = dailyItems.GetItems(id, "Price")[0];
+            CCItem item = dailyItems.GetItems(id, "Goods")[0];
+            if (item.Type == 109)
+            {
+                goods.AddRange(tierBoxes.GetItems(BoxInfoUtil.GetRealBoxIdByOffset(item.Id), "BaseItems"));
+            }
+            else
+            {
+                int num = random.Next(dailyItems.GetInt(id, "Min"), dailyItems.GetInt(id, "Max") + 1);
+                goods.Add(item.ToBuilder().SetNum(num).Build());
+            }
+        }
+        int result = Pay(a, price, goods, rewards);
+        if (result == ResultCode.ok)
+        {
+            CCStoreDailySpecialStatus.Builder status = CCStoreDailySpecialStatus.CreateBuilder().SetRefreshTime(a.dailySpecial.RefreshTime);
+            for (int i = 0; i < a.dailySpecial.StatesCount; i++)
+            {
+                CCStoreDailySpcecialState s = a.dailySpecial.GetStates(i);
+                status.AddStates(i == slot ? s.ToBuilder().SetBuyCnt(s.BuyCnt + 1).Build() : s);
+            }
+            a.dailySpecial = status.Build();
+        }
+        return result;
+    }
+
+    // Only the shop's boxes are opened here, paid with their price.
+    public IMessage OpenBox(ServerSession session, byte[] content)
+    {
+        CCOpenBoxRequest req = CCOpenBoxRequest.ParseFrom(content);
+        ServerAccount a = session.account;
+        List<CCRewardItem> rewards = new List<CCRewardItem>();
+        int result = ResultCode.err_invalid;
+        if (req.Type == 203 && storeBoxes.Has(req.Id))
+        {
+            result = Pay(a, storeBoxes.GetItems(req.Id, "Equivalent")[0], storeBoxes.GetItems(req.Id, "BaseItems"), rewards);
+        }
+        CCOpenBoxResponse.Builder resp = CCOpenBoxResponse.CreateBuilder().SetResult(result).SetUserData(a.ToUserData());
+        rewards.ForEach(r => resp.AddRitems(r));
+        return resp.Build();
+    }
+
+    // The free coin once unlocked (then locked again for its CD), or a bonus that is showing.
+    public IMessage GetFreeBonus(ServerSession session, byte[] content)
+    {
+        int id = CCGetFreeBonusRequest.ParseFrom(content).Id;
+        ServerAccount a = session.account;
+        CCGetFreeBonusResponse.Builder resp = CCGetFreeBonusResponse.CreateBuilder();
+        CCFreeBonusItemState state;
+        int result = ResultCode.err_not_unlock;
+        if (a.bonuses.TryGetValue(id, out state))
+        {
+            bool unlocked = id == FreeBonusCfgData.free_coin_id && state.State == state_locked && state.UlkTime <= Now();
+            if (state.State == state_showing || unlocked)
+            {
+                List<CCRewardItem> rewards = new List<CCRewardItem>();
+                Give(a, bonuses.GetItems(id, "Rewards"), rewards);
+                rewards.ForEach(r => resp.AddRitems(r));
+                if (id == FreeBonusCfgData.free_coin_id)
+                {
+                    SetBonus(a, id, state_locked, Now() + bonuses.GetInt(id, "CD") * 1000L);
+                }
+                else
+                {
+                    SetBonus(a, id, state_received, 0);
+                }
+                result = ResultCode.ok;
+            }
+        }
+        return resp.SetResult(result).SetUserData(a.ToUserData()).Build();
+    }
+
+    // The rename card: a name of at most 12 characters.
+    public IMessage ChangeItem(ServerSession session, byte[] content)
+    {
+        CCChangeItemRequest req = CCChangeItemRequest.ParseFrom(content);
+        ServerAccount a = session.account;
+        int result = ResultCode.err_invalid;
+        if (req.ItemId == ItemId.change_item_name)
+        {
+            result = req.Value.Length > ChangeUserNameWindow.name_max_length ? ResultCode.err_too_length : ResultCode.ok;
+        }
+        if (result == ResultCode.ok)
+        {
+            a.name = req.Value;
+        }
+        return CCChangeItemResponse.CreateBuilder().SetResult(result).SetUserData(a.ToUserData())
+            .SetItemId(req.ItemId).SetValue(req.Value).Build();
+    }
+
+    int Pay(ServerAccount a, CCItem price, List<CCItem> goods, List<CCRewardItem> rewards)
+    {
+        bool isCoin = price.Id == ItemId.crcy_coin;
+        if ((isCoin ? a.coin : a.gem) < price.Num)
+        {
+            return ResultCode.err_not_enough;
+        }
+        if (isCoin)
+        {
+            a.coin -= price.Num;
+        }
+        else
+        {
+            a.gem -= price.Num;
+        }
+        Give(a, goods, rewards);
+        return ResultCode.ok;
+    }
+
+    // A dress-up part the player already has comes as what it is worth (its Equivalent).
+    void Give(ServerAccount a, List<CCItem> goods, List<CCRewardItem> rewards)
+    {
+        foreach (CCItem item in goods)
+        {
+            CCRewardItem.Builder reward = CCRewardItem.CreateBuilder().SetItem(item);
+            int part = PartRow(item);
+            if (part >= 0 && (a.parts.Contains(part) || suitParts.GetInt(part, "Own") == 1))
+            {
+                reward.SetRepItem(item).SetItem(suitParts.GetItems(part, "Equivalent")[0]);
+            }
+            else if (part >= 0)
+            {
+                a.parts.Add(part);
+            }
+            CCRewardItem r = reward.Build();
+            CCItem got = r.Item;
+            if (got.Type == 0 && got.Id == ItemId.crcy_coin)
+            {
+                a.coin += got.Num;
+            }
+            else if (got.Type == 0 && got.Id == ItemId.crcy_gem)
+            {
+                a.gem += got.Num;
+            }
+            rewards.Add(r);
+        }
+    }
+
+    int PartRow(CCItem item)
+    {
+        for (int i = 1; suitParts.Has(i); i++)
+        {
+            if (suitParts.GetInt(i, "Type") == item.Type && suitParts.GetInt(i, "Id") == item.Id)
+            {
+                return i;
+            }
+        }
+        return -1;
+    }
+}

@@ -1,0 +1,53 @@
+// Stand-in for the game server's reading of a config table (one of src/Cfg): rows by their key column.
+using System.Collections.Generic;
+using System.IO;
+using com.golf.proto;
+
+public class ServerTable
+{
+    readonly Dictionary<string, int> columns = new Dictionary<string, int>();
+    readonly Dictionary<string, string[]> rows = new Dictionary<string, string[]>();
+
+    // Line 1 names the columns, line 2 holds the row count, the rows follow.
+    public ServerTable(string path, string keyColumn)
+    {
+        string[] lines = File.ReadAllLines(path);
+        string[] names = lines[0].Split(',');
+        for (int i = 0; i < names.Length; i++)
+        {
+            columns[names[i]] = i;
+        }
+        for (int i = 2; i < lines.Length; i++)
+        {
+            string[] f = lines[i].Split(',');
+            rows[f[columns[keyColumn]]] = f;
+        }
+    }
+
+    public bool Has(int key)
+    {
+        return rows.ContainsKey(key.ToString());
+    }
+
+    public string Get(int key, string column)
+    {
+        return rows[key.ToString()][columns[column]];
+    }
+
+    public int GetInt(int key, string column)
+    {
+        return int.Parse(Get(key, column));
+    }
+
+    // "type_id_num" items joined by "__"; a '#' ends an item's own part.
+    public List<CCItem> GetItems(int key, string column)
+    {
+        List<CCItem> items = new List<CCItem>();
+        foreach (string s in Get(key, column).Split(new[] { "__" }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] t = s.Split('#')[0].Split('_');
+            items.Add(CCItem.CreateBuilder().SetType(int.Parse(t[0])).SetId(int.Parse(t[1])).SetNum(long.Parse(t[2])).Build());
+        }
+        return items;
+    }
+}
