@@ -27,7 +27,7 @@ public class OpenBoxContainerSc : MonoBehaviour
         // cleared.
         this.gameObject.SetActive(false);
 
-        ParticleSystem[] allPareticleSys = this.GetComponentsInChildren<ParticleSystem>();
+        ParticleSystem[] allPareticleSys = this.GetComponentsInChildren<ParticleSystem>(true);
         for (int i = 0; i < allPareticleSys.Length; i++)
         {
             if (allPareticleSys[i].isPlaying)

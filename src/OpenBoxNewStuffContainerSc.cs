@@ -40,7 +40,7 @@ public class OpenBoxNewStuffContainerSc : MonoBehaviour
         // cleared.
         this.gameObject.SetActive(false);
 
-        ParticleSystem[] allPareticleSys = this.GetComponentsInChildren<ParticleSystem>();
+        ParticleSystem[] allPareticleSys = this.GetComponentsInChildren<ParticleSystem>(true);
         for (int i = 0; i < allPareticleSys.Length; i++)
         {
             if (allPareticleSys[i].isPlaying)
