@@ -28,6 +28,11 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_get_seven_hole_reward_status_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_seven_hole_reward_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardResponse(CCGetSevenHoleRewardResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_change_item_resp, (m, w) => ChangeItemInfo.SyncChangeItemResponse(CCChangeItemResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_free_bonus_resp, (m, w) => FreeBonusInfo.SyncGetFreeBonusResp(CCGetFreeBonusResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_open_box_resp, (m, w) => BoxInfo.SyncOpenBoxResp(CCOpenBoxResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_buy_item_resp, (m, w) => ShopInfo.SyncBuyItemResp(CCBuyItemResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_get_store_daily_special_resp, (m, w) => ShopInfo.SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_third_token_resp, (m, w) => ThirdAccountInfo.SyncGetThirdTokenResponse(CCGetThirdTokenResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_link_third_account_resp, (m, w) => ThirdAccountInfo.SyncLinkThirdAccountResp(CCLinkThirdAccountResponse.ParseFrom(m.content)));
