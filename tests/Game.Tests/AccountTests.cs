@@ -114,6 +114,18 @@ public class AccountTests : EngineTest
         Assert.Equal("Wrong or expired verification code", Msw.confirmWindow.contentLabel.text);
         Assert.Equal("nil", Me.mailAddr);
         Assert.Equal("nil", SavedAccount().mail_addr);
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+
+        // A request the server never answers ends as a time-out.
+        server.Stop();
+        Msw.inputEmailWindow.Show(true);
+        Assert.True(Shows(Msw.inputEmailWindow));
+        player.Command("type " + Wm + "inputEmailWindow/uiInput me@example.com");
+        player.Command("click " + Wm + "inputEmailWindow/sendBtnGo");
+        Assert.True(RunUntil(() => Msw.confirmWindow.IsFinishAppearing(), 15));
+        Assert.Equal("The server did not answer in time", Msw.confirmWindow.contentLabel.text);
+        Assert.False(Msw.inputEmailWindow.gameObject.activeSelf);
     }
 
     [Fact]
