@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -36,15 +35,9 @@ public class AccountTests : EngineTest
         base.Dispose();
     }
 
-    // Frames run ahead of the clock; the server answers in real time between them.
     bool RunUntil(Func<bool> done, float seconds)
     {
-        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            Thread.Sleep(1);
-        }
-        return done();
+        return RunUntil(player, done, seconds);
     }
 
     static MainSceneWindowManager Msw { get { return MainSceneWindowManager.instance; } }
