@@ -7,6 +7,10 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ConfirmWindowEx confirmWindowEx;
 	public ConfirmWindowEx yesNoConfirmWindow;
 	public WaitingServerRespWindow waitingServerRespWindow;
+	public MailListWindow mailListWindow;
+	public MailContentWindow mailContentWindow;
+	public PlayerItemsRecordWindow playerItemRecordWindow;
+	public ContactUsWindow contactUsWindow;
 
 	protected override void Awake() {
 		base.Awake();

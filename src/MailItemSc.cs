@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// One row of the mail list: title, sender, an unread flag and a flag for an attachment not yet
+/// claimed. A click reads the mail and opens it.
+/// </summary>
+public class MailItemSc : MonoBehaviour
+{
+	public UILabel titleLabel;
+	public UILabel senderLabel;
+	public GameObject unReadFlagGo;
+	public GameObject rewardFlagGo;
+
+	private ExMailItemLocal exMailItem;
+
+	void Start()
+	{
+		UIEventListener.Get(gameObject).onClick = OnClickItem;
+	}
+
+	public void UpdateInfo(ExMailItemLocal item)
+	{
+		exMailItem = item;
+		titleLabel.text = item.Item.Title;
+		senderLabel.text = item.SUserData.Name;
+		NGUITools.SetActive(unReadFlagGo, item.Item.State == (int) MailItemState.NOT_READ);
+		NGUITools.SetActive(rewardFlagGo, item.Item.AttachmentList.Count > 0 && item.Item.State != (int) MailItemState.RECVED);
+	}
+
+	void OnClickItem(GameObject go)
+	{
+		if (exMailItem.Item.State == (int) MailItemState.NOT_READ)
+		{
+			List<long> ids = new List<long>();
+			ids.Add(exMailItem.Item.MailId);
+			MailInfo.ReadMail(ids);
+			NetMgr.Instance().SendMsgHandle.HandleMailRequest(0, exMailItem.Item.MailId, ids);
+			UpdateInfo(exMailItem);
+		}
+		MainSceneWindowManager.instance.mailContentWindow.Show(exMailItem);
+	}
+}
