@@ -3,6 +3,9 @@ using UnityEngine;
 public class LoadingSceneWindowManager : BaseWindowManager {
 	public static LoadingSceneWindowManager instance;
 
+	public VersionUpgradeImgWindow versionUpgradeImgWindow;
+	public VersionUpgradeTextWindow versionUpgradeTextWindow;
+
 	protected override void Awake() {
 		base.Awake();
 		instance = this;
