@@ -9,8 +9,9 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public WaitingServerRespWindow waitingServerRespWindow;
 	public MailListWindow mailListWindow;
 	public MailContentWindow mailContentWindow;
-	public PlayerItemsRecordWindow playerItemRecordWindow;
 	public ContactUsWindow contactUsWindow;
+	public SettingWindow settingWindow;
+	public GameMainWindow gameMainWindow;
 
 	protected override void Awake() {
 		base.Awake();

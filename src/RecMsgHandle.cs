@@ -26,10 +26,17 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
 
+        Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_notice_resp, (m, w) => NoticeInfo.SyncNoticeResp(CCNoticeResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
+
         // A startup request with no answer fails its state, which then tries again.
         AddTimeOut(MessageCode.cs_check_resource_resp, w => NetSM.checkRsState.state = _State.FAILED);
         AddTimeOut(MessageCode.cs_create_account_resp, w => NetSM.cAccountState.state = _State.FAILED);
         AddTimeOut(MessageCode.cs_login_resp, w => NetSM.loginState.state = _State.FAILED);
+        AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
+        AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
     }
 
     private void Add(MessageCode responseCode, Handler handler)

@@ -76,6 +76,11 @@ public class SendMsgHandle
             .SetTutorialMatch(settingStatusLocal.TutorialMatch).SetTutorialOpenBox(settingStatusLocal.TutorialOpenBox).Build();
         Send(MessageCode.cs_update_setting_req, CCUpdateSettingRequest.CreateBuilder().SetSettingStatus(status).Build());
     }
+
+    public void SupportRequest(string content)
+    {
+        Send(MessageCode.cs_support_req, CCSupportRequest.CreateBuilder().SetContent(content).Build());
+    }
     #endregion
 
     #region 邮件和道具
@@ -84,7 +89,7 @@ public class SendMsgHandle
         Send(MessageCode.cs_get_mails_req, CCGetMailsRequest.DefaultInstance);
     }
 
-    // handleType: 1 claim, 2 delete.
+    // handleType: 0 read, 1 claim, 2 delete.
     public void HandleMailRequest(int handleType, long mailId, IList<long> mailIds)
     {
         CCHandleMailsRequest.Builder req = CCHandleMailsRequest.CreateBuilder().SetHandleType(handleType).SetMailId(mailId);

@@ -63,8 +63,10 @@ public class UIWrapContentEx : MonoBehaviour {
 	}
 
 	void UpdateItem(Transform item, int wrapIndex) {
-		if (onInitializeItem != null) {
-			int realIndex = Mathf.RoundToInt((IsVertical() ? item.localPosition.y : item.localPosition.x) / itemSize);
+		int realIndex = Mathf.RoundToInt((IsVertical() ? item.localPosition.y : item.localPosition.x) / itemSize);
+		// Rows past the range (fewer items than rows) stay hidden.
+		NGUITools.SetActive(item.gameObject, minIndex <= realIndex && realIndex <= maxIndex);
+		if (onInitializeItem != null && item.gameObject.activeSelf) {
 			onInitializeItem(item.gameObject, wrapIndex, realIndex);
 		}
 	}

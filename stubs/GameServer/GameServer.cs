@@ -34,6 +34,11 @@ public class GameServer
         answers[(int)MessageCode.cs_create_account_req] = CreateAccount;
         answers[(int)MessageCode.cs_login_req] = Login;
         answers[(int)MessageCode.cs_heartbeat_req] = Heartbeat;
+        answers[(int)MessageCode.cs_update_setting_req] = UpdateSetting;
+        answers[(int)MessageCode.cs_get_mails_req] = GetMails;
+        answers[(int)MessageCode.cs_handle_mails_req] = HandleMails;
+        answers[(int)MessageCode.cs_get_item_change_details_req] = GetItemChangeDetails;
+        answers[(int)MessageCode.cs_support_req] = Support;
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.
@@ -141,6 +146,11 @@ public class GameServer
                 {
                     session.socket.Send(new NetMessage(code + 1000, resp.ToByteArray()).PackWithLength());
                 }
+                foreach (NetMessage push in session.pushes)
+                {
+                    session.socket.Send(push.PackWithLength());
+                }
+                session.pushes.Clear();
             }
         }
         catch (Exception)
@@ -257,6 +267,10 @@ public class GameServer
             .SetEnableResendOpData(data.GetBool("enable_resend_op_data")).SetEnableCompressOpData(data.GetBool("enable_compress_op_data"))
             .SetEnableSlowMotion(data.GetBool("enable_slow_motion")).SetLdbdPromoteRankScale(data.GetFloat("ldbd_promote_rank_scale"))
             .SetTnmtConfig(tnmtConfig).Build();
+        foreach (string notice in data.notices)
+        {
+            session.pushes.Add(new NetMessage((int)MessageCode.cs_notice_resp, Notice(notice).ToByteArray()));
+        }
         return CCLoginResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserData(account.ToUserData()).SetConfig(config)
             .SetSettingStatus(account.settingStatus).SetServerTime(MyTimeUtil.CurrentTimeMillis())
             .SetHeartbeatMaxMissTimes(data.GetInt("heartbeat_max_miss_times")).SetHeartbeatInterval(data.GetFloat("heartbeat_interval")).Build();
@@ -265,5 +279,84 @@ public class GameServer
     IMessage Heartbeat(ServerSession session, byte[] content)
     {
         return CCHeartbeatResponse.CreateBuilder().SetTime(CCHeartbeatRequest.ParseFrom(content).Time).Build();
+    }
+
+    // {end} in the texts is the end time: endInSeconds from now, in ms.
+    static CCNoticeResponse Notice(string line)
+    {
+        string[] f = line.Split('|');
+        string end = (MyTimeUtil.CurrentTimeMillis() + long.Parse(f[3]) * 1000).ToString();
+        CCNoticeItem item = CCNoticeItem.CreateBuilder().SetShowType(int.Parse(f[0])).SetDoneType(int.Parse(f[1]))
+            .SetEndTimeDoneType(int.Parse(f[2])).SetTitle(f[4]).SetContent(f[5].Replace("{end}", end))
+            .SetEndTimeContent(f[6].Replace("{end}", end)).Build();
+        return CCNoticeResponse.CreateBuilder().SetResult(ResultCode.ok).SetItem(item).Build();
+    }
+
+    // No answer: the client reads none.
+    IMessage UpdateSetting(ServerSession session, byte[] content)
+    {
+        session.account.settingStatus = CCUpdateSettingRequest.ParseFrom(content).SettingStatus;
+        return null;
+    }
+
+    IMessage GetMails(ServerSession session, byte[] content)
+    {
+        CCGetMailsResponse.Builder resp = CCGetMailsResponse.CreateBuilder().SetResult(ResultCode.ok).SetServerPush(false);
+        foreach (CCMailItem mail in session.account.mails)
+        {
+            resp.AddExitems(CCExMailItem.CreateBuilder().SetItem(mail).Build());
+        }
+        return resp.Build();
+    }
+
+    // Type 0 reads, 1 claims the attachments into the account, 2 deletes; the ids done are returned.
+    IMessage HandleMails(ServerSession session, byte[] content)
+    {
+        CCHandleMailsRequest req = CCHandleMailsRequest.ParseFrom(content);
+        ServerAccount account = session.account;
+        CCHandleMailsResponse.Builder resp = CCHandleMailsResponse.CreateBuilder().SetResult(ResultCode.ok).SetHandleType(req.HandleType);
+        foreach (long id in req.MailIdsList)
+        {
+            int i = account.mails.FindIndex(m => m.MailId == id);
+            if (i < 0)
+            {
+                continue;
+            }
+            CCMailItem mail = account.mails[i];
+            if (req.HandleType == 2)
+            {
+                account.mails.RemoveAt(i);
+            }
+            else if (req.HandleType == 1 && mail.State != (int)MailItemState.RECVED)
+            {
+                foreach (CCItem item in mail.AttachmentList)
+                {
+                    account.AddItem(item);
+                }
+                account.mails[i] = mail.ToBuilder().SetState((int)MailItemState.RECVED).Build();
+            }
+            else if (req.HandleType == 0 && mail.State == (int)MailItemState.NOT_READ)
+            {
+                account.mails[i] = mail.ToBuilder().SetState((int)MailItemState.READ).Build();
+            }
+            resp.AddMailIds(id);
+        }
+        return resp.SetUserData(account.ToUserData()).Build();
+    }
+
+    IMessage GetItemChangeDetails(ServerSession session, byte[] content)
+    {
+        CCGetItemChangeDetailsResponse.Builder resp = CCGetItemChangeDetailsResponse.CreateBuilder().SetResult(ResultCode.ok);
+        foreach (CCItemDetail detail in session.account.itemDetails)
+        {
+            resp.AddDetails(detail);
+        }
+        return resp.Build();
+    }
+
+    IMessage Support(ServerSession session, byte[] content)
+    {
+        Console.WriteLine("[GameServer] support message from " + session.account.id + ": " + CCSupportRequest.ParseFrom(content).Content);
+        return CCSupportResponse.CreateBuilder().SetResult(ResultCode.ok).Build();
     }
 }

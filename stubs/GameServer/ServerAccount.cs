@@ -1,4 +1,5 @@
 // Stand-in for the game server's record of one account (kept in memory).
+using System.Collections.Generic;
 using com.golf.proto;
 
 public class ServerAccount
@@ -11,6 +12,20 @@ public class ServerAccount
     public long cup;
     public int leagueLv;
     public CCSettingStatus settingStatus = CCSettingStatus.CreateBuilder().SetSound(true).SetNotification(true).Build();
+    public List<CCMailItem> mails = new List<CCMailItem>();
+    // Newest first.
+    public List<CCItemDetail> itemDetails = new List<CCItemDetail>();
+
+    // Type 0 items are the assets: id 0 coin, 1 gem, 2 cup; the stand-in keeps no other items.
+    public void AddItem(CCItem item)
+    {
+        if (item.Type == 0)
+        {
+            if (item.Id == 0) coin += item.Num;
+            else if (item.Id == 1) gem += item.Num;
+            else if (item.Id == 2) cup += item.Num;
+        }
+    }
 
     public CCUserAccount ToUserAccount()
     {

@@ -3,11 +3,14 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using com.golf.proto;
 
 public class ServerData
 {
     readonly Dictionary<string, string> settings = new Dictionary<string, string>();
     public readonly Dictionary<string, ServerAccount> accounts = new Dictionary<string, ServerAccount>();
+    // Pushed at login: showType|doneType|endTimeDoneType|endInSeconds|title|content|endTimeContent.
+    public readonly List<string> notices = new List<string>();
     int nextId = 100001;
 
     public ServerData(string path)
@@ -28,11 +31,54 @@ public class ServerData
                     gem = long.Parse(f[4]), cup = long.Parse(f[5]), leagueLv = int.Parse(f[6]) };
                 accounts[a.id] = a;
             }
+            else if (key == "mail")
+            {
+                // accountId|mailId|state|title|content|attachments
+                string[] f = value.Split('|');
+                CCMailItem.Builder mail = CCMailItem.CreateBuilder().SetMailId(long.Parse(f[1])).SetState(int.Parse(f[2]))
+                    .SetTitle(f[3]).SetContent(f[4]);
+                foreach (CCItem item in ParseItems(f[5]))
+                {
+                    mail.AddAttachment(item);
+                }
+                accounts[f[0]].mails.Add(mail.Build());
+            }
+            else if (key == "item_detail")
+            {
+                // accountId|time|behavior|cost items|got items
+                string[] f = value.Split('|');
+                CCItemDetail.Builder detail = CCItemDetail.CreateBuilder().SetTime(long.Parse(f[1])).SetBehavior(int.Parse(f[2]));
+                foreach (CCItem item in ParseItems(f[3]))
+                {
+                    detail.AddCostItems(item);
+                }
+                foreach (CCItem item in ParseItems(f[4]))
+                {
+                    detail.AddGetItems(item);
+                }
+                accounts[f[0]].itemDetails.Add(detail.Build());
+            }
+            else if (key == "notice")
+            {
+                notices.Add(value);
+            }
             else
             {
                 settings[key] = value;
             }
         }
+    }
+
+    // type:id:num;type:id:num
+    static List<CCItem> ParseItems(string text)
+    {
+        List<CCItem> items = new List<CCItem>();
+        foreach (string part in text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] f = part.Split(':');
+            items.Add(CCItem.CreateBuilder().SetType(int.Parse(f[0])).SetId(int.Parse(f[1])).SetNum(long.Parse(f[2])).Build());
+        }
+        return items;
     }
 
     public string Get(string key)

@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// Mail, server notices, item history, contact and setting flags, logged in as the seeded account
+// on the server stand-in (in-process, free loopback port).
+public class MailTests : EngineTest
+{
+    readonly GamePlayer player = new GamePlayer();
+    GameServer server;
+
+    public MailTests()
+    {
+        NewStart();
+        new MailInfo().Clear();
+    }
+
+    public override void Dispose()
+    {
+        if (server != null) server.Stop();
+        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
+        base.Dispose();
+    }
+
+    // Saved data read again, no check or download done yet, and the seeded account saved.
+    static void NewStart()
+    {
+        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        NetSM.checkRsState.state = _State.NONE;
+        NetSM.dlFileState.state = _State.NONE;
+        PlayerData saved = new PlayerData();
+        saved.account.id = "900001";
+        saved.account.token = "seedtoken";
+        saved.Save(PlayerData.prefsKey);
+        PlayerPrefs.Save();
+    }
+
+    void StartServer()
+    {
+        server = GameServer.FromOutputFolder();
+        server.Start(0, 0);
+        UseServerPort(server.Port);
+    }
+
+    static void UseServerPort(int port)
+    {
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", port.ToString());
+        NetMgr.SetToServer(false, 0);
+    }
+
+    void LogIn()
+    {
+        player.Start();
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
+        player.Command("wait 0.5");
+    }
+
+    // Frames run ahead of the clock; the server answers in real time between them.
+    bool RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
+        {
+            player.Frame();
+            Thread.Sleep(1);
+        }
+        return done();
+    }
+
+    ServerAccount Ace { get { return server.data.accounts["900001"]; } }
+
+    static MainSceneWindowManager MSWM { get { return MainSceneWindowManager.instance; } }
+
+    [Fact]
+    public void MailListAsksForMailAndDeleteAllRemovesReadAndClaimedMailHereAndOnTheServer()
+    {
+        StartServer();
+        LogIn();
+        MSWM.mailListWindow.Show();
+        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3, 10));
+        player.Command("wait 0.5");
+        string ls = player.Command("ls");
+        // Newest (highest id) first, one row per mail, the other pooled rows hidden.
+        int welcome = ls.IndexOf("titleLabel: Welcome gift");
+        int courses = ls.IndexOf("titleLabel: New courses");
+        int launch = ls.IndexOf("titleLabel: Launch bonus");
+        Assert.True(welcome >= 0 && welcome < courses && courses < launch, ls);
+
+        player.Command("click MainSceneWindowManager/mailListWindow/delAllBtnGo");
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/yesNoConfirmWindow/okBtnGo");
+        Assert.Equal(1, MailInfo.GetMailCount());
+        Assert.Equal(3, MailInfo.GetExMailItem(0).Item.MailId);
+        Assert.True(RunUntil(() => Ace.mails.Count == 1, 10));
+        Assert.Equal(3, Ace.mails[0].MailId);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ClaimingAnAttachmentAddsItToTheAccountAndMarksTheMailClaimed()
+    {
+        StartServer();
+        LogIn();
+        MSWM.mailListWindow.Show();
+        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3, 10));
+        player.Command("wait 0.5");
+        ExMailItemLocal welcome = MailInfo.GetExMailItem(0);
+        Assert.False(MailInfo.IsMailDelAble(welcome));
+
+        // The first row is the newest mail; opening it reads it.
+        GameObject row = MSWM.mailListWindow.itemContainer.transform.GetChild(0).gameObject;
+        UICamera.Notify(row, "OnClick", null);
+        player.Command("wait 0.5");
+        Assert.Equal((int)MailItemState.READ, welcome.Item.State);
+        Assert.Contains("contentLabel: Thank you for playing! Here are 100 coins.", player.Command("ls"));
+
+        player.Command("click MainSceneWindowManager/mailContentWindow/receiveBtnGo");
+        Assert.True(RunUntil(() => welcome.Item.State == (int)MailItemState.RECVED, 10));
+        Assert.Equal(5100, UserInfo.baseData.Coin);
+        Assert.Equal(5100, Ace.coin);
+        Assert.Equal((int)MailItemState.RECVED, Ace.mails[0].State);
+        Assert.False(MSWM.mailContentWindow.receiveBtnGo.activeSelf);
+        Assert.True(MailInfo.IsMailDelAble(welcome));
+        Assert.False(MailInfo.HasMailRewardToReceive());
+        player.Command("wait 1.5");
+        Assert.False(MSWM.waitingServerRespWindow.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void PushedNoticesShowByTypeWithLocalTimesAndEndAsTheirDoneTypeSays()
+    {
+        StartServer();
+        server.data.notices.Add("0|1|2|5|Update|Please update by [time]{end}[-]|Closing in [end_time]{end}[-]");
+        server.data.notices.Add("1|0|1|5|Maintenance|Maintenance at [time]{end}[-]|Starts in [end_time]{end}[-]");
+        server.data.notices.Add("2|0|1|5|Bottom|Not shown|");
+        LogIn();
+        NotifyWindow top = GlobalWindowManager.instance.notifyWindow;
+        NotifySmallWindow small = GlobalWindowManager.instance.notifySmallWindow;
+        Assert.True(top.gameObject.activeSelf);
+        Assert.True(small.gameObject.activeSelf);
+        Assert.StartsWith("Maintenance at ", small.contentLabel.text);
+        Assert.DoesNotContain("[time]", small.contentLabel.text);
+        Assert.StartsWith("Starts in 00:00:0", small.endTimeLabel.text);
+
+        // Past the end: the icon notice (done type 1) hides, the top one (2) quits the game.
+        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis() + 6000);
+        player.Command("wait 1.5");
+        Assert.False(small.gameObject.activeSelf);
+        Assert.True(EngineLoop.QuitRequested);
+        Assert.DoesNotContain("Not shown", player.Command("ls"));
+    }
+
+    [Fact]
+    public void ContactRequestShowsTheReplyAndClosesTheContactWindow()
+    {
+        StartServer();
+        LogIn();
+        MSWM.contactUsWindow.Show();
+        player.Command("wait 0.5");
+        player.Command("type MainSceneWindowManager/contactUsWindow/contentInput The ball flies too far");
+        player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
+        Assert.True(RunUntil(() => MSWM.confirmWindowEx.IsInNormalDisplay(), 10));
+        Assert.Contains("contentLabel: Your message was sent. Thank you!", player.Command("ls"));
+        Assert.Contains("support message from 900001: The ball flies too far", Log);
+        Assert.True(GameData.Instance().settingData.lastContactUsTime > 0);
+
+        player.Command("click MainSceneWindowManager/confirmWindowEx/okBtnGo");
+        player.Command("wait 0.5");
+        Assert.False(MSWM.contactUsWindow.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void UnansweredContactRequestShowsTheTimeOutDialog()
+    {
+        // A server that takes the connection and never answers.
+        TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        UseServerPort(((IPEndPoint)silent.LocalEndpoint).Port);
+        player.Start();
+        LoadingSceneLogic.LoadToMainScene();
+        player.Command("wait 0.5");
+        MSWM.contactUsWindow.Show();
+        player.Command("wait 0.5");
+        player.Command("type MainSceneWindowManager/contactUsWindow/contentInput Hello");
+        player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
+        RunUntil(() => MSWM.confirmWindowEx.IsInNormalDisplay(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2);
+        silent.Stop();
+        Assert.Equal(I18NUtil.GetValue("confirm_window_content_contact_us_error"), MSWM.confirmWindowEx.contentLabel.text);
+        Assert.True(MSWM.contactUsWindow.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TutorialFlagsReachTheServerAndComeBackOnTheNextLogin()
+    {
+        StartServer();
+        LogIn();
+        Assert.False(SettingInfo.IsFinishTutorialStrick());
+        SettingInfo.SetFinishTutorialStrick();
+        SettingInfo.SetFinishTutorialMatching();
+        Assert.True(RunUntil(() => Ace.settingStatus.TutorialMatch, 10));
+        Assert.True(Ace.settingStatus.TutorialStrick);
+        Assert.True(Ace.settingStatus.Sound);
+
+        // The next start logs in again and reads the flags from the server.
+        EngineLoop.Reset();
+        SettingInfo.SyncSettingStatus(com.golf.proto.CCSettingStatus.DefaultInstance);
+        NewStart();
+        LogIn();
+        Assert.True(SettingInfo.IsFinishTutorialStrick());
+        Assert.True(SettingInfo.IsFinishTutorialMatching());
+    }
+}
