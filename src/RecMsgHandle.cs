@@ -31,7 +31,7 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_notice_resp, (m, w) => NoticeInfo.SyncNoticeResp(CCNoticeResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
 
-        // A mail claim or contact request with no answer closes its waiting window.
+        // A mail claim or contact request with no answer is handled as a failed one.
         AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
         AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
     }
