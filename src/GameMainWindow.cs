@@ -1,15 +1,24 @@
 /// <summary>
-/// The main window (the shop area writes it; here only the Show the mail list returns to).
+/// The main menu window.
 /// </summary>
 public class GameMainWindow : BaseWindow
 {
-	public void Show()
-	{
-		if (IsShowAble())
-		{
-			BaseShow();
-			InitBaseWindow();
-			OnFinishAppearing();
-		}
-	}
+    public void Show()
+    {
+        if (IsShowAble())
+        {
+            BaseShow();
+            InitBaseWindow();
+            OnFinishAppearing();
+        }
+    }
+
+    public void HideToMoreActivityWindow()
+    {
+        if (IsHideAble())
+        {
+            BaseHide();
+            OnFinishDisappearing();
+        }
+    }
 }
