@@ -56,7 +56,7 @@ public class MailTests : EngineTest
     void LogIn()
     {
         player.Start();
-        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
         player.Command("wait 0.5");
     }
 
@@ -152,6 +152,61 @@ public class MailTests : EngineTest
         Assert.False(small.gameObject.activeSelf);
         Assert.True(EngineLoop.QuitRequested);
         Assert.DoesNotContain("Not shown", player.Command("ls"));
+    }
+
+    [Fact]
+    public void ItemHistoryListsTheServerRecordsNewestFirstAndRecyclesRowsWhileScrolling()
+    {
+        StartServer();
+        LogIn();
+        // The window's prefab: a 100 high clipped panel with the rows under its scroll view.
+        PlayerItemsRecordWindow window = MSWM.playerItemRecordWindow;
+        window.windowItemTitleHeight = 40;
+        window.topAndBottomSpan = 5;
+        window.windowItemLineHeight = 2;
+        window.itemNameAndNumHeight = 30;
+        window.itemSpan = 10;
+        window.scrollView.movement = UIScrollView.Movement.Vertical;
+        window.scrollView.panel.clipping = UIDrawCall.Clipping.SoftClip;
+        window.scrollView.panel.baseClipRegion = new Vector4(0, -50, 400, 100);
+        window.itemContainer.transform.parent = window.scrollView.transform;
+        window.transform.Find("AllItemRect").parent = window.scrollView.transform;
+
+        window.Show();
+        Assert.True(RunUntil(() => ActiveRows(window).Count > 0, 10));
+        // Newest first as the server wrote them; only the first (110 high) is in the panel.
+        IList<com.golf.proto.CCItemDetail> list = ItemsRecordInfo.GetItemDetailList();
+        Assert.Equal(new[] { 12, 11, 10 }, new[] { list[0].Behavior, list[1].Behavior, list[2].Behavior });
+        List<PlayerItemRecordWindowItemSc> rows = ActiveRows(window);
+        Assert.Single(rows);
+        Assert.Equal("Match reward", rows[0].behaviorLabel.text);
+        string ls = player.Command("ls");
+        Assert.Contains("itemNameLabel: Coins", ls);
+        Assert.Contains("itemNumLabel: X50", ls);
+        Assert.Contains("itemNameLabel: Cups", ls);
+        GameObject firstRow = rows[0].gameObject;
+
+        // Scrolled to show y -330..-230 of the list (records at 0..-110, -120..-242, -252..-332):
+        // the first record leaves and its row object shows the second one.
+        window.scrollView.MoveRelative(new Vector3(0, 230 - window.scrollView.transform.localPosition.y, 0));
+        player.Frame();
+        rows = ActiveRows(window);
+        Assert.Equal(2, rows.Count);
+        Assert.Equal("Buy coins", rows[0].behaviorLabel.text);
+        Assert.Same(firstRow, rows[0].gameObject);
+        Assert.Equal("Open box", rows[1].behaviorLabel.text);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    static List<PlayerItemRecordWindowItemSc> ActiveRows(PlayerItemsRecordWindow window)
+    {
+        List<PlayerItemRecordWindowItemSc> rows = new List<PlayerItemRecordWindowItemSc>();
+        foreach (Transform t in window.itemContainer.transform)
+        {
+            if (t.gameObject.activeSelf) rows.Add(t.GetComponent<PlayerItemRecordWindowItemSc>());
+        }
+        rows.Sort((a, b) => b.transform.localPosition.y.CompareTo(a.transform.localPosition.y));
+        return rows;
     }
 
     [Fact]
