@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -56,19 +55,8 @@ public class MailTests : EngineTest
     void LogIn()
     {
         player.Start();
-        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
+        Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
         player.Command("wait 0.5");
-    }
-
-    // Frames run ahead of the clock; the server answers in real time between them.
-    bool RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            Thread.Sleep(1);
-        }
-        return done();
     }
 
     ServerAccount Ace { get { return server.data.accounts["900001"]; } }
@@ -81,7 +69,7 @@ public class MailTests : EngineTest
         StartServer();
         LogIn();
         MSWM.mailListWindow.Show();
-        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3, 10));
+        Assert.True(RunUntil(player, () => MailInfo.GetMailCount() == 3, 10));
         player.Command("wait 0.5");
         string ls = player.Command("ls");
         // Newest (highest id) first, one row per mail, the other pooled rows hidden.
@@ -95,7 +83,7 @@ public class MailTests : EngineTest
         player.Command("click MainSceneWindowManager/yesNoConfirmWindow/okBtnGo");
         Assert.Equal(1, MailInfo.GetMailCount());
         Assert.Equal(3, MailInfo.GetExMailItem(0).Item.MailId);
-        Assert.True(RunUntil(() => Ace.mails.Count == 1, 10));
+        Assert.True(RunUntil(player, () => Ace.mails.Count == 1, 10));
         Assert.Equal(3, Ace.mails[0].MailId);
         Assert.Empty(EngineLoop.Exceptions);
     }
@@ -106,7 +94,7 @@ public class MailTests : EngineTest
         StartServer();
         LogIn();
         MSWM.mailListWindow.Show();
-        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3, 10));
+        Assert.True(RunUntil(player, () => MailInfo.GetMailCount() == 3, 10));
         player.Command("wait 0.5");
         ExMailItemLocal welcome = MailInfo.GetExMailItem(0);
         Assert.False(MailInfo.IsMailDelAble(welcome));
@@ -119,7 +107,7 @@ public class MailTests : EngineTest
         Assert.Contains("contentLabel: Thank you for playing! Here are 100 coins.", player.Command("ls"));
 
         player.Command("click MainSceneWindowManager/mailContentWindow/receiveBtnGo");
-        Assert.True(RunUntil(() => welcome.Item.State == (int)MailItemState.RECVED, 10));
+        Assert.True(RunUntil(player, () => welcome.Item.State == (int)MailItemState.RECVED, 10));
         Assert.Equal(5100, UserInfo.baseData.Coin);
         Assert.Equal(5100, Ace.coin);
         Assert.Equal((int)MailItemState.RECVED, Ace.mails[0].State);
@@ -173,7 +161,7 @@ public class MailTests : EngineTest
         window.transform.Find("AllItemRect").parent = window.scrollView.transform;
 
         window.Show();
-        Assert.True(RunUntil(() => ActiveRows(window).Count > 0, 10));
+        Assert.True(RunUntil(player, () => ActiveRows(window).Count > 0, 10));
         // Newest first as the server wrote them; only the first (110 high) is in the panel.
         IList<com.golf.proto.CCItemDetail> list = ItemsRecordInfo.GetItemDetailList();
         Assert.Equal(new[] { 12, 11, 10 }, new[] { list[0].Behavior, list[1].Behavior, list[2].Behavior });
@@ -218,7 +206,7 @@ public class MailTests : EngineTest
         player.Command("wait 0.5");
         player.Command("type MainSceneWindowManager/contactUsWindow/contentInput The ball flies too far");
         player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
-        Assert.True(RunUntil(() => MSWM.confirmWindowEx.IsInNormalDisplay(), 10));
+        Assert.True(RunUntil(player, () => MSWM.confirmWindowEx.IsInNormalDisplay(), 10));
         Assert.Contains("contentLabel: Your message was sent. Thank you!", player.Command("ls"));
         Assert.Contains("support message from 900001: The ball flies too far", Log);
         Assert.True(GameData.Instance().settingData.lastContactUsTime > 0);
@@ -242,7 +230,7 @@ public class MailTests : EngineTest
         player.Command("wait 0.5");
         player.Command("type MainSceneWindowManager/contactUsWindow/contentInput Hello");
         player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
-        RunUntil(() => MSWM.confirmWindowEx.IsInNormalDisplay(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2);
+        RunUntil(player, () => MSWM.confirmWindowEx.IsInNormalDisplay(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2);
         silent.Stop();
         Assert.Equal(I18NUtil.GetValue("confirm_window_content_contact_us_error"), MSWM.confirmWindowEx.contentLabel.text);
         Assert.True(MSWM.contactUsWindow.gameObject.activeSelf);
@@ -256,7 +244,7 @@ public class MailTests : EngineTest
         Assert.False(SettingInfo.IsFinishTutorialStrick());
         SettingInfo.SetFinishTutorialStrick();
         SettingInfo.SetFinishTutorialMatching();
-        Assert.True(RunUntil(() => Ace.settingStatus.TutorialMatch, 10));
+        Assert.True(RunUntil(player, () => Ace.settingStatus.TutorialMatch, 10));
         Assert.True(Ace.settingStatus.TutorialStrick);
         Assert.True(Ace.settingStatus.Sound);
 
