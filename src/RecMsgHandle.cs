@@ -34,6 +34,16 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_buy_item_resp, (m, w) => ShopInfo.SyncBuyItemResp(CCBuyItemResponse.ParseFrom(m.content), w == null ? null : w.callBack));
         Add(MessageCode.cs_get_store_daily_special_resp, (m, w) => ShopInfo.SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
+
+        Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_notice_resp, (m, w) => NoticeInfo.SyncNoticeResp(CCNoticeResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_item_change_details_resp, (m, w) => ItemsRecordInfo.SyncGetItemChangeDetailsResp(CCGetItemChangeDetailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
+
+        // A mail claim or contact request with no answer is handled as a failed one.
+        AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
+        AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
     }
 
     private void Add(MessageCode responseCode, Handler handler)
