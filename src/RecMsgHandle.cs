@@ -40,6 +40,16 @@ public class RecMsgHandle : INetMessageCallback
         AddTimeOut(MessageCode.cs_get_third_token_resp, w => ThirdAccountInfo.Handle_GetThirdTokenError(ResultCode.local_time_out));
         AddTimeOut(MessageCode.cs_link_third_account_resp, w => ThirdAccountInfo.Handle_LinkThirdAccountNotOK(ResultCode.local_time_out));
         AddTimeOut(MessageCode.cs_restore_account_resp, w => ThirdAccountInfo.Handle_RestoreAccountNotOK(ResultCode.local_time_out));
+
+        Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_notice_resp, (m, w) => NoticeInfo.SyncNoticeResp(CCNoticeResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_item_change_details_resp, (m, w) => ItemsRecordInfo.SyncGetItemChangeDetailsResp(CCGetItemChangeDetailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
+
+        // A mail claim or contact request with no answer is handled as a failed one.
+        AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
+        AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
     }
 
     private void Add(MessageCode responseCode, Handler handler)
