@@ -1,0 +1,5 @@
+// CCTournamentState.State values.
+public class TournamentState
+{
+	public const int OVER = TnmtState.play_over;
+}
