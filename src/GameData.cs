@@ -10,6 +10,7 @@ public class GameData {
 	public SettingData settingData;
 	public AchData achData;
 	public HonorCupRecordData honorCupRecordData;
+	public FirstEventData firstEventData;
 
 	public static GameData Instance() {
 		if (instance == null) {
@@ -24,6 +25,7 @@ public class GameData {
 		settingData = RWData.Load<SettingData>(SettingData.prefsKey);
 		achData = RWData.Load<AchData>(AchData.prefsKey);
 		honorCupRecordData = RWData.Load<HonorCupRecordData>(HonorCupRecordData.prefsKey);
+		firstEventData = RWData.Load<FirstEventData>(FirstEventData.prefsKey);
 	}
 
 	public void Save() {
@@ -31,6 +33,7 @@ public class GameData {
 		settingData.Save(SettingData.prefsKey);
 		achData.Save(AchData.prefsKey);
 		honorCupRecordData.Save(HonorCupRecordData.prefsKey);
+		firstEventData.Save(FirstEventData.prefsKey);
 		PlayerPrefs.Save();
 	}
 }

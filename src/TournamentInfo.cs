@@ -88,7 +88,7 @@ public class TournamentInfo {
 
 	public static void SyncTournamentStatus(CCGetTournamentStatusResponse resp)
 	{
-		if(resp.Result == ResultCode.OK) 
+		if(resp.Result == ResultCode.ok) 
 		{
 			BaseWindowManager.HideWaitingServerRespWindow(WindowID_Sysdefine.WindowID_GameMainWindow);
 			tournamentStatus = resp.Status;
@@ -424,7 +424,7 @@ public class TournamentInfo {
 	{
 		Debug.LogError("SignUp ResultCode ="+resp.Result);
 		BaseWindowManager.HideWaitingServerRespWindow(WindowID_Sysdefine.WindowID_TournamentFeeWindow);
-		if(resp.Result != ResultCode.OK) 
+		if(resp.Result != ResultCode.ok) 
 		{
 			return;
 		}
@@ -552,7 +552,7 @@ public class TournamentInfo {
 	{
 		BaseWindowManager.HideWaitingServerRespWindow(WindowID_Sysdefine.WindowID_TnmtRankWindow);
 		// On failure the cached lists stay as they were and the callback is not run.
-		if(resp.Result != ResultCode.OK)
+		if(resp.Result != ResultCode.ok)
 		{
 			return;
 		}
@@ -1064,7 +1064,7 @@ public class TournamentInfo {
 	public static void SyncGetTnmtRewardResp(CCGetTournamentRewardResponse resp)
 	{
 		Debug.LogError("SyncGetTnmtRewardResp "+resp.Result);
-		if(resp.Result == ResultCode.OK)
+		if(resp.Result == ResultCode.ok)
 		{
 			//替换那个TnmtState状态信息
 			ReplaceNewTnmtStatus(resp.State, tournamentStatus.Grade);

@@ -328,7 +328,7 @@ public class TournamentInfoWindow : BaseWindow
     public void UpdateCoinNum()
     {
         isNeedUpdateCoin = false;
-        coinNumLabel.text = StringUtil.GetNumberWithComma(UserInfo.baseData.Coin);
+        coinNumLabel.text = StringUtil.GetNumberWithComma(UserInfo.baseData.Coin).ToString();
     }
 
     /// <summary>
