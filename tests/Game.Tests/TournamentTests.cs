@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using com.golf.proto;
+using UnityEngine;
+using Xunit;
+
+// Tournaments and match modes, driven as the player and the server drive them.
+public class TournamentTests : EngineTest
+{
+    const long Hour = 3600000;
+    readonly GamePlayer player = new GamePlayer();
+    readonly long now = MyTimeUtil.CurrentTimeMillis();
+
+    public TournamentTests()
+    {
+        // The tables and texts as the download stage leaves them in the data folder.
+        string cfgDir = Path.Combine(EngineLoop.DataPath, "Cfg");
+        Directory.CreateDirectory(cfgDir);
+        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Cfg"), "*.csv"))
+            File.Copy(file, Path.Combine(cfgDir, Path.GetFileName(file)));
+        player.Start();
+        CfgDataLoader.LoadAll();
+        ConfigInfo.SyncConfig(CCConfig.CreateBuilder().SetTnmtConfig(CCTnmtConfig.CreateBuilder()
+            .SetSignUpMustPlayCnt(3).SetReserveTimeScale(1f).SetPromoteRankScale(1f).Build()).Build());
+        NetData.SetServerTime(now);
+        TournamentInfo.Init();
+        LoadingSceneLogic.LoadToMainScene();
+        player.Frame();
+        player.Frame();
+    }
+
+    static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
+
+    // Q1 runs now; Q2, Q3, the knockout, the final and the rest follow a day apart.
+    CCTournamentStatus Status(int grade, int q1State, int q1AllCnt)
+    {
+        CCTournamentStatus.Builder b = CCTournamentStatus.CreateBuilder().SetPeriodId(7).SetGrade(grade);
+        b.StatesList.Add(State(0, 0, q1State, now - Hour, now + 24 * Hour, q1AllCnt));
+        b.StatesList.Add(State(0, 1, 0, now + 24 * Hour, now + 48 * Hour, 0));
+        b.StatesList.Add(State(0, 2, 0, now + 48 * Hour, now + 72 * Hour, 0));
+        b.StatesList.Add(State(1, 0, 0, now + 72 * Hour, now + 96 * Hour, 0));
+        b.StatesList.Add(State(2, 0, 0, now + 96 * Hour, now + 120 * Hour, 0));
+        b.StatesList.Add(State(3, 0, 0, now + 120 * Hour, now + 168 * Hour, 0));
+        return b.Build();
+    }
+
+    static CCTournamentState State(int type, int nth, int state, long start, long end, int allCnt)
+    {
+        return CCTournamentState.CreateBuilder().SetType(type).SetNth(nth).SetState(state)
+            .SetStartTime(start).SetEndTime(end).SetAllCnt(allCnt).Build();
+    }
+
+    void ReceiveStatus(CCTournamentStatus status)
+    {
+        TournamentInfo.SyncTournamentStatus(CCGetTournamentStatusResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(status).Build());
+    }
+
+    [Fact]
+    public void RulesShowOnceADayBeforeSignUpThenRoundsAndPrizeTablesShow()
+    {
+        ReceiveStatus(Status(0, 0, 0));
+        Windows.tnmtPreviewWindow.Show();
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/tnmtPreviewWindow/joinBtnGo");
+        player.Command("wait 0.5");
+        Assert.True(Windows.tournamentRulesWindow.IsInNormalDisplay());
+        Assert.False(TournamentInfo.IsToShowTournamentRulesWindow());
+        player.Command("click MainSceneWindowManager/tournamentRulesWindow/ContinueBtn");
+        player.Command("wait 0.5");
+        Assert.True(Windows.selectTournamentLevelsWindow.IsInNormalDisplay());
+
+        // The same day the join goes straight to the grade choice.
+        player.Command("back");
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/tnmtPreviewWindow/joinBtnGo");
+        player.Command("wait 0.5");
+        Assert.True(Windows.selectTournamentLevelsWindow.IsInNormalDisplay());
+        Assert.False(Windows.tournamentRulesWindow.gameObject.activeSelf);
+
+        player.Command("back");
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/tnmtPreviewWindow/roundsBtnGo");
+        player.Command("wait 1.5");
+        string ls = player.Command("ls");
+        Assert.Contains("MainSceneWindowManager/tnmtRoundsInfoWindow\n", ls);
+        Assert.Contains("qualifyRoundSc/timeLabel: Round ends in 23:", ls);
+        Assert.Contains("finalRoundSc/timeLabel: Round begins in 3d 23:", ls);
+
+        Windows.tnmtAllGradePrizesWindow.Show(TnmtAllGradePrizesWindow.tab_pro);
+        player.Command("wait 0.5");
+        ls = player.Command("ls");
+        Assert.Contains("MainSceneWindowManager/tnmtAllGradePrizesWindow\n", ls);
+        Assert.Contains("coinNumLabel: 3,000\n", ls);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void MatchModeCardsShowLocksHeatAndRulesAndOnlyAnUnlockedModeIsChosen()
+    {
+        CCVsModeStatus.Builder status = CCVsModeStatus.CreateBuilder();
+        status.MstatesList.Add(CCVsModeState.CreateBuilder().SetModeId(0).SetUlck(true).SetCup(120).Build());
+        status.MstatesList.Add(CCVsModeState.CreateBuilder().SetModeId(1).SetUlck(false).Build());
+        status.MstatesList.Add(CCVsModeState.CreateBuilder().SetModeId(2).SetUlck(false).Build());
+        VsModeInfo.SyncGetVsModeStatusResp(CCGetVsModeStatusResponse.CreateBuilder().SetResult(0).SetStatus(status.Build()).Build());
+        CCGetVsModeRoomStatusResponse.Builder rooms = CCGetVsModeRoomStatusResponse.CreateBuilder().SetResult(0);
+        rooms.StatusList.Add(CCVsModeRoomStatus.CreateBuilder().SetVsModeId(0).SetCnt(40).Build());
+        VsModeInfo.SyncVsModeRoomStatusResp(rooms.Build());
+        UserInfo.SyncBaseData(CCBaseData.CreateBuilder().SetCup(100).Build());
+
+        Windows.individualMatchChooseWindow.Show();
+        player.Command("wait 0.5");
+        IndividualMatchChooseWindowItem[] cards = Windows.individualMatchChooseWindow.GetComponentsInChildren<IndividualMatchChooseWindowItem>();
+        Assert.Equal(3, cards.Length);
+        Assert.True(cards[0].roomInfoContent.activeSelf);
+        Assert.Equal("120/400", cards[0].maxCupAvaliableLabel.text);
+        Assert.True(cards[1].lockContent.activeSelf);
+        Assert.Contains("200", cards[1].unlockTipLabel.text);
+        Assert.Equal(40, VsModeInfo.GetVsModeRoomStatus(cards[0].GetVsModeId()).Cnt);
+
+        // The rules are on the back of the card.
+        UICamera.Notify(cards[1].infoBtnGo, "OnClick", null);
+        player.Command("wait 0.5");
+        Assert.True(cards[1].backContent.activeSelf);
+        Assert.Contains("2", cards[1].windValueLabel.text);
+
+        UICamera.Notify(cards[2].gameObject, "OnClick", null);
+        player.Command("wait 0.5");
+        Assert.True(Windows.individualMatchChooseWindow.IsInNormalDisplay());
+        UICamera.Notify(cards[0].gameObject, "OnClick", null);
+        player.Command("wait 0.5");
+        Assert.True(Windows.matchingWindow.IsInNormalDisplay());
+        Assert.True(MatchingWindow.startMatchTime > 0);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+}
