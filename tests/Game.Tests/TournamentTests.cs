@@ -132,4 +132,23 @@ public class TournamentTests : EngineTest
         Assert.True(MatchingWindow.startMatchTime > 0);
         Assert.Empty(EngineLoop.Exceptions);
     }
+
+    [Fact]
+    public void DebugLeaderboardAndHonourDataAreBuilt()
+    {
+        CCGetLeaderboardResponse ldbd = LeaderboardTest.Gen_CCGetLeaderboardResponse();
+        Assert.Equal(100, ldbd.LeagueItemsCount);
+        Assert.Equal(100, ldbd.LwLeagueItemsCount);
+        Assert.Equal(10, ldbd.GetLeagueItems(99).SUserData.LeagueLv);
+        Assert.NotEqual(ldbd.GetLeagueItems(0).SUserData.Name, ldbd.GetLeagueItems(1).SUserData.Name);
+        Assert.True(ldbd.EndTime > MyTimeUtil.CurrentTimeMillis());
+
+        CCHistoryRankStatus history = ProtoTest.GenHistoryRankStatus();
+        Assert.Equal(8, history.WorldLdbdItemsList.Count);
+        Assert.Equal(8, history.TnmtItemsList.Count);
+        CCBestHistoryRankStatus best = ProtoTest.GenBestHistoryRankStatus();
+        Assert.Equal(4, best.WorldLdbdItemsList.Count);
+        Assert.Equal(4, best.TnmtItemsList[3].GradeCntsList.Count);
+        Assert.Equal(0, best.WorldLdbdItemsList[0].Cnt);
+    }
 }
