@@ -28,4 +28,13 @@ public class GameMainWindow : BaseWindow
 	public void ClearWaitingVsModeStatusState()
 	{
 	}
+
+	public void HideToMoreActivityWindow()
+	{
+		if (IsHideAble())
+		{
+			BaseHide();
+			OnFinishDisappearing();
+		}
+	}
 }

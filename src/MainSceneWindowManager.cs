@@ -7,8 +7,6 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ConfirmWindowEx confirmWindowEx;
 	public ConfirmWindowEx yesNoConfirmWindow;
 	public WaitingServerRespWindow waitingServerRespWindow;
-	public GameMainWindow gameMainWindow;
-	public ShopWindow shopWindow;
 	public TnmtPreViewWindow tnmtPreviewWindow;
 	public SelectTournamentLevelsWindow selectTournamentLevelsWindow;
 	public TournamentFeeWindow tournamentFeeWindow;
@@ -21,8 +19,26 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public PlayHoleConfirmWindow playHoleConfirmWindow;
 	public PlayerTournamentScoreWindow playerTournamentScoreWindow;
 	public TournamentResultWindow tournamentResultWindow;
-	public IndividualMatchChooseWindow individualMatchChooseWindow;
 	public MatchingWindow matchingWindow;
+
+	public UserInfoWindow userInfoWindow;
+	public HistoryHonorCupWindow historyHonorCupWindow;
+	public DecorateWindow decorateWindow;
+	public LeagueRankInfoWindow leagueRankInfoWindow;
+	public SevenHoleDetailWindow sevenHoleDetailWindow;
+	public SevenHoleRewardWindow sevenHoleRewardWindow;
+	public ClubDescWindow clubDescWindow;
+	public EquipedDescWindow equipedDescWindow;
+	public SceneAttrFirstTipWindow sceneAttrFirstTipWindow;
+	public SceneAttrUpgradeTipWindow sceneAttrUpgradeTipWindow;
+	public TouchPassThroughHelper touchPassThroughHelper;
+	public TopTip_AchCompleteUI topTip_AchCompleteUI;
+	public TopTip_HonorCup topTip_HonorCup;
+
+	public GameMainWindow gameMainWindow;
+	public BoxInfoWindow boxInfoWindow;
+	public OpenBoxWindow openBoxWindow;
+	public IndividualMatchChooseWindow individualMatchChooseWindow;
 
 	protected override void Awake() {
 		base.Awake();
@@ -34,5 +50,6 @@ public class MainSceneWindowManager : BaseWindowManager {
 		if (Input.GetKeyDown(KeyCode.Escape) && !GlobalWindowManager.instance.OnBack()) {
 			OnBack();
 		}
+		TopPopTipUI.CheckToDisplayNewTip();
 	}
 }
