@@ -17,6 +17,7 @@ public class GameServer
     public delegate IMessage Answer(ServerSession session, byte[] content);
 
     public readonly ServerData data;
+    public readonly ServerTournament tournament;
     readonly Dictionary<int, Answer> answers = new Dictionary<int, Answer>();
     readonly List<Socket> sockets = new List<Socket>();
     readonly string cfgPath;
@@ -38,6 +39,13 @@ public class GameServer
         answers[(int)MessageCode.cs_get_history_rank_status_req] = GetHistoryRankStatus;
         answers[(int)MessageCode.cs_get_seven_hole_reward_status_req] = GetSevenHoleRewardStatus;
         answers[(int)MessageCode.cs_get_seven_hole_reward_req] = GetSevenHoleReward;
+        tournament = new ServerTournament(data, cfgPath);
+        answers[(int)MessageCode.cs_get_tournament_status_req] = tournament.GetTournamentStatus;
+        answers[(int)MessageCode.cs_sign_up_tournament_req] = tournament.SignUpTournament;
+        answers[(int)MessageCode.cs_get_tournament_room_user_items_req] = tournament.GetTournamentRoomUserItems;
+        answers[(int)MessageCode.cs_get_tournament_reward_req] = tournament.GetTournamentReward;
+        answers[(int)MessageCode.cs_get_vs_mode_status_req] = tournament.GetVsModeStatus;
+        answers[(int)MessageCode.cs_get_vs_mode_room_status_req] = tournament.GetVsModeRoomStatus;
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.
@@ -256,7 +264,8 @@ public class GameServer
         }
         session.account = account;
         Console.WriteLine("[GameServer] login " + account.id);
-        CCTnmtConfig tnmtConfig = CCTnmtConfig.CreateBuilder().SetSignUpMustPlayCnt(data.GetInt("tnmt_sign_up_must_play_cnt")).Build();
+        CCTnmtConfig tnmtConfig = CCTnmtConfig.CreateBuilder().SetSignUpMustPlayCnt(data.GetInt("tnmt_sign_up_must_play_cnt"))
+            .SetReserveTimeScale(data.GetFloat("tnmt_reserve_time_scale")).SetPromoteRankScale(data.GetFloat("tnmt_promote_rank_scale")).Build();
         CCConfig config = CCConfig.CreateBuilder().SetTcpThreadSleepTime(data.GetInt("tcp_thread_sleep_time"))
             .SetEnableResendOpData(data.GetBool("enable_resend_op_data")).SetEnableCompressOpData(data.GetBool("enable_compress_op_data"))
             .SetEnableSlowMotion(data.GetBool("enable_slow_motion")).SetLdbdPromoteRankScale(data.GetFloat("ldbd_promote_rank_scale"))

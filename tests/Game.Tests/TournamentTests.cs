@@ -152,3 +152,113 @@ public class TournamentTests : EngineTest
         Assert.Equal(0, best.WorldLdbdItemsList[0].Cnt);
     }
 }
+
+// The same jobs with the server stand-in's answers, logged in as the seeded account.
+public class TournamentServerTests : EngineTest
+{
+    readonly GamePlayer player = new GamePlayer();
+    readonly GameServer server = GameServer.FromOutputFolder();
+    readonly ServerAccount account;
+
+    public TournamentServerTests()
+    {
+        typeof(GameData).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        NetSM.checkRsState.state = _State.NONE;
+        NetSM.dlFileState.state = _State.NONE;
+        server.Start(0, 0);
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
+        NetMgr.SetToServer(false, 0);
+        PlayerData saved = new PlayerData();
+        saved.account.id = "900001";
+        saved.account.token = "seedtoken";
+        saved.Save(PlayerData.prefsKey);
+        PlayerPrefs.Save();
+        account = server.data.accounts["900001"];
+        TournamentInfo.Init();
+        player.Start();
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene));
+        NetMgr.Instance().SendMsgHandle.GetTournamentStatusRequest();
+        Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus() != null));
+    }
+
+    public override void Dispose()
+    {
+        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
+        server.Stop();
+        base.Dispose();
+    }
+
+    static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
+
+    bool RunUntil(Func<bool> done)
+    {
+        for (float t = 0; t < 60 && !done(); t += GamePlayer.FrameTime)
+        {
+            player.Frame();
+            System.Threading.Thread.Sleep(1);
+        }
+        return done();
+    }
+
+    void Click(string path)
+    {
+        Assert.True(RunUntil(() => GameObject.Find(path) != null && GameObject.Find(path).GetComponentInParent<BaseWindow>().IsWindowTouchable()), path);
+        player.Command("click " + path);
+    }
+
+    void SignUp(int grade)
+    {
+        NetMgr.Instance().SendMsgHandle.SignUpTournamentRequest(grade);
+        Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus().Grade == grade));
+    }
+
+    [Fact]
+    public void StatusAndStageClockFollowTheServer()
+    {
+        Assert.Equal(TournamentInfo.state_q1_contest, TournamentInfo.GetDetailState());
+        server.tournament.EntryOf(account).holeCnt = 4;
+        TournamentInfo.CheckToUpdate();
+        player.Command("wait 0.5");
+        Assert.Equal(0, TournamentInfo.GetTournamentStatus().StatesList[0].AllCnt);
+
+        // Q1's play ends its reserve time before its end: the stage moves and the client asks again.
+        NetData.SetServerTime(TournamentInfo.GetTournamentStatus().StatesList[0].EndTime - 60000);
+        Assert.Equal(TournamentInfo.state_q1_settlement, TournamentInfo.GetDetailState());
+        TournamentInfo.CheckToUpdate();
+        Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus().StatesList[0].AllCnt == 4));
+    }
+
+    [Fact]
+    public void SigningUpPaysTheGradeFeeAndTooFewCoinsLeadToTheCoinShop()
+    {
+        Windows.tnmtPreviewWindow.Show();
+        Click("MainSceneWindowManager/tnmtPreviewWindow/joinBtnGo");
+        Click("MainSceneWindowManager/tournamentRulesWindow/ContinueBtn");
+        Click("MainSceneWindowManager/selectTournamentLevelsWindow/amateurBtnGo");
+        Assert.True(RunUntil(() => Windows.tournamentFeeWindow.IsInNormalDisplay()));
+        Assert.Equal("500", Windows.tournamentFeeWindow.tnmtEntryFeeValueLabel.text);
+        Click("MainSceneWindowManager/tournamentFeeWindow/coinBtnGo");
+        Assert.True(Windows.waitingServerRespWindow.gameObject.activeSelf);
+        Assert.True(RunUntil(() => Windows.confirmWindow.IsInNormalDisplay()));
+        Assert.False(Windows.waitingServerRespWindow.gameObject.activeSelf);
+        Assert.Equal(4500, account.coin);
+        Assert.Equal(4500, UserInfo.baseData.Coin);
+        Assert.True(TournamentInfo.IsPlayerSignedUpTheTournament());
+        Click("MainSceneWindowManager/confirmWindow/okBtnGo");
+        Assert.True(RunUntil(() => Windows.tnmtPreviewWindow.IsInNormalDisplay()));
+
+        // A second account short of the master grade's fee is sent to buy coins.
+        account.coin = 100;
+        UserInfo.SyncBaseData(account.ToUserData().BaseData);
+        server.tournament.EntryOf(account).state = 0;
+        Windows.tnmtPreviewWindow.SetDisappeared();
+        Windows.selectTournamentLevelsWindow.Show();
+        Click("MainSceneWindowManager/selectTournamentLevelsWindow/masterBtnGo");
+        Click("MainSceneWindowManager/tournamentFeeWindow/coinBtnGo");
+        Click("MainSceneWindowManager/confirmWindowEx/okBtnGo");
+        Assert.True(RunUntil(() => Windows.shopWindow.gameObject.activeSelf));
+        Assert.Equal(PayReasonType.paycoin, ShopInfo.payReason);
+        Assert.Equal(100, account.coin);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+}
