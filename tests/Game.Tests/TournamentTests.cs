@@ -261,4 +261,87 @@ public class TournamentServerTests : EngineTest
         Assert.Equal(100, account.coin);
         Assert.Empty(EngineLoop.Exceptions);
     }
+
+    [Fact]
+    public void GradeScreenShowsProgressAndTheRankingWithItsZoneAndPlayingLeadsToMatchmaking()
+    {
+        SignUp(0);
+        Windows.tnmtGradeInfoWindow.Show();
+        TournamentLevelTabContent tab = Windows.tnmtGradeInfoWindow.gradeTabContentScript;
+        Assert.True(RunUntil(() => tab != null && tab.noQlfZoneItemsContainerGo.transform.childCount > 0));
+        player.Command("wait 0.5");
+        Assert.Equal("Play hole 0/9", tab.playHoleBtnLabel.text);
+        // Three seeded players have played enough holes to qualify; the new player has not.
+        Assert.Equal(3, tab.qlfZoneItemsContainerGo.transform.childCount);
+        TournamentRankItem self = tab.noQlfZoneItemsContainerGo.transform.GetChild(0).GetComponent<TournamentRankItem>();
+        Assert.True(self.IsEqualSelfId());
+        Assert.Equal("4", self.rankLabel.text);
+        Assert.Equal("Birdie", tab.qlfZoneItemsContainerGo.transform.GetChild(0).GetComponent<TournamentRankItem>().nameLabel.text);
+
+        Click("MainSceneWindowManager/tnmtGradeInfoWindow/gradeTabContentGo/playHoleBtnGo");
+        Click("MainSceneWindowManager/playHoleConfirmWindow/readyBtnGo");
+        Assert.True(RunUntil(() => Windows.matchingWindow.IsInNormalDisplay()));
+        Assert.Equal("vsmodecfg_des_10", Windows.matchingWindow.titleLabel.text);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void RoundResultShowsItsPanelsAndTheRewardIsClaimedOnce()
+    {
+        SignUp(0);
+        ServerTournament.Entry self = server.tournament.EntryOf(account);
+        self.state = 5;
+        self.holeCnt = 9;
+        self.curScore = 80;
+        NetMgr.Instance().SendMsgHandle.GetTournamentStatusRequest();
+        Assert.True(RunUntil(TournamentInfo.IsTnmtResultReady));
+        long coin = account.coin;
+
+        TournamentResultWindow window = Windows.tournamentResultWindow;
+        window.Show();
+        Assert.True(RunUntil(() => window.resultPanelSc.rankLabel.gameObject.activeSelf && window.resultPanelSc.rankLabel.text.Length > 0));
+        Assert.Equal("Rank 2/4", window.resultPanelSc.rankLabel.text);
+        Assert.True(window.resultPanelSc.sucLabel.gameObject.activeSelf);
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/tournamentResultWindow/nextBtnGo");
+        Assert.True(RunUntil(() => window.rankPanelSc.gameObject.activeSelf));
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/tournamentResultWindow/nextBtnGo");
+        Assert.True(RunUntil(() => window.progressPanelSc.gameObject.activeSelf));
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/tournamentResultWindow/nextBtnGo");
+        Assert.True(RunUntil(() => !window.gameObject.activeSelf));
+        // Rank 2 of grade 0 is worth 600 coins.
+        Assert.Equal(coin + 600, account.coin);
+        Assert.Equal(coin + 600, UserInfo.baseData.Coin);
+        Assert.False(Windows.waitingServerRespWindow.IsInNormalDisplay());
+
+        window.Show();
+        player.Command("wait 0.5");
+        Assert.False(window.gameObject.activeSelf);
+        TournamentInfo.SendGetTnmtRewardReq();
+        player.Command("wait 1");
+        Assert.Equal(coin + 600, account.coin);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void RanksBeforeAndAfterATournamentMatchFeedTheRankUpgradeCheck()
+    {
+        SignUp(0);
+        TournamentInfo.InitAndSendGetBeforeMatchRankIndex();
+        Assert.True(RunUntil(() => TournamentInfo.beforeMatchTnmtRankIndex != -1));
+        Assert.Equal(3, TournamentInfo.beforeMatchTnmtRankIndex);
+
+        server.tournament.EntryOf(account).curScore = 80;
+        TournamentInfo.InitAndSendGetAfterMatchRankIndex();
+        Assert.True(RunUntil(() => TournamentInfo.afterMatchTnmtRankIndex != -1));
+        Assert.Equal(1, TournamentInfo.afterMatchTnmtRankIndex);
+
+        TournamentInfo.SetMatchVsModeId(VsModeCfgData.GetData(1, 0).m_Id);
+        Assert.True(TournamentInfo.IsShowTnmtRankUpgradeWindow());
+        // Only a tournament mode's match counts.
+        TournamentInfo.SetMatchVsModeId(VsModeCfgData.idvd_ids[0]);
+        Assert.False(TournamentInfo.IsShowTnmtRankUpgradeWindow());
+    }
 }
