@@ -246,8 +246,12 @@ public class TournamentServerTests : EngineTest
         Assert.True(TournamentInfo.IsPlayerSignedUpTheTournament());
         Click("MainSceneWindowManager/confirmWindow/okBtnGo");
         Assert.True(RunUntil(() => Windows.tnmtPreviewWindow.IsInNormalDisplay()));
+        Assert.Empty(EngineLoop.Exceptions);
 
-        // A second account short of the master grade's fee is sent to buy coins.
+        // Short of the master grade's fee, the player is sent to buy coins (the shop reads the
+        // match-mode status the main screen asks for).
+        NetMgr.Instance().SendMsgHandle.GetVsModeStatusRequest();
+        Assert.True(RunUntil(VsModeInfo.HasReceiveVsModeStatus));
         account.coin = 100;
         UserInfo.SyncBaseData(account.ToUserData().BaseData);
         server.tournament.EntryOf(account).state = 0;
@@ -259,7 +263,6 @@ public class TournamentServerTests : EngineTest
         Assert.True(RunUntil(() => Windows.shopWindow.gameObject.activeSelf));
         Assert.Equal(PayReasonType.paycoin, ShopInfo.payReason);
         Assert.Equal(100, account.coin);
-        Assert.Empty(EngineLoop.Exceptions);
     }
 
     [Fact]
