@@ -1,11 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// The main screen.
+/// The main screen. It shows the match modes and the tournament entry once their status has come,
+/// and goes on to the shop or the activities by hiding first.
 /// </summary>
 public class GameMainWindow : BaseWindow
 {
-	public GameObject infoFrameGo;
+	public Transform animNodeTf;
+	public GameObject waitingVsModeStatusGo;
+	public GameObject tnmtEntryGo;
+
+	private bool isNeedReCheckAdsReady = true;
+	private bool isAdsReady;
 
 	public void Show()
 	{
@@ -13,28 +19,77 @@ public class GameMainWindow : BaseWindow
 		{
 			BaseShow();
 			InitBaseWindow();
-			DoTweenUtil.FrameShowTween(infoFrameGo.transform, OnFinishAppearing);
+			NGUITools.SetActive(waitingVsModeStatusGo, !VsModeInfo.HasReceiveVsModeStatus());
+			DoTweenUtil.FrameShowTween(animNodeTf, OnFinishAppearing);
 		}
 	}
 
-	public void OnReceiveTnmtStatusResp()
-	{
-	}
-
-	public void OnReceiveVsModeStatusResp()
-	{
-	}
-
-	public void ClearWaitingVsModeStatusState()
-	{
-	}
-
-	public void HideToMoreActivityWindow()
+	private void Hide()
 	{
 		if (IsHideAble())
 		{
 			BaseHide();
-			OnFinishDisappearing();
+			DoTweenUtil.FrameHideTween(animNodeTf, OnFinishDisappearing);
 		}
+	}
+
+	private void Update()
+	{
+		// Whether a reward video can be shown is asked again after the free-reward window closes.
+		if (isNeedReCheckAdsReady)
+		{
+			isNeedReCheckAdsReady = false;
+			isAdsReady = Platform.Instance().IsUnityAdsReady();
+		}
+	}
+
+	public void SetNeedReCheckAdsReady()
+	{
+		isNeedReCheckAdsReady = true;
+	}
+
+	public void OnReceiveVsModeStatusResp()
+	{
+		ClearWaitingVsModeStatusState();
+	}
+
+	public void ClearWaitingVsModeStatusState()
+	{
+		NGUITools.SetActive(waitingVsModeStatusGo, false);
+	}
+
+	public void OnReceiveTnmtStatusResp()
+	{
+		NGUITools.SetActive(tnmtEntryGo, true);
+	}
+
+	public void HideToShopWindowDiamond()
+	{
+		HideToAction(MainSceneWindowManager.instance.shopWindow.ShowToDiamond);
+	}
+
+	public void HideToMoreActivityWindow()
+	{
+		HideToAction(MainSceneWindowManager.instance.moreActivityWindow.Show);
+	}
+
+	/// <summary>
+	/// When the main screen is not showing, the next screen opens at once.
+	/// </summary>
+	private void HideToAction(System.Action action)
+	{
+		if (!IsHideAble())
+		{
+			action();
+		}
+		else if (expectedRunnable == null)
+		{
+			expectedRunnable = action;
+			Hide();
+		}
+	}
+
+	public override void Back()
+	{
 	}
 }

@@ -20,6 +20,28 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public PlayerTournamentScoreWindow playerTournamentScoreWindow;
 	public TournamentResultWindow tournamentResultWindow;
 	public MatchingWindow matchingWindow;
+	public GameMainWindow gameMainWindow;
+	public MainSceneShareContentWindow mainSceneShareContentWindow;
+	public ShopWindow shopWindow;
+	public ShopDailyItemWindow shopDailyItemWindow;
+	public ShopDiamondInfoWindow shopDiamondInfoWindow;
+	public ShopCoinInfoWindow shopCoinInfoWindow;
+	public ClubBuyInfoWindow clubBuyInfoWindow;
+	public BoxInfoWindow boxInfoWindow;
+	public BuyGolfWindow buyGolfWindow;
+	public RewardWindow rewardWindow;
+	public OpenBoxWindow openBoxWindow;
+	public DailyRewardWindow dailyRewardWindow;
+	public FreeRewardWindow freeRewardWindow;
+	public SinglePrmtWidnow singlePrmtWindow;
+	public MoreActivityWindow moreActivityWindow;
+	public ChangeUserNameWindow changeUserNameWindow;
+	public SettingWindow settingWindow;
+	public RateWindow rateWindow;
+	public MailListWindow mailListWindow;
+	public MailContentWindow mailContentWindow;
+	public PlayerItemsRecordWindow playerItemRecordWindow;
+	public ContactUsWindow contactUsWindow;
 
 	public UserInfoWindow userInfoWindow;
 	public HistoryHonorCupWindow historyHonorCupWindow;
@@ -35,14 +57,15 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public TopTip_AchCompleteUI topTip_AchCompleteUI;
 	public TopTip_HonorCup topTip_HonorCup;
 
-	public GameMainWindow gameMainWindow;
-	public BoxInfoWindow boxInfoWindow;
-	public OpenBoxWindow openBoxWindow;
 	public IndividualMatchChooseWindow individualMatchChooseWindow;
 
 	protected override void Awake() {
 		base.Awake();
 		instance = this;
+	}
+
+	public void ToGameMainWindow() {
+		gameMainWindow.Show();
 	}
 
 	void Update() {

@@ -28,6 +28,11 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_get_seven_hole_reward_status_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_seven_hole_reward_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardResponse(CCGetSevenHoleRewardResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_change_item_resp, (m, w) => ChangeItemInfo.SyncChangeItemResponse(CCChangeItemResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_free_bonus_resp, (m, w) => FreeBonusInfo.SyncGetFreeBonusResp(CCGetFreeBonusResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_open_box_resp, (m, w) => BoxInfo.SyncOpenBoxResp(CCOpenBoxResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_buy_item_resp, (m, w) => ShopInfo.SyncBuyItemResp(CCBuyItemResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_get_store_daily_special_resp, (m, w) => ShopInfo.SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_tournament_status_resp, (m, w) => TournamentInfo.SyncTournamentStatus(CCGetTournamentStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_sign_up_tournament_resp, (m, w) => TournamentInfo.SyncSignUpResp(CCSignUpTournamentResponse.ParseFrom(m.content)));
@@ -35,6 +40,16 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_get_tournament_reward_resp, (m, w) => TournamentInfo.SyncGetTnmtRewardResp(CCGetTournamentRewardResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_vs_mode_status_resp, (m, w) => VsModeInfo.SyncGetVsModeStatusResp(CCGetVsModeStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_vs_mode_room_status_resp, (m, w) => VsModeInfo.SyncVsModeRoomStatusResp(CCGetVsModeRoomStatusResponse.ParseFrom(m.content)));
+
+        Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_notice_resp, (m, w) => NoticeInfo.SyncNoticeResp(CCNoticeResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_item_change_details_resp, (m, w) => ItemsRecordInfo.SyncGetItemChangeDetailsResp(CCGetItemChangeDetailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
+
+        // A mail claim or contact request with no answer is handled as a failed one.
+        AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
+        AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
     }
 
     private void Add(MessageCode responseCode, Handler handler)

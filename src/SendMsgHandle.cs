@@ -76,6 +76,11 @@ public class SendMsgHandle
             .SetTutorialMatch(settingStatusLocal.TutorialMatch).SetTutorialOpenBox(settingStatusLocal.TutorialOpenBox).Build();
         Send(MessageCode.cs_update_setting_req, CCUpdateSettingRequest.CreateBuilder().SetSettingStatus(status).Build());
     }
+
+    public void SupportRequest(string content)
+    {
+        Send(MessageCode.cs_support_req, CCSupportRequest.CreateBuilder().SetContent(content).Build());
+    }
     #endregion
 
     #region 邮件和道具
@@ -84,7 +89,7 @@ public class SendMsgHandle
         Send(MessageCode.cs_get_mails_req, CCGetMailsRequest.DefaultInstance);
     }
 
-    // handleType: 1 claim, 2 delete.
+    // handleType: 0 read, 1 claim, 2 delete.
     public void HandleMailRequest(int handleType, long mailId, IList<long> mailIds)
     {
         CCHandleMailsRequest.Builder req = CCHandleMailsRequest.CreateBuilder().SetHandleType(handleType).SetMailId(mailId);
@@ -103,6 +108,29 @@ public class SendMsgHandle
     public void GetFreeBonusRequest(int id, Action<object> callBack)
     {
         Send(MessageCode.cs_get_free_bonus_req, CCGetFreeBonusRequest.CreateBuilder().SetId(id).Build()).callBack = callBack;
+    }
+
+    public void ChangeItemRequest(int itemId, string value)
+    {
+        Send(MessageCode.cs_change_item_req, CCChangeItemRequest.CreateBuilder().SetItemId(itemId).SetValue(value).Build());
+    }
+    #endregion
+
+    #region 商店
+    public void GetStoreDailySpecialRequest()
+    {
+        Send(MessageCode.cs_get_store_daily_special_req, CCGetStoreDailySpecialRequest.DefaultInstance);
+    }
+
+    // type: ShopInfo.buy_type_* or a promotion's type
+    public void BuyItemRequest(int type, int id, Action<object> callBack)
+    {
+        Send(MessageCode.cs_buy_item_req, CCBuyItemRequest.CreateBuilder().SetType(type).SetId(id).Build()).callBack = callBack;
+    }
+
+    public void OpenBoxRequest(int type, int id)
+    {
+        Send(MessageCode.cs_open_box_req, CCOpenBoxRequest.CreateBuilder().SetType(type).SetId(id).Build());
     }
     #endregion
 
