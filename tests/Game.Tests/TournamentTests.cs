@@ -29,6 +29,12 @@ public class TournamentTests : EngineTest
         player.Frame();
     }
 
+    public override void Dispose()
+    {
+        VsModeInfo.Clear();
+        base.Dispose();
+    }
+
     static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
 
     // Q1 runs now; Q2, Q3, the knockout, the final and the rest follow a day apart.
@@ -181,9 +187,12 @@ public class TournamentServerTests : EngineTest
         Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus() != null));
     }
 
+    // The game's caches outlive a test.
     public override void Dispose()
     {
         NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
+        ShopInfo.payReason = 0;
+        VsModeInfo.Clear();
         server.Stop();
         base.Dispose();
     }
