@@ -40,6 +40,12 @@ public class RecMsgHandle : INetMessageCallback
         AddTimeOut(MessageCode.cs_get_third_token_resp, w => ThirdAccountInfo.Handle_GetThirdTokenError(ResultCode.local_time_out));
         AddTimeOut(MessageCode.cs_link_third_account_resp, w => ThirdAccountInfo.Handle_LinkThirdAccountNotOK(ResultCode.local_time_out));
         AddTimeOut(MessageCode.cs_restore_account_resp, w => ThirdAccountInfo.Handle_RestoreAccountNotOK(ResultCode.local_time_out));
+        Add(MessageCode.cs_get_tournament_status_resp, (m, w) => TournamentInfo.SyncTournamentStatus(CCGetTournamentStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_sign_up_tournament_resp, (m, w) => TournamentInfo.SyncSignUpResp(CCSignUpTournamentResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_tournament_room_user_items_resp, (m, w) => TournamentInfo.SyncTnmtRoomUserItemResp(CCGetTournamentRoomUserItemsResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_get_tournament_reward_resp, (m, w) => TournamentInfo.SyncGetTnmtRewardResp(CCGetTournamentRewardResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_vs_mode_status_resp, (m, w) => VsModeInfo.SyncGetVsModeStatusResp(CCGetVsModeStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_vs_mode_room_status_resp, (m, w) => VsModeInfo.SyncVsModeRoomStatusResp(CCGetVsModeRoomStatusResponse.ParseFrom(m.content)));
 
         Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));

@@ -157,6 +157,16 @@ public class SendMsgHandle
             .SetGrade(tnmtSpecLocal.grade).SetType(tnmtSpecLocal.type).SetNth(tnmtSpecLocal.nth).Build();
         Send(MessageCode.cs_get_tournament_reward_req, CCGetTournamentRewardRequest.CreateBuilder().SetSpec(spec).Build());
     }
+
+    public void GetVsModeStatusRequest()
+    {
+        Send(MessageCode.cs_get_vs_mode_status_req, CCGetVsModeStatusRequest.DefaultInstance);
+    }
+
+    public void GetVsModeRoomStatusRequest()
+    {
+        Send(MessageCode.cs_get_vs_mode_room_status_req, CCGetVsModeRoomStatusRequest.DefaultInstance);
+    }
     #endregion
 
     #region 比赛和回放

@@ -18,7 +18,7 @@ namespace AssetUpdate
         public const string rs_info_cfg_name = "RsInfoCfg.txt";
         private const float download_time_out = 30f;
         private static readonly HttpClient httpClient = new HttpClient();
-        private static byte[] downloaded;
+        public static byte[] downloaded;
 
         public static string rsUrl;
 
@@ -72,7 +72,7 @@ namespace AssetUpdate
         }
 
         // Leaves the file's bytes in downloaded, or null when it failed or its OverTimer ran out.
-        private static IEnumerator Download(ConfigFileInfo file)
+        public static IEnumerator Download(ConfigFileInfo file)
         {
             downloaded = null;
             file.DownloadTimes++;
