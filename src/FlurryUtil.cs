@@ -235,7 +235,7 @@ public class FlurryUtil
 	/// Non-strict steps always log; strict steps log only during the new-player tutorial, and
 	/// values in the once-only list log just the first time.
 	/// </summary>
-	public static void Tutorial_Step(string value, bool isStrickGuide)
+	public static void Tutorial_Step(string value, bool isStrickGuide = true)
 	{
 		if (isStrickGuide)
 		{

@@ -5,6 +5,7 @@ public class GameInWindowManager : BaseWindowManager {
 
 	public WaitingServerRespWindow waitingServerRespWindow;
 	public BlackScreenSwitchWindow blackScreenSwitchWindow;
+	public TutorialUIContainer tutorialUIContainer;
 
 	protected override void Awake() {
 		base.Awake();

@@ -1,3 +1,4 @@
+using DG.Tweening;
 public class PushRoadPathSc : UnityEngine.MonoBehaviour
 {
     private float alpha = 0.0f;

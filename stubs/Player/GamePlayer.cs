@@ -16,7 +16,7 @@ public class GamePlayer
     {
         { SceneNameUtil.loading_scene, new[] { typeof(GlobalWindowManager), typeof(LoadingSceneWindowManager), typeof(LoadingSceneLogic) } },
         { SceneNameUtil.main_scene, new[] { typeof(MainSceneLogic), typeof(MainSceneWindowManager) } },
-        { SceneNameUtil.game_scene, new[] { typeof(GameInWindowManager), typeof(GameSceneUIRootManager) } },
+        { SceneNameUtil.game_scene, new[] { typeof(GameInWindowManager), typeof(GameSceneUIRootManager), typeof(SceneInitSc) } },
     };
 
     readonly List<GameObject> roots = new List<GameObject>();
