@@ -6,6 +6,8 @@ public class GameInWindowManager : BaseWindowManager {
 	public WaitingServerRespWindow waitingServerRespWindow;
 	public BlackScreenSwitchWindow blackScreenSwitchWindow;
 	public TutorialUIContainer tutorialUIContainer;
+	public SurrenderConfirmWindow surrenderConfirmWindow;
+	public SelectClubSuitInGameWindow selectClubSuitInGameWindow;
 
 	protected override void Awake() {
 		base.Awake();

@@ -36,6 +36,11 @@ public class GameMainLogic : MonoBehaviour
 		instance = this;
 	}
 
+	void Update()
+	{
+		StrickerOpQueue.SendMsg();
+	}
+
 	/// <summary>
 	/// Height of the ground under pos; where nothing is hit below, the ground is the green at the
 	/// hole's height.

@@ -7,6 +7,8 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ConfirmWindowEx confirmWindowEx;
 	public ConfirmWindowEx yesNoConfirmWindow;
 	public WaitingServerRespWindow waitingServerRespWindow;
+	public ReplayInfoWindow replayInfoWindow;
+	public RenameReplayWindow renameReplayWindow;
 
 	protected override void Awake() {
 		base.Awake();

@@ -25,6 +25,10 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_robot_operate_resp, (m, w) => GolfAIInfo.SyncGetRobotOperateResp(CCGetRobotOperateResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_select_club_suit_in_game_resp, (m, w) => Handle_SelectClubSuitInGame(w, CCSelectClubSuitInGameResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_contest_record_resp, (m, w) => GolfReplayInfo.SyncGetContestRecordResp(CCGetContestRecordResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_replay_data_resp, (m, w) => GolfReplayInfo.SyncGetReplayDataResp(CCGetReplayDataResponse.ParseFrom(m.content)));
 
         // A startup request with no answer fails its state, which then tries again.
         AddTimeOut(MessageCode.cs_check_resource_resp, w => NetSM.checkRsState.state = _State.FAILED);
@@ -72,6 +76,12 @@ public class RecMsgHandle : INetMessageCallback
         {
             handler(msg);
         }
+    }
+
+    private void Handle_SelectClubSuitInGame(WaittingResponseMessage waitting, CCSelectClubSuitInGameResponse resp)
+    {
+        GolfPVPInfo.SyncSelectClubSuitInGameResp(CCSelectClubSuitInGameRequest.ParseFrom(waitting.requestMessage.content), resp);
+        GameInWindowManager.instance.selectClubSuitInGameWindow.OnReceiveSelectClubResp(resp);
     }
 
     private void Handle_CheckResource(CCCheckResourceResponse resp)

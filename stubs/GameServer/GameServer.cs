@@ -34,6 +34,19 @@ public class GameServer
         answers[(int)MessageCode.cs_create_account_req] = CreateAccount;
         answers[(int)MessageCode.cs_login_req] = Login;
         answers[(int)MessageCode.cs_heartbeat_req] = Heartbeat;
+        answers[(int)MessageCode.cs_get_contest_record_req] = ContestRecord;
+        answers[(int)MessageCode.cs_favorite_replay_req] = (s, c) => FavoriteReplay(s, new[] { CCFavoriteReplayRequest.ParseFrom(c).CombId }, true);
+        answers[(int)MessageCode.cs_unfavorite_replay_req] = (s, c) => FavoriteReplay(s, CCUnFavoriteReplayRequest.ParseFrom(c).CombIdsList, false);
+        answers[(int)MessageCode.cs_change_replay_name_req] = RenameReplay;
+        answers[(int)MessageCode.cs_get_replay_data_req] = ReplayData;
+        answers[(int)MessageCode.cs_select_club_suit_in_game_req] = (s, c) => MatchRequest(s, CCSelectClubSuitInGameRequest.ParseFrom(c),
+            CCSelectClubSuitInGameResponse.CreateBuilder().SetResult(ResultCode.ok).Build());
+        answers[(int)MessageCode.cs_quit_game_req] = (s, c) => MatchRequest(s, CCQuitGameRequest.ParseFrom(c), null);
+        answers[(int)MessageCode.cs_strick_req] = (s, c) => MatchRequest(s, CCStrickRequest.ParseFrom(c), null);
+        answers[(int)MessageCode.cs_adjust_landing_point_req] = (s, c) => MatchRequest(s, CCAdjustLandingPointRequest.ParseFrom(c), null);
+        answers[(int)MessageCode.cs_adjust_strick_req] = (s, c) => MatchRequest(s, CCAdjustStrickRequest.ParseFrom(c), null);
+        answers[(int)MessageCode.cs_adjust_ball_req] = (s, c) => MatchRequest(s, CCAdjustBallRequest.ParseFrom(c), null);
+        answers[(int)MessageCode.cs_chat_req] = (s, c) => MatchRequest(s, CCChatRequest.ParseFrom(c), null);
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.
@@ -265,5 +278,76 @@ public class GameServer
     IMessage Heartbeat(ServerSession session, byte[] content)
     {
         return CCHeartbeatResponse.CreateBuilder().SetTime(CCHeartbeatRequest.ParseFrom(content).Time).Build();
+    }
+
+    // In-match operations are taken in order; only a club-suit switch is answered.
+    static IMessage MatchRequest(ServerSession session, object req, IMessage resp)
+    {
+        session.account.matchRequests.Add(req);
+        return resp;
+    }
+
+    // Every recorded match, and the matches with favourite rounds holding only those.
+    IMessage ContestRecord(ServerSession session, byte[] content)
+    {
+        CCGetContestRecordResponse.Builder resp = CCGetContestRecordResponse.CreateBuilder().SetResult(ResultCode.ok);
+        foreach (List<CCUserReplayItem> rounds in session.account.contests)
+        {
+            CCExContestItem.Builder recent = CCExContestItem.CreateBuilder().SetContestItem(CCContestItem.DefaultInstance);
+            CCExContestItem.Builder fav = CCExContestItem.CreateBuilder().SetContestItem(CCContestItem.DefaultInstance);
+            foreach (CCUserReplayItem round in rounds)
+            {
+                recent.AddUrItems(round);
+                if (round.Faved) fav.AddUrItems(round);
+            }
+            resp.AddRecentItems(recent.Build());
+            if (fav.UrItemsList.Count > 0) resp.AddFavItems(fav.Build());
+        }
+        return resp.Build();
+    }
+
+    // Changes the rounds with these ids; the client has changed its copy already.
+    static void ChangeRounds(ServerSession session, ICollection<string> combIds, Func<CCUserReplayItem, CCUserReplayItem> change)
+    {
+        foreach (List<CCUserReplayItem> rounds in session.account.contests)
+        {
+            for (int i = 0; i < rounds.Count; i++)
+            {
+                if (combIds.Contains(rounds[i].CombId)) rounds[i] = change(rounds[i]);
+            }
+        }
+    }
+
+    IMessage FavoriteReplay(ServerSession session, ICollection<string> combIds, bool faved)
+    {
+        ChangeRounds(session, combIds, r => r.ToBuilder().SetFaved(faved).Build());
+        return null;
+    }
+
+    IMessage RenameReplay(ServerSession session, byte[] content)
+    {
+        CCChangeReplayNameRequest req = CCChangeReplayNameRequest.ParseFrom(content);
+        ChangeRounds(session, new[] { req.CombId }, r => r.ToBuilder().SetName(req.Name).Build());
+        return null;
+    }
+
+    // The replay of a recorded round: its stroke.
+    IMessage ReplayData(ServerSession session, byte[] content)
+    {
+        string combId = CCGetReplayDataRequest.ParseFrom(content).CombId;
+        foreach (List<CCUserReplayItem> rounds in session.account.contests)
+        {
+            foreach (CCUserReplayItem round in rounds)
+            {
+                if (round.CombId != combId) continue;
+                CCStrickRequest strick = CCStrickRequest.CreateBuilder().SetId(round.UserId).SetTime(round.Time)
+                    .SetStrickData(CCStrickData.DefaultInstance).Build();
+                CCOperateData data = CCOperateData.CreateBuilder().SetStrick(CCOperateDataStrick.CreateBuilder().SetStrick(strick).Build())
+                    .SetBallMoves(CCOperateDataBallMoves.CreateBuilder().SetState(1).Build())
+                    .SetBallMoveStop(CCOperateDataBallMoveStop.CreateBuilder().SetState(1).Build()).Build();
+                return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.ok).SetData(data).Build();
+            }
+        }
+        return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
     }
 }

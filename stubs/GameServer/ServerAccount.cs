@@ -1,4 +1,5 @@
 // Stand-in for the game server's record of one account (kept in memory).
+using System.Collections.Generic;
 using com.golf.proto;
 
 public class ServerAccount
@@ -10,6 +11,10 @@ public class ServerAccount
     public long gem;
     public long cup;
     public int leagueLv;
+    // The recorded matches, each a list of its rounds' replays.
+    public List<List<CCUserReplayItem>> contests = new List<List<CCUserReplayItem>>();
+    // The in-match operations received, in order.
+    public readonly List<object> matchRequests = new List<object>();
     public CCSettingStatus settingStatus = CCSettingStatus.CreateBuilder().SetSound(true).SetNotification(true).Build();
 
     public CCUserAccount ToUserAccount()

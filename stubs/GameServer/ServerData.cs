@@ -1,5 +1,6 @@
 // Stand-in for the game server's store: settings and accounts, seeded from server-data.txt.
 using System;
+using com.golf.proto;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -27,6 +28,15 @@ public class ServerData
                 ServerAccount a = new ServerAccount { id = f[0], token = f[1], name = f[2], coin = long.Parse(f[3]),
                     gem = long.Parse(f[4]), cup = long.Parse(f[5]), leagueLv = int.Parse(f[6]) };
                 accounts[a.id] = a;
+            }
+            else if (key == "replay")
+            {
+                // replay=accountId,match index,combId,name,time,faved
+                string[] f = value.Split(',');
+                List<List<CCUserReplayItem>> contests = accounts[f[0]].contests;
+                while (contests.Count <= int.Parse(f[1])) contests.Add(new List<CCUserReplayItem>());
+                contests[int.Parse(f[1])].Add(CCUserReplayItem.CreateBuilder().SetUserId(f[0]).SetCombId(f[2]).SetName(f[3])
+                    .SetTime(long.Parse(f[4])).SetFaved(f[5] == "true").Build());
             }
             else
             {

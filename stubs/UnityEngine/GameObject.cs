@@ -200,20 +200,30 @@ namespace UnityEngine
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         Type ft = f.FieldType;
+                        // A sized array gets a child in each empty slot.
+                        Array array = ft.IsArray ? f.GetValue(c) as Array : null;
+                        if (array != null) ft = ft.GetElementType();
                         if (!Cloner.IsSerialized(f) || !(ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))) continue;
-                        if (ft.IsAbstract || s_Chain.Contains(ft) || !ReferenceEquals(f.GetValue(c), null)) continue;
-                        GameObject child = new GameObject(f.Name);
-                        child.isPlaceholder = true;
-                        child.layer = c.gameObject.layer;
-                        child.transform.SetParentQuiet(c.transform);
-                        object v = child;
-                        if (ft == typeof(Transform)) v = child.transform;
-                        else if (ft != typeof(GameObject)) v = child.AddComponent(ft);
-                        f.SetValue(c, v);
+                        if (ft.IsAbstract || s_Chain.Contains(ft)) continue;
+                        if (array == null && ReferenceEquals(f.GetValue(c), null)) f.SetValue(c, NewChild(c, f.Name, ft));
+                        for (int i = 0; array != null && i < array.Length; i++)
+                        {
+                            if (ReferenceEquals(array.GetValue(i), null)) array.SetValue(NewChild(c, f.Name + i, ft), i);
+                        }
                     }
                 }
             }
             finally { s_Chain.RemoveAt(s_Chain.Count - 1); }
+        }
+
+        static object NewChild(Component c, string name, Type ft)
+        {
+            GameObject child = new GameObject(name);
+            child.isPlaceholder = true;
+            child.layer = c.gameObject.layer;
+            child.transform.SetParentQuiet(c.transform);
+            if (ft == typeof(Transform)) return child.transform;
+            return ft == typeof(GameObject) ? (object)child : child.AddComponent(ft);
         }
     }
 }

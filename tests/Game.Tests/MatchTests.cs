@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using com.golf.proto;
 using UnityEngine;
 using Xunit;
 
-// The match scene, its tutorial, the stroke phases, slow motion and the putt path.
+// The match scene, its tutorial, the operation queue, the robot, the stroke phases, slow motion,
+// the putt path, the club-suit picker, surrender and the replay screen.
 public class MatchTests : EngineTest
 {
     readonly GamePlayer player = new GamePlayer();
+    GameServer server;
 
     public MatchTests()
     {
@@ -16,11 +22,42 @@ public class MatchTests : EngineTest
         while (!File.Exists(Path.Combine(dir, "src/Cfg/language.csv"))) dir = Path.GetDirectoryName(dir);
         Directory.CreateDirectory(Path.Combine(EngineLoop.DataPath, "Cfg"));
         File.Copy(Path.Combine(dir, "src/Cfg/language.csv"), Path.Combine(EngineLoop.DataPath, "Cfg/language.csv"));
+    }
+
+    public override void Dispose()
+    {
+        if (server != null) server.Stop();
+        base.Dispose();
+    }
+
+    // The game started against the server stand-in, logged in and in the main scene.
+    ServerAccount LoggedIn()
+    {
+        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        NetSM.checkRsState.state = _State.NONE;
+        NetSM.dlFileState.state = _State.NONE;
+        server = GameServer.FromOutputFolder();
+        server.Start(0, 0);
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
+        NetMgr.SetToServer(false, 0);
         player.Start();
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
+        return server.data.accounts[GameData.Instance().playerData.account.id];
+    }
+
+    bool RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
+        {
+            player.Frame();
+            Thread.Sleep(1);
+        }
+        return done();
     }
 
     void ToMatchScene(ScenePlayType playType)
     {
+        if (Application.loadedLevelName == "") player.Start();
         LoadingSceneLogic.scenePlayType = playType;
         Application.LoadLevel(SceneNameUtil.game_scene);
         player.Frame();
@@ -126,6 +163,7 @@ public class MatchTests : EngineTest
     {
         ConfigInfo.config = CCConfig.CreateBuilder().SetEnableSlowMotion(true).Build();
         SceneInitUtil.golfHole = new Vector3(0, 0, 10);
+        player.Start();
         GameObject camGo = EngineLoop.CreatePlaceholder("Main Camera");
         camGo.tag = "MainCamera";
         camGo.transform.position = new Vector3(2, 2, -3);
@@ -206,6 +244,7 @@ public class MatchTests : EngineTest
     public void PuttPathIsPredictedForAVelocity()
     {
         SceneInitUtil.golfHole = new Vector3(0, 1, 10);
+        player.Start();
         GameMainLogic logic = Attach<GameMainLogic>("Main Camera");
         logic.golf.transform.position = new Vector3(0, 1, 0);
         logic.golf_fake.AddComponent<Rigidbody>();
