@@ -23,7 +23,7 @@ public class RecentReplayOneMatchItemSc : MonoBehaviour
 
 	void Awake()
 	{
-		UIEventListener.Get(gameObject).onClick = OnClick;
+		UIEventListener.Get(gameObject).onClick = OnClickItem;
 	}
 
 	public void UpdateInfo(int index, CCExContestItemLocal exContestItemLocal)
@@ -44,7 +44,7 @@ public class RecentReplayOneMatchItemSc : MonoBehaviour
 		onClickAction = action;
 	}
 
-	void OnClick(GameObject go)
+	void OnClickItem(GameObject go)
 	{
 		if (onClickAction != null)
 		{

@@ -48,6 +48,8 @@ public class SimpleObjectPool {
 		if (prefabOfSpawned.TryGetValue(go, out prefab)) {
 			prefabOfSpawned.Remove(go);
 			go.SetActive(false);
+			// Off its parent, so the parent's childCount counts only the copies in use.
+			go.transform.parent = null;
 			GetFreeList(prefab).Add(go);
 		} else {
 			Object.Destroy(go);

@@ -268,4 +268,185 @@ public class MatchTests : EngineTest
         Assert.Equal(length * 1.2f, points[99].x, 3);
         Assert.Equal(0f, points[99].z, 3);
     }
+
+    static RenvoRa.RequestMessage Msg(long id, int code, Google.ProtocolBuffers.IMessage req)
+    {
+        return new RenvoRa.RequestMessage(id, code, req.ToByteArray());
+    }
+
+    [Fact]
+    public void AfterAReconnectTheQueueResendsWhatTheServerHasNotTakenThinnedAndPaced()
+    {
+        ServerAccount account = LoggedIn();
+        StrickerOpQueue.Init("contest", 1);
+        GolfPVPInfo.PrepareRound(0);
+        long id = 0;
+        for (int i = 0; i < 8; i++)
+        {
+            var req = CCAdjustLandingPointRequest.CreateBuilder().SetTime(++id).Build();
+            StrickerOpQueue.Add_CCAdjustLandingPointRequest(Msg(id, RenvoRa.MessageCode.CC_ADJUST_LANDING_POINT_REQUEST, req), req);
+        }
+        foreach (int type in new[] { 1, 2, 2, 2, 2, 2, 3 })
+        {
+            var req = CCAdjustStrickRequest.CreateBuilder().SetTime(++id).SetType(type).Build();
+            StrickerOpQueue.Add_CCAdjustStrickRequest(Msg(id, RenvoRa.MessageCode.CC_ADJUST_STRICK_REQUEST, req), req);
+        }
+        var strick = CCStrickRequest.CreateBuilder().SetTime(++id).SetStrickData(CCStrickData.CreateBuilder().SetType(1).Build()).Build();
+        StrickerOpQueue.Add_CCStrickRequest(Msg(id, RenvoRa.MessageCode.CC_STRICK_REQUEST, strick), strick);
+        Assert.Equal(3, StrickerOpQueue.Gen_CCOperateStatus().OpState);
+
+        // The connection is new and the server took the first two.
+        StrickerOpQueue.CalculateNeedSendMsg(2);
+        Assert.True(StrickerOpQueue.IsUseLocalStrickDataToStrick(2));
+        ToMatchScene(ScenePlayType.pvp);
+        Stopwatch clock = Stopwatch.StartNew();
+        // The queue sends by the wall clock.
+        while (account.matchRequests.Count < 11 && clock.ElapsedMilliseconds < 5000) { player.Frame(); Thread.Sleep(10); }
+        Assert.True(clock.ElapsedMilliseconds >= 1000);
+        for (int i = 0; i < 30; i++) { player.Frame(); Thread.Sleep(10); }
+        long[] times = account.matchRequests.Select(r => r is CCAdjustLandingPointRequest ? ((CCAdjustLandingPointRequest)r).Time
+            : r is CCAdjustStrickRequest ? ((CCAdjustStrickRequest)r).Time : ((CCStrickRequest)r).Time).ToArray();
+        Assert.Equal(new long[] { 3, 4, 6, 8, 9, 10, 11, 12, 14, 15, 16 }, times);
+        CCStrickRequest sent = (CCStrickRequest)account.matchRequests[10];
+        Assert.Equal(account.id, sent.Id);
+        Assert.Equal(1, sent.StrickData.Type);
+    }
+
+    [Fact]
+    public void RobotChatsComeOutOnTimeAndItsStrokeFeedsTheReplayAndBallFrames()
+    {
+        CCBallStatus.Builder ball = CCBallStatus.CreateBuilder();
+        CCOperateData data = CCOperateData.CreateBuilder()
+            .SetStrick(CCOperateDataStrick.CreateBuilder().SetStrick(CCStrickRequest.CreateBuilder()
+                .SetStrickData(CCStrickData.CreateBuilder().SetType(0).Build()).Build()).Build())
+            .SetChats(CCOpreateChat.CreateBuilder().AddOppoChats(CCChatRequest.CreateBuilder().SetTime(1000).Build())
+                .AddOppoChats(CCChatRequest.CreateBuilder().SetTime(3000).Build()).Build())
+            .SetBallMoves(CCOperateDataBallMoves.CreateBuilder()
+                .AddBallStatuses(ball.SetFrameId(0).Build()).AddBallStatuses(ball.SetFrameId(2).Build()).AddBallStatuses(ball.SetFrameId(4).Build()).Build())
+            .SetBallMoveStop(CCOperateDataBallMoveStop.CreateBuilder().SetBallStatusEx(CCBallStatusEx.DefaultInstance).Build()).Build();
+        CCGetRobotOperateResponse resp = CCGetRobotOperateResponse.CreateBuilder().SetData(data).Build();
+        new RecMsgHandle(NetMgr.Instance()).HandleMessage(new RenvoRa.NetMessage((int)MessageCode.cs_get_robot_operate_resp, resp.ToByteArray()));
+
+        Assert.Null(GolfAIInfo.GetReplayChat(500));
+        Assert.Equal(1000, GolfAIInfo.GetReplayChat(1200).Time);
+        Assert.Null(GolfAIInfo.GetReplayChat(2000));
+        Assert.Equal(3000, GolfAIInfo.GetReplayChat(3000).Time);
+        Assert.Null(GolfAIInfo.GetReplayChat(9000));
+        Assert.Equal(GolfStrickInfo.OperationType.swing, GolfStrickInfo.GetOperationType());
+        Assert.True(OperateCheckerUtil.IsValid(GameMainLogic.PrepareStrickSubState.adjust_swing_golf, GameMainLogic.AdjustStrickTouchState.none));
+
+        GolfMoveInfo.StartSyncPvpBallStatus();
+        Assert.True(GolfMoveInfo.FindBallStatusIndex());
+        Assert.True(GolfMoveInfo.IsSameFrameId());
+        GolfMoveInfo.IncressFrameId();
+        Assert.True(GolfMoveInfo.FindBallStatusIndex());
+        Assert.False(GolfMoveInfo.IsSameFrameId());
+        Assert.Equal(2, GolfMoveInfo.GetPVPBallStatus().FrameId);
+        Assert.Equal(0, GolfMoveInfo.GetPreBallStatus().FrameId);
+        for (int i = 0; i < 4; i++) GolfMoveInfo.IncressFrameId();
+        Assert.False(GolfMoveInfo.FindBallStatusIndex());
+        Assert.True(GolfMoveInfo.HasRemainedDataToOperate());
+        Assert.NotNull(GolfMoveInfo.GetPVPBallStopMoveStatus());
+        Assert.False(GolfMoveInfo.HasRemainedDataToOperate());
+    }
+
+    [Fact]
+    public void ClubSuitPickerSwitchesThroughTheServerAndSurrenderShowsItsCostThenQuits()
+    {
+        ServerAccount account = LoggedIn();
+        ToMatchScene(ScenePlayType.pvp);
+        CCClubSuitData suits = CCClubSuitData.CreateBuilder().SetCurId(1)
+            .AddSuits(CCClubSuitItem.CreateBuilder().SetSuitId(1).AddClubIds(0).AddClubIds(2).Build())
+            .AddSuits(CCClubSuitItem.CreateBuilder().SetSuitId(2).AddClubIds(1).AddClubIds(2).Build()).Build();
+        CCRoomUserDataLocal stricker = new CCRoomUserDataLocal();
+        stricker.clubSuitInGameState = CCClubSuitInGameState.CreateBuilder().SetClubSuitData(suits).Build();
+        GolfPVPInfo.SyncRoomStatus(CCVsModeRoomStatus.CreateBuilder().SetVsModeId(1).Build(), stricker);
+        GolfPVPInfo.PrepareRound(0);
+
+        SelectClubSuitInGameWindow picker = GameInWindowManager.instance.selectClubSuitInGameWindow;
+        picker.Show();
+        player.Command("wait 0.5");
+        UILabel driver = picker.clubTypeItemsParentGo.transform.GetChild(0).GetComponent<ClubTypeItemSc>().clubNameLabel;
+        Assert.Equal(ClubInfoUtil.GetColorByQuality(0), driver.color);
+        Assert.True(picker.clubSuitTabs[0].selectedGo.activeSelf);
+        player.Command("click GameInWindowManager/selectClubSuitInGameWindow/clubSuitTabs1");
+        Assert.True(RunUntil(() => picker.clubSuitTabs[1].selectedGo.activeSelf, 5));
+        Assert.Equal(2, ((CCSelectClubSuitInGameRequest)account.matchRequests[0]).SuitId);
+        Assert.Equal(2, GolfPVPInfo.GetStrickerRoomUserData().clubSuitInGameState.ClubSuitData.CurId);
+        Assert.Equal(ClubInfoUtil.GetColorByQuality(1), driver.color);
+        player.Command("click GameInWindowManager/selectClubSuitInGameWindow/closeBtnGo");
+        player.Command("wait 0.5");
+
+        GameInWindowManager.instance.surrenderConfirmWindow.Show();
+        player.Command("wait 0.5");
+        string ls = player.Command("ls");
+        Assert.Contains("coinNumLabel: 150", ls);
+        Assert.Contains("cupNumLabel: 20", ls);
+        player.Command("click GameInWindowManager/surrenderConfirmWindow/surrenderBtnGo");
+        Assert.True(RunUntil(() => account.matchRequests.Count == 2, 5));
+        Assert.IsType<CCQuitGameRequest>(account.matchRequests[1]);
+    }
+
+    static GameObject Child(Transform parent, int i)
+    {
+        return parent.GetChild(i).gameObject;
+    }
+
+    static void Click(GameObject go)
+    {
+        UICamera.Notify(go, "OnClick", null);
+    }
+
+    [Fact]
+    public void ReplayScreenListsMatchesFavouritesRenamesAndDeletesFavourites()
+    {
+        ServerAccount account = LoggedIn();
+        CCUserReplayItem.Builder round = CCUserReplayItem.CreateBuilder().SetUserId(account.id);
+        account.contests.Add(new List<CCUserReplayItem> { round.SetCombId("a1").SetName("Round A1").SetTime(1).SetFaved(false).Build(),
+            round.SetCombId("a2").SetName("Round A2").SetTime(2).SetFaved(true).Build() });
+        account.contests.Add(new List<CCUserReplayItem> { round.SetCombId("b1").SetName("Round B1").SetTime(3).SetFaved(false).Build() });
+
+        ReplayInfoWindow window = MainSceneWindowManager.instance.replayInfoWindow;
+        window.Show();
+        Assert.True(RunUntil(() => window.recentMatchContainerGo.transform.childCount == 2, 5));
+        Assert.Equal("1/100", window.collectTabLabel.text);
+
+        // The first match opens to its rounds; the first round becomes a favourite.
+        RecentReplayOneMatchItemSc match = Child(window.recentMatchContainerGo.transform, 0).GetComponent<RecentReplayOneMatchItemSc>();
+        Click(match.gameObject);
+        player.Frame();
+        player.Command("wait 0.5");
+        Assert.Equal(2, match.roundContainerTf.childCount);
+        RecentReplayOneRoundItemSc a1 = Child(match.roundContainerTf, 0).GetComponent<RecentReplayOneRoundItemSc>();
+        Assert.Equal("Round A1", a1.roundDescLabel.text);
+        Click(a1.collectBtnGo);
+        Assert.Equal("2/100", window.collectTabLabel.text);
+        Assert.True(a1.collectedFlagSprite.gameObject.activeSelf);
+        Assert.True(RunUntil(() => account.contests[0][0].Faved, 5));
+
+        // Renamed through the keyboard: trimmed and cut to 30 characters.
+        Click(a1.editBtnGo);
+        player.Command("wait 0.5");
+        RenameReplayWindow rename = MainSceneWindowManager.instance.renameReplayWindow;
+        Click(rename.inputTouchGo);
+        EngineLoop.Keyboard.text = "   My best putt of the whole season so far   ";
+        player.Command("wait 0.6");
+        Click(rename.okBtnGo);
+        Assert.Equal("My best putt of the whole seas", a1.roundDescLabel.text);
+        Assert.True(RunUntil(() => account.contests[0][0].Name == "My best putt of the whole seas", 5));
+
+        // Favourites: select all, delete, confirm.
+        player.Command("wait 0.5");
+        Click(window.collectTabSc.gameObject);
+        Assert.Equal(2, window.collectRoundContainerGo.transform.childCount);
+        Assert.Equal("My best putt of the whole seas", Child(window.collectRoundContainerGo.transform, 1).GetComponent<CollectedOneRoundItemSc>().roundDescLabel.text);
+        Click(window.selectAllBtnGo);
+        Click(window.deleteBtnGo);
+        player.Command("wait 0.5");
+        player.Command("click MainSceneWindowManager/yesNoConfirmWindow/okBtnGo");
+        Assert.Equal("0/100", window.collectTabLabel.text);
+        Assert.Equal(0, window.collectRoundContainerGo.transform.childCount);
+        Assert.True(RunUntil(() => !account.contests[0][0].Faved && !account.contests[0][1].Faved, 5));
+        Assert.Empty(EngineLoop.Exceptions);
+    }
 }
