@@ -5,6 +5,7 @@ public class GameInWindowManager : BaseWindowManager {
 
 	public WaitingServerRespWindow waitingServerRespWindow;
 	public BlackScreenSwitchWindow blackScreenSwitchWindow;
+	public QuickTutorialWindow quickTutorialWindow;
 	public TutorialUIContainer tutorialUIContainer;
 	public SurrenderConfirmWindow surrenderConfirmWindow;
 	public SelectClubSuitInGameWindow selectClubSuitInGameWindow;

@@ -16,4 +16,10 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
         }
         return Resources.Load<Texture2D>(assetName);
     }
+
+    // An asset shipped with the game; the tag names the group it is kept with.
+    public Object GetLocalAsset(string tag, string path, string name)
+    {
+        return Resources.Load(path + name);
+    }
 }

@@ -14,7 +14,7 @@ public class GamePlayer
     // Scene name -> the game's root components in that scene, one root object each.
     static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>
     {
-        { SceneNameUtil.loading_scene, new[] { typeof(GlobalWindowManager), typeof(LoadingSceneWindowManager), typeof(LoadingSceneLogic) } },
+        { SceneNameUtil.loading_scene, new[] { typeof(GlobalWindowManager), typeof(LoadingSceneWindowManager), typeof(LoadingSceneLogic), typeof(SimpleAssetManager) } },
         { SceneNameUtil.main_scene, new[] { typeof(MainSceneLogic), typeof(MainSceneWindowManager) } },
         { SceneNameUtil.game_scene, new[] { typeof(GameInWindowManager), typeof(GameSceneUIRootManager), typeof(SceneInitSc) } },
     };
