@@ -9,10 +9,48 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public WaitingServerRespWindow waitingServerRespWindow;
 	public ReplayInfoWindow replayInfoWindow;
 	public RenameReplayWindow renameReplayWindow;
+	public GameMainWindow gameMainWindow;
+	public MainSceneShareContentWindow mainSceneShareContentWindow;
+	public ShopWindow shopWindow;
+	public ShopDailyItemWindow shopDailyItemWindow;
+	public ShopDiamondInfoWindow shopDiamondInfoWindow;
+	public ShopCoinInfoWindow shopCoinInfoWindow;
+	public ClubBuyInfoWindow clubBuyInfoWindow;
+	public BoxInfoWindow boxInfoWindow;
+	public BuyGolfWindow buyGolfWindow;
+	public RewardWindow rewardWindow;
+	public OpenBoxWindow openBoxWindow;
+	public DailyRewardWindow dailyRewardWindow;
+	public FreeRewardWindow freeRewardWindow;
+	public SinglePrmtWidnow singlePrmtWindow;
+	public MoreActivityWindow moreActivityWindow;
+	public ChangeUserNameWindow changeUserNameWindow;
+	public SettingWindow settingWindow;
+	public RateWindow rateWindow;
+
+	public UserInfoWindow userInfoWindow;
+	public HistoryHonorCupWindow historyHonorCupWindow;
+	public DecorateWindow decorateWindow;
+	public LeagueRankInfoWindow leagueRankInfoWindow;
+	public SevenHoleDetailWindow sevenHoleDetailWindow;
+	public SevenHoleRewardWindow sevenHoleRewardWindow;
+	public ClubDescWindow clubDescWindow;
+	public EquipedDescWindow equipedDescWindow;
+	public SceneAttrFirstTipWindow sceneAttrFirstTipWindow;
+	public SceneAttrUpgradeTipWindow sceneAttrUpgradeTipWindow;
+	public TouchPassThroughHelper touchPassThroughHelper;
+	public TopTip_AchCompleteUI topTip_AchCompleteUI;
+	public TopTip_HonorCup topTip_HonorCup;
+
+	public IndividualMatchChooseWindow individualMatchChooseWindow;
 
 	protected override void Awake() {
 		base.Awake();
 		instance = this;
+	}
+
+	public void ToGameMainWindow() {
+		gameMainWindow.Show();
 	}
 
 	void Update() {
@@ -20,5 +58,6 @@ public class MainSceneWindowManager : BaseWindowManager {
 		if (Input.GetKeyDown(KeyCode.Escape) && !GlobalWindowManager.instance.OnBack()) {
 			OnBack();
 		}
+		TopPopTipUI.CheckToDisplayNewTip();
 	}
 }

@@ -1,6 +1,5 @@
-/// <summary>
-/// Matchmaking (issue 9 writes the window); FlurryUtil reads when matching began.
-/// </summary>
+using UnityEngine;
+
 public class MatchingWindow : BaseWindow
 {
 	public static long startMatchTime;

@@ -23,17 +23,21 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_create_account_resp, (m, w) => Handle_CreateAccount(CCCreateAccountResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_login_resp, (m, w) => Handle_Login(CCLoginResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_heartbeat_resp, (m, w) => m_NetMgr.netQualityMgrByHeartbeat.OnReceiveHeartbeat(CCHeartbeatResponse.ParseFrom(m.content).Time));
+        Add(MessageCode.cs_get_leaderboard_resp, (m, w) => LeaderboardInfo.SyncGetLeaderboardResponse(CCGetLeaderboardResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_history_rank_status_resp, (m, w) => Handle_GetHistoryRankStatus(CCGetHistoryRankStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_seven_hole_reward_status_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_seven_hole_reward_resp, (m, w) => SevenHoleInfo.SyncGetSevenHoleRewardResponse(CCGetSevenHoleRewardResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_upload_ball_status_resp, (m, w) => GolfMoveInfo.SyncPVPUploadBallStatusResponse(CCPVPUploadBallStatusResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_change_item_resp, (m, w) => ChangeItemInfo.SyncChangeItemResponse(CCChangeItemResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_free_bonus_resp, (m, w) => FreeBonusInfo.SyncGetFreeBonusResp(CCGetFreeBonusResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_open_box_resp, (m, w) => BoxInfo.SyncOpenBoxResp(CCOpenBoxResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_buy_item_resp, (m, w) => ShopInfo.SyncBuyItemResp(CCBuyItemResponse.ParseFrom(m.content), w == null ? null : w.callBack));
+        Add(MessageCode.cs_get_store_daily_special_resp, (m, w) => ShopInfo.SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_robot_operate_resp, (m, w) => GolfAIInfo.SyncGetRobotOperateResp(CCGetRobotOperateResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_select_club_suit_in_game_resp, (m, w) => Handle_SelectClubSuitInGame(w, CCSelectClubSuitInGameResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_contest_record_resp, (m, w) => GolfReplayInfo.SyncGetContestRecordResp(CCGetContestRecordResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_replay_data_resp, (m, w) => GolfReplayInfo.SyncGetReplayDataResp(CCGetReplayDataResponse.ParseFrom(m.content)));
-
-        // A startup request with no answer fails its state, which then tries again.
-        AddTimeOut(MessageCode.cs_check_resource_resp, w => NetSM.checkRsState.state = _State.FAILED);
-        AddTimeOut(MessageCode.cs_create_account_resp, w => NetSM.cAccountState.state = _State.FAILED);
-        AddTimeOut(MessageCode.cs_login_resp, w => NetSM.loginState.state = _State.FAILED);
     }
 
     private void Add(MessageCode responseCode, Handler handler)
@@ -131,5 +135,19 @@ public class RecMsgHandle : INetMessageCallback
         m_NetMgr.netQualityMgrByHeartbeat = new NetQualityMgrByHeartbeat(m_NetMgr);
         m_NetMgr.netQualityMgrByHeartbeat.ResetByLogin(resp.HeartbeatMaxMissTimes, resp.HeartbeatInterval);
         NetSM.loginState.state = _State.SUCCESS;
+    }
+
+    // The player's trophies: a new level raises its toast, and the profile shows the shelf.
+    private void Handle_GetHistoryRankStatus(CCGetHistoryRankStatusResponse resp)
+    {
+        if (resp.Result != ResultCode.ok)
+        {
+            return;
+        }
+        HonorCupInfoUtil.CheckHonorTopTip(resp.BestStatus);
+        if (MainSceneWindowManager.instance != null)
+        {
+            MainSceneWindowManager.instance.userInfoWindow.Show(resp.BestStatus, resp.Status);
+        }
     }
 }

@@ -17,6 +17,7 @@ public class GameServer
     public delegate IMessage Answer(ServerSession session, byte[] content);
 
     public readonly ServerData data;
+    readonly ServerShop shop;
     readonly Dictionary<int, Answer> answers = new Dictionary<int, Answer>();
     readonly List<Socket> sockets = new List<Socket>();
     readonly string cfgPath;
@@ -47,6 +48,16 @@ public class GameServer
         answers[(int)MessageCode.cs_adjust_strick_req] = (s, c) => MatchRequest(s, CCAdjustStrickRequest.ParseFrom(c), null);
         answers[(int)MessageCode.cs_adjust_ball_req] = (s, c) => MatchRequest(s, CCAdjustBallRequest.ParseFrom(c), null);
         answers[(int)MessageCode.cs_chat_req] = (s, c) => MatchRequest(s, CCChatRequest.ParseFrom(c), null);
+        answers[(int)MessageCode.cs_get_leaderboard_req] = GetLeaderboard;
+        answers[(int)MessageCode.cs_get_history_rank_status_req] = GetHistoryRankStatus;
+        answers[(int)MessageCode.cs_get_seven_hole_reward_status_req] = GetSevenHoleRewardStatus;
+        answers[(int)MessageCode.cs_get_seven_hole_reward_req] = GetSevenHoleReward;
+        shop = new ServerShop(data, cfgPath);
+        answers[(int)MessageCode.cs_get_store_daily_special_req] = shop.GetStoreDailySpecial;
+        answers[(int)MessageCode.cs_buy_item_req] = shop.BuyItem;
+        answers[(int)MessageCode.cs_open_box_req] = shop.OpenBox;
+        answers[(int)MessageCode.cs_get_free_bonus_req] = shop.GetFreeBonus;
+        answers[(int)MessageCode.cs_change_item_req] = shop.ChangeItem;
     }
 
     // The files beside the program: server-data.txt and the Cfg folder.
@@ -349,5 +360,46 @@ public class GameServer
             }
         }
         return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
+    }
+
+    IMessage GetLeaderboard(ServerSession session, byte[] content)
+    {
+        CCLeagueLeaderboardState state = CCLeagueLeaderboardState.CreateBuilder().SetLeagueLv(session.account.leagueLv)
+            .SetLeagueLvFinal(session.account.leagueLv).Build();
+        CCLeaderboardStatus status = CCLeaderboardStatus.CreateBuilder().SetLwLeagueState(state).SetCwLeagueState(state).Build();
+        return CCGetLeaderboardResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(status).Build();
+    }
+
+    IMessage GetHistoryRankStatus(ServerSession session, byte[] content)
+    {
+        return CCGetHistoryRankStatusResponse.CreateBuilder().SetResult(ResultCode.ok)
+            .SetBestStatus(session.account.bestHistoryRankStatus).SetStatus(session.account.historyRankStatus).Build();
+    }
+
+    // The seven-hole event starts again each day (UTC); a box earned stays owned until claimed.
+    CCSevenHoleRewardStatus SevenHoleStatus(ServerAccount account)
+    {
+        long day = 24 * 3600 * 1000L;
+        return CCSevenHoleRewardStatus.CreateBuilder().SetProgress(account.sevenHoleProgress).SetTarget(data.GetInt("seven_hole_target"))
+            .SetOwnCnt(account.sevenHoleOwnCnt).SetRefreshTime((MyTimeUtil.CurrentTimeMillis() / day + 1) * day).Build();
+    }
+
+    IMessage GetSevenHoleRewardStatus(ServerSession session, byte[] content)
+    {
+        return CCGetSevenHoleRewardStatusResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(session.account)).Build();
+    }
+
+    // Gives the owned box of the player's league (type 20, the seven-hole boxes from id 100).
+    IMessage GetSevenHoleReward(ServerSession session, byte[] content)
+    {
+        ServerAccount account = session.account;
+        if (account.sevenHoleOwnCnt <= 0)
+        {
+            return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.err_not_own).SetStatus(SevenHoleStatus(account)).Build();
+        }
+        account.sevenHoleOwnCnt--;
+        CCItem box = CCItem.CreateBuilder().SetType(20).SetId(100 + account.leagueLv).SetNum(1).Build();
+        return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(account))
+            .SetUserData(account.ToUserData()).AddRitems(CCRewardItem.CreateBuilder().SetItem(box).Build()).Build();
     }
 }

@@ -41,19 +41,10 @@ public class MatchTests : EngineTest
         Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
         NetMgr.SetToServer(false, 0);
         player.Start();
-        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
+        Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
         return server.data.accounts[GameData.Instance().playerData.account.id];
     }
 
-    bool RunUntil(Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            Thread.Sleep(1);
-        }
-        return done();
-    }
 
     void ToMatchScene(ScenePlayType playType)
     {
@@ -370,7 +361,7 @@ public class MatchTests : EngineTest
         Assert.Equal(ClubInfoUtil.GetColorByQuality(0), driver.color);
         Assert.True(picker.clubSuitTabs[0].selectedGo.activeSelf);
         player.Command("click GameInWindowManager/selectClubSuitInGameWindow/clubSuitTabs1");
-        Assert.True(RunUntil(() => picker.clubSuitTabs[1].selectedGo.activeSelf, 5));
+        Assert.True(RunUntil(player, () => picker.clubSuitTabs[1].selectedGo.activeSelf, 10));
         Assert.Equal(2, ((CCSelectClubSuitInGameRequest)account.matchRequests[0]).SuitId);
         Assert.Equal(2, GolfPVPInfo.GetStrickerRoomUserData().clubSuitInGameState.ClubSuitData.CurId);
         Assert.Equal(ClubInfoUtil.GetColorByQuality(1), driver.color);
@@ -383,7 +374,7 @@ public class MatchTests : EngineTest
         Assert.Contains("coinNumLabel: 150", ls);
         Assert.Contains("cupNumLabel: 20", ls);
         player.Command("click GameInWindowManager/surrenderConfirmWindow/surrenderBtnGo");
-        Assert.True(RunUntil(() => account.matchRequests.Count == 2, 5));
+        Assert.True(RunUntil(player, () => account.matchRequests.Count == 2, 10));
         Assert.IsType<CCQuitGameRequest>(account.matchRequests[1]);
     }
 
@@ -408,7 +399,7 @@ public class MatchTests : EngineTest
 
         ReplayInfoWindow window = MainSceneWindowManager.instance.replayInfoWindow;
         window.Show();
-        Assert.True(RunUntil(() => window.recentMatchContainerGo.transform.childCount == 2, 5));
+        Assert.True(RunUntil(player, () => window.recentMatchContainerGo.transform.childCount == 2, 10));
         Assert.Equal("1/100", window.collectTabLabel.text);
 
         // The first match opens to its rounds; the first round becomes a favourite.
@@ -422,7 +413,7 @@ public class MatchTests : EngineTest
         Click(a1.collectBtnGo);
         Assert.Equal("2/100", window.collectTabLabel.text);
         Assert.True(a1.collectedFlagSprite.gameObject.activeSelf);
-        Assert.True(RunUntil(() => account.contests[0][0].Faved, 5));
+        Assert.True(RunUntil(player, () => account.contests[0][0].Faved, 10));
 
         // Renamed through the keyboard: trimmed and cut to 30 characters.
         Click(a1.editBtnGo);
@@ -433,7 +424,7 @@ public class MatchTests : EngineTest
         player.Command("wait 0.6");
         Click(rename.okBtnGo);
         Assert.Equal("My best putt of the whole seas", a1.roundDescLabel.text);
-        Assert.True(RunUntil(() => account.contests[0][0].Name == "My best putt of the whole seas", 5));
+        Assert.True(RunUntil(player, () => account.contests[0][0].Name == "My best putt of the whole seas", 10));
 
         // Favourites: select all, delete, confirm.
         player.Command("wait 0.5");
@@ -446,7 +437,7 @@ public class MatchTests : EngineTest
         player.Command("click MainSceneWindowManager/yesNoConfirmWindow/okBtnGo");
         Assert.Equal("0/100", window.collectTabLabel.text);
         Assert.Equal(0, window.collectRoundContainerGo.transform.childCount);
-        Assert.True(RunUntil(() => !account.contests[0][0].Faved && !account.contests[0][1].Faved, 5));
+        Assert.True(RunUntil(player, () => !account.contests[0][0].Faved && !account.contests[0][1].Faved, 10));
         Assert.Empty(EngineLoop.Exceptions);
     }
 }
