@@ -27,6 +27,10 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public ChangeUserNameWindow changeUserNameWindow;
 	public SettingWindow settingWindow;
 	public RateWindow rateWindow;
+	public MailListWindow mailListWindow;
+	public MailContentWindow mailContentWindow;
+	public PlayerItemsRecordWindow playerItemRecordWindow;
+	public ContactUsWindow contactUsWindow;
 
 	public UserInfoWindow userInfoWindow;
 	public HistoryHonorCupWindow historyHonorCupWindow;

@@ -38,6 +38,16 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_select_club_suit_in_game_resp, (m, w) => Handle_SelectClubSuitInGame(w, CCSelectClubSuitInGameResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_contest_record_resp, (m, w) => GolfReplayInfo.SyncGetContestRecordResp(CCGetContestRecordResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_replay_data_resp, (m, w) => GolfReplayInfo.SyncGetReplayDataResp(CCGetReplayDataResponse.ParseFrom(m.content)));
+
+        Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_notice_resp, (m, w) => NoticeInfo.SyncNoticeResp(CCNoticeResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_item_change_details_resp, (m, w) => ItemsRecordInfo.SyncGetItemChangeDetailsResp(CCGetItemChangeDetailsResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
+
+        // A mail claim or contact request with no answer is handled as a failed one.
+        AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
+        AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
     }
 
     private void Add(MessageCode responseCode, Handler handler)

@@ -26,6 +26,20 @@ public class ServerAccount
     public List<CCPromotionItem> promotions = new List<CCPromotionItem>();
     public HashSet<int> parts = new HashSet<int>();
     public CCSettingStatus settingStatus = CCSettingStatus.CreateBuilder().SetSound(true).SetNotification(true).Build();
+    public List<CCMailItem> mails = new List<CCMailItem>();
+    // Newest first.
+    public List<CCItemDetail> itemDetails = new List<CCItemDetail>();
+
+    // Type 0 items are the assets: id 0 coin, 1 gem, 2 cup; the stand-in keeps no other items.
+    public void AddItem(CCItem item)
+    {
+        if (item.Type == 0)
+        {
+            if (item.Id == 0) coin += item.Num;
+            else if (item.Id == 1) gem += item.Num;
+            else if (item.Id == 2) cup += item.Num;
+        }
+    }
 
     public CCUserAccount ToUserAccount()
     {
