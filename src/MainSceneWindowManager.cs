@@ -9,6 +9,13 @@ public class MainSceneWindowManager : BaseWindowManager {
 	public WaitingServerRespWindow waitingServerRespWindow;
 	public ReplayInfoWindow replayInfoWindow;
 	public RenameReplayWindow renameReplayWindow;
+	public BindAccountMenuWindow bindAccountMenuWindow;
+	public InputEmailWindow inputEmailWindow;
+	public InputPhoneNumberWindow inputPhoneNumberWindow;
+	public InputIdtyCodeWindow inputIdtyCodeWindow;
+	public AccountUsedWindow accountUsedWindow;
+	public RecoverAccountMenuWindow recoverAccountMenuWindow;
+	public RecoverAccountWindow recoverAccountWindow;
 	public GameMainWindow gameMainWindow;
 	public MainSceneShareContentWindow mainSceneShareContentWindow;
 	public ShopWindow shopWindow;

@@ -38,6 +38,12 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_select_club_suit_in_game_resp, (m, w) => Handle_SelectClubSuitInGame(w, CCSelectClubSuitInGameResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_contest_record_resp, (m, w) => GolfReplayInfo.SyncGetContestRecordResp(CCGetContestRecordResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_replay_data_resp, (m, w) => GolfReplayInfo.SyncGetReplayDataResp(CCGetReplayDataResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_third_token_resp, (m, w) => ThirdAccountInfo.SyncGetThirdTokenResponse(CCGetThirdTokenResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_link_third_account_resp, (m, w) => ThirdAccountInfo.SyncLinkThirdAccountResp(CCLinkThirdAccountResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_restore_account_resp, (m, w) => ThirdAccountInfo.SyncRestoreAccountResponse(CCRestoreAccountResponse.ParseFrom(m.content)));
+        AddTimeOut(MessageCode.cs_get_third_token_resp, w => ThirdAccountInfo.Handle_GetThirdTokenError(ResultCode.local_time_out));
+        AddTimeOut(MessageCode.cs_link_third_account_resp, w => ThirdAccountInfo.Handle_LinkThirdAccountNotOK(ResultCode.local_time_out));
+        AddTimeOut(MessageCode.cs_restore_account_resp, w => ThirdAccountInfo.Handle_RestoreAccountNotOK(ResultCode.local_time_out));
 
         Add(MessageCode.cs_get_mails_resp, (m, w) => MailInfo.SyncGetMailResp(CCGetMailsResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_handle_mails_resp, (m, w) => MailInfo.SyncHandleMailResp(CCHandleMailsResponse.ParseFrom(m.content)));

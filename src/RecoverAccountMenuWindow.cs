@@ -109,11 +109,11 @@ public class RecoverAccountMenuWindow : BaseWindow
         }
         else if (go == emailBtnGo)
         {
-            MainSceneWindowManager.instance.inputEmailWindow.Show();
+            MainSceneWindowManager.instance.inputEmailWindow.Show(false);
         }
         else if (go == phoneBtnGo)
         {
-            MainSceneWindowManager.instance.inputPhoneNumberWindow.Show();
+            MainSceneWindowManager.instance.inputPhoneNumberWindow.Show(false);
         }
         else if (go == guestBtnGo)
         {

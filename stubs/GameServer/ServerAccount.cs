@@ -15,6 +15,9 @@ public class ServerAccount
     public List<List<CCUserReplayItem>> contests = new List<List<CCUserReplayItem>>();
     // The in-match operations received, in order.
     public readonly List<object> matchRequests = new List<object>();
+    // "nil" marks a third-party channel that is not bound.
+    public string mailAddr = "nil";
+    public string phoneNo = "nil";
     public int sevenHoleProgress;
     public int sevenHoleOwnCnt;
     public CCBestHistoryRankStatus bestHistoryRankStatus = CCBestHistoryRankStatus.DefaultInstance;
@@ -43,9 +46,13 @@ public class ServerAccount
 
     public CCUserAccount ToUserAccount()
     {
-        // "nil" marks a third-party channel that is not bound.
-        CCThirdAccount third = CCThirdAccount.CreateBuilder().SetSocialId("nil").SetMailAddr("nil").SetPhoneNo("nil").Build();
+        CCThirdAccount third = CCThirdAccount.CreateBuilder().SetSocialId("nil").SetMailAddr(mailAddr).SetPhoneNo(phoneNo).Build();
         return CCUserAccount.CreateBuilder().SetId(id).SetToken(token).SetThirdAccount(third).Build();
+    }
+
+    public CCSimpleUserData ToSimpleUserData()
+    {
+        return CCSimpleUserData.CreateBuilder().SetId(id).SetName(name).SetCup((int)cup).SetLeagueLv(leagueLv).Build();
     }
 
     public CCUserData ToUserData()
