@@ -34,6 +34,10 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_buy_item_resp, (m, w) => ShopInfo.SyncBuyItemResp(CCBuyItemResponse.ParseFrom(m.content), w == null ? null : w.callBack));
         Add(MessageCode.cs_get_store_daily_special_resp, (m, w) => ShopInfo.SyncGetDailySpecialResp(CCGetStoreDailySpecialResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_pvp_ball_stop_move_resp, (m, w) => GolfMoveInfo.SyncPVPBallStopMoveResponse(CCPVPBallStopMoveResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_robot_operate_resp, (m, w) => GolfAIInfo.SyncGetRobotOperateResp(CCGetRobotOperateResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_select_club_suit_in_game_resp, (m, w) => Handle_SelectClubSuitInGame(w, CCSelectClubSuitInGameResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_contest_record_resp, (m, w) => GolfReplayInfo.SyncGetContestRecordResp(CCGetContestRecordResponse.ParseFrom(m.content)));
+        Add(MessageCode.cs_get_replay_data_resp, (m, w) => GolfReplayInfo.SyncGetReplayDataResp(CCGetReplayDataResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_get_third_token_resp, (m, w) => ThirdAccountInfo.SyncGetThirdTokenResponse(CCGetThirdTokenResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_link_third_account_resp, (m, w) => ThirdAccountInfo.SyncLinkThirdAccountResp(CCLinkThirdAccountResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_restore_account_resp, (m, w) => ThirdAccountInfo.SyncRestoreAccountResponse(CCRestoreAccountResponse.ParseFrom(m.content)));
@@ -98,6 +102,12 @@ public class RecMsgHandle : INetMessageCallback
         {
             handler(msg);
         }
+    }
+
+    private void Handle_SelectClubSuitInGame(WaittingResponseMessage waitting, CCSelectClubSuitInGameResponse resp)
+    {
+        GolfPVPInfo.SyncSelectClubSuitInGameResp(CCSelectClubSuitInGameRequest.ParseFrom(waitting.requestMessage.content), resp);
+        GameInWindowManager.instance.selectClubSuitInGameWindow.OnReceiveSelectClubResp(resp);
     }
 
     private void Handle_CheckResource(CCCheckResourceResponse resp)

@@ -11,6 +11,10 @@ public class ServerAccount
     public long gem;
     public long cup;
     public int leagueLv;
+    // The recorded matches, each a list of its rounds' replays.
+    public List<List<CCUserReplayItem>> contests = new List<List<CCUserReplayItem>>();
+    // The in-match operations received, in order.
+    public readonly List<object> matchRequests = new List<object>();
     // "nil" marks a third-party channel that is not bound.
     public string mailAddr = "nil";
     public string phoneNo = "nil";
