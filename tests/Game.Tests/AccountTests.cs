@@ -14,7 +14,6 @@ public class AccountTests : EngineTest
 
     public AccountTests()
     {
-        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
         server.Start(0, 0);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +15,10 @@ public abstract class EngineTest : IDisposable
     protected EngineTest()
     {
         EngineLoop.Reset();
+        // As in a new process: the saved data is read again, and no top tip is queued or showing.
+        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        ((System.Collections.Generic.Queue<object>)typeof(TopPopTipUI).GetField("queue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        TopPopTipUI.SetBusy(false);
         EngineLoop.DataPath = Path.Combine(Path.GetTempPath(), "golf-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(EngineLoop.DataPath);
         Console.SetOut(log);

@@ -29,7 +29,6 @@ public class MailTests : EngineTest
     // Saved data read again, no check or download done yet, and the seeded account saved.
     static void NewStart()
     {
-        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
         PlayerData saved = new PlayerData();

@@ -33,7 +33,6 @@ public class MatchTests : EngineTest
     // The game started against the server stand-in, logged in and in the main scene.
     ServerAccount LoggedIn()
     {
-        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
         server = GameServer.FromOutputFolder();

@@ -17,7 +17,6 @@ public class NetworkTests : EngineTest
     {
         // A new start: the saved data is read again from this test's data folder, and no check or
         // download has been done yet.
-        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
     }

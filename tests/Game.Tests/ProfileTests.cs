@@ -361,7 +361,6 @@ public class ProfileServerTests : EngineTest
 
     public ProfileServerTests()
     {
-        typeof(GameData).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
         server.Start(0, 0);

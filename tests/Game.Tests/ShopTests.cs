@@ -16,7 +16,6 @@ public class ShopTests : EngineTest
 
     public ShopTests()
     {
-        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
         // Today's specials of an earlier login are not this server's.

@@ -168,7 +168,6 @@ public class TournamentServerTests : EngineTest
 
     public TournamentServerTests()
     {
-        typeof(GameData).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         NetSM.checkRsState.state = _State.NONE;
         NetSM.dlFileState.state = _State.NONE;
         server.Start(0, 0);
