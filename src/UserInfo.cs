@@ -23,6 +23,10 @@ public class UserInfo
             assetData = userData.AssetData;
             GameData.Instance().playerData.user_data.Update(assetData);
         }
+        if (userData.HasSuitData)
+        {
+            DecorateInfo.SyncSuitData(userData.SuitData);
+        }
         if (userData.HasStoreDailySpecial)
         {
             ShopInfo.SyncDailySpecialStatus(userData.StoreDailySpecial);

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// One row of the achievement list.
+/// </summary>
+public class AchievementItemSc : MonoBehaviour
+{
+    public UILabel titleLabel;
+}
