@@ -82,6 +82,8 @@ namespace UnityEngine
         {
             if (componentType == typeof(Transform)) return m_Transform;
             Component c = CreateComponent(componentType);
+            // Like Unity, a particle system comes with its renderer.
+            if (c is ParticleSystem && !m_Components.Exists(x => x is Renderer)) CreateComponent(typeof(ParticleSystemRenderer));
             if (isPlaceholder) Placeholders.Fill(c);
             EngineLoop.Lifecycle(c);
             return c;

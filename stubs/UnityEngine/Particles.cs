@@ -25,5 +25,11 @@ namespace UnityEngine
         ParticleSystem[] All() { return GetComponentsInChildren<ParticleSystem>(true); }
     }
 
+    // Like Unity's, it starts with the default particle material.
+    public class ParticleSystemRenderer : Renderer
+    {
+        public ParticleSystemRenderer() { sharedMaterial = new Material(Shader.Find("Particles/Default")); }
+    }
+
     public enum ParticleSystemSimulationSpace { Local = 0, World = 1 }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -15,16 +17,44 @@ public abstract class EngineTest : IDisposable
     protected EngineTest()
     {
         EngineLoop.Reset();
-        // As in a new process: the saved data is read again, and no top tip is queued or showing.
-        typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        ((System.Collections.Generic.Queue<object>)typeof(TopPopTipUI).GetField("queue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-        TopPopTipUI.SetBusy(false);
+        ResetGameStatics();
         EngineLoop.DataPath = Path.Combine(Path.GetTempPath(), "golf-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(EngineLoop.DataPath);
         Console.SetOut(log);
     }
 
     protected string Log { get { return log.ToString(); } }
+
+    static List<KeyValuePair<FieldInfo, object>> initialStatics;
+
+    // Each test starts as a new process would: every static field of the game holds its initial
+    // value again (a fresh collection or object where it started with one).
+    static void ResetGameStatics()
+    {
+        if (initialStatics == null)
+        {
+            initialStatics = new List<KeyValuePair<FieldInfo, object>>();
+            foreach (Type type in typeof(GameData).Assembly.GetTypes())
+            {
+                if (type.ContainsGenericParameters) continue;
+                RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!field.IsLiteral && !field.IsInitOnly) initialStatics.Add(new KeyValuePair<FieldInfo, object>(field, field.GetValue(null)));
+                }
+            }
+        }
+        foreach (KeyValuePair<FieldInfo, object> initial in initialStatics)
+        {
+            object value = initial.Value;
+            if (value != null && !(value is string) && !value.GetType().IsValueType && !(value is Delegate) && !(value is UnityEngine.Object)
+                && value.GetType().GetConstructor(Type.EmptyTypes) != null)
+            {
+                value = Activator.CreateInstance(value.GetType());
+            }
+            initial.Key.SetValue(null, value);
+        }
+    }
 
     // What the download stage leaves in the data folder (the shipped Cfg files), then the table loader.
     protected static void LoadShippedTables()

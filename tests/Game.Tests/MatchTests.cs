@@ -18,10 +18,7 @@ public class MatchTests : EngineTest
 
     public MatchTests()
     {
-        string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "src/Cfg/language.csv"))) dir = Path.GetDirectoryName(dir);
-        Directory.CreateDirectory(Path.Combine(EngineLoop.DataPath, "Cfg"));
-        File.Copy(Path.Combine(dir, "src/Cfg/language.csv"), Path.Combine(EngineLoop.DataPath, "Cfg/language.csv"));
+        LoadShippedTables();
     }
 
     public override void Dispose()

@@ -147,3 +147,73 @@ public class TestScriptTests : EngineTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 }
+
+public class UiTestScriptTests : EngineTest
+{
+    [Fact]
+    public void TestPanelMovesItsItemsIntoTheGridAndBack()
+    {
+        GameObject prefab = EngineLoop.CreatePlaceholder("item");
+        GameObject panelGo = EngineLoop.CreatePlaceholder("panel");
+        panelGo.SetActive(false);
+        TestPanel panel = panelGo.AddComponent<TestPanel>();
+        panel.prefab = prefab;
+        panelGo.SetActive(true);
+        EngineLoop.Frame(0.1f);
+        Assert.Equal(100, panel.invisiblePanelGo.transform.childCount);
+
+        UICamera.Notify(panel.btnGo, "OnClick", null);
+        Assert.Equal(100, panel.uiGrid.transform.childCount);
+        Assert.True(panel.uiGrid.gameObject.activeSelf);
+        Assert.NotEqual(panel.uiGrid.transform.GetChild(0).localPosition, panel.uiGrid.transform.GetChild(1).localPosition);
+
+        UICamera.Notify(panel.btnGo, "OnClick", null);
+        Assert.Equal(0, panel.uiGrid.transform.childCount);
+        Assert.False(panel.uiGrid.gameObject.activeSelf);
+        Assert.Equal(100, panel.invisiblePanelGo.transform.childCount);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TestUICenterNamesItsRowsAndCentresTheClickedOne()
+    {
+        GameObject go = EngineLoop.CreatePlaceholder("center");
+        go.SetActive(false);
+        TestUICenter center = go.AddComponent<TestUICenter>();
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject row = EngineLoop.CreatePlaceholder("row" + i);
+            row.AddComponent<AchievementItemSc>();
+            row.transform.SetParent(center.wrapEx.transform, false);
+        }
+        go.SetActive(true);
+        EngineLoop.Frame(0.1f);
+        Assert.Contains("Error: ", Log);
+        UICamera.Notify(center.wrapEx.transform.GetChild(1).gameObject, "OnClick", null);
+        Assert.Contains("CenterOn " + center.wrapEx.transform.GetChild(1).GetComponent<AchievementItemSc>().titleLabel.text, Log);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void TestTransformCollideAndTestParticleUseTheirTargets()
+    {
+        GameObject collideGo = EngineLoop.CreatePlaceholder("collide");
+        collideGo.SetActive(false);
+        TestTransformCollide collide = collideGo.AddComponent<TestTransformCollide>();
+        BoxCollider box = collide.srcTf.gameObject.AddComponent<BoxCollider>();
+        box.size = new Vector3(40, 20, 0);
+        collide.srcTf.localPosition = new Vector3(100, 50, 0);
+        collideGo.SetActive(true);
+
+        TestParticle particle = Attach<TestParticle>("particle");
+        // The gold effect prefab's star child.
+        new GameObject("effect_star").AddComponent<ParticleSystem>().transform.SetParent(particle.transform, false);
+        // TestParticle plays the effect 3 s after its Start.
+        EngineLoop.Frames(35, 0.1f);
+        Assert.Contains("Error: (80.0, 40.0, 40.0, 20.0)", Log);
+        Assert.Equal(new Vector3(100, 50, 0), collide.tex.transform.localPosition);
+        Assert.Equal(40, collide.tex.width);
+        Assert.True(particle.GetComponent<ParticleSystem>().isPlaying);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+}
