@@ -10,15 +10,11 @@ public class AccountTests : EngineTest
     const string Wm = "MainSceneWindowManager/";
 
     readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server = GameServer.FromOutputFolder();
+    readonly GameServer server;
 
     public AccountTests()
     {
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        server.Start(0, 0);
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
-        NetMgr.SetToServer(false, 0);
+        server = StartServer(0);
         player.Start();
         Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
         player.Frame();

@@ -73,6 +73,31 @@ public abstract class EngineTest : IDisposable
         return EngineLoop.CreatePlaceholder(name).AddComponent<T>();
     }
 
+    // The server stand-in on a loopback port (0: a free one), and the game pointed at it.
+    protected static GameServer StartServer(int port)
+    {
+        GameServer server = GameServer.FromOutputFolder();
+        server.Start(port, 0);
+        UseServerPort(server.Port);
+        return server;
+    }
+
+    protected static void UseServerPort(int port)
+    {
+        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", port.ToString());
+        NetMgr.SetToServer(false, 0);
+    }
+
+    // The server's seeded account (900001), saved as this device's account.
+    protected static void SaveSeedAccount()
+    {
+        PlayerData saved = new PlayerData();
+        saved.account.id = "900001";
+        saved.account.token = "seedtoken";
+        saved.Save(PlayerData.prefsKey);
+        PlayerPrefs.Save();
+    }
+
     // Frames run ahead of the clock (about ten times as fast); a server answers in real time between them.
     protected static bool RunUntil(GamePlayer player, Func<bool> done, float seconds)
     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -15,40 +14,18 @@ public class MailTests : EngineTest
 
     public MailTests()
     {
-        NewStart();
-        new MailInfo().Clear();
+        SaveSeedAccount();
     }
 
     public override void Dispose()
     {
         if (server != null) server.Stop();
-        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
         base.Dispose();
-    }
-
-    // Saved data read again, no check or download done yet, and the seeded account saved.
-    static void NewStart()
-    {
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        PlayerData saved = new PlayerData();
-        saved.account.id = "900001";
-        saved.account.token = "seedtoken";
-        saved.Save(PlayerData.prefsKey);
-        PlayerPrefs.Save();
     }
 
     void StartServer()
     {
-        server = GameServer.FromOutputFolder();
-        server.Start(0, 0);
-        UseServerPort(server.Port);
-    }
-
-    static void UseServerPort(int port)
-    {
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", port.ToString());
-        NetMgr.SetToServer(false, 0);
+        server = StartServer(0);
     }
 
     void LogIn()
@@ -250,7 +227,9 @@ public class MailTests : EngineTest
         // The next start logs in again and reads the flags from the server.
         EngineLoop.Reset();
         SettingInfo.SyncSettingStatus(com.golf.proto.CCSettingStatus.DefaultInstance);
-        NewStart();
+        NetSM.checkRsState.state = _State.NONE;
+        NetSM.dlFileState.state = _State.NONE;
+        SaveSeedAccount();
         LogIn();
         Assert.True(SettingInfo.IsFinishTutorialStrick());
         Assert.True(SettingInfo.IsFinishTutorialMatching());

@@ -30,12 +30,7 @@ public class MatchTests : EngineTest
     // The game started against the server stand-in, logged in and in the main scene.
     ServerAccount LoggedIn()
     {
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        server = GameServer.FromOutputFolder();
-        server.Start(0, 0);
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
-        NetMgr.SetToServer(false, 0);
+        server = StartServer(0);
         player.Start();
         Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
         return server.data.accounts[GameData.Instance().playerData.account.id];

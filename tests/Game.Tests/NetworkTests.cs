@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -13,14 +11,6 @@ public class NetworkTests : EngineTest
     readonly GamePlayer player = new GamePlayer();
     GameServer server;
 
-    public NetworkTests()
-    {
-        // A new start: the saved data is read again from this test's data folder, and no check or
-        // download has been done yet.
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-    }
-
     public override void Dispose()
     {
         if (server != null) server.Stop();
@@ -29,15 +19,7 @@ public class NetworkTests : EngineTest
 
     void StartServer(int port)
     {
-        server = GameServer.FromOutputFolder();
-        server.Start(port, 0);
-        UseServerPort(server.Port);
-    }
-
-    static void UseServerPort(int port)
-    {
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", port.ToString());
-        NetMgr.SetToServer(false, 0);
+        server = EngineTest.StartServer(port);
     }
 
     static int FreePort()
@@ -80,11 +62,7 @@ public class NetworkTests : EngineTest
     public void SecondStartLogsInWithTheSavedAccount()
     {
         StartServer(0);
-        PlayerData saved = new PlayerData();
-        saved.account.id = "900001";
-        saved.account.token = "seedtoken";
-        saved.Save(PlayerData.prefsKey);
-        PlayerPrefs.Save();
+        SaveSeedAccount();
         int accounts = server.data.accounts.Count;
 
         player.Start();

@@ -356,21 +356,13 @@ public class ProfileTests : EngineTest
 public class ProfileServerTests : EngineTest
 {
     readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server = GameServer.FromOutputFolder();
+    readonly GameServer server;
     ServerAccount account;
 
     public ProfileServerTests()
     {
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        server.Start(0, 0);
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
-        NetMgr.SetToServer(false, 0);
-        PlayerData saved = new PlayerData();
-        saved.account.id = "900001";
-        saved.account.token = "seedtoken";
-        saved.Save(PlayerData.prefsKey);
-        PlayerPrefs.Save();
+        server = StartServer(0);
+        SaveSeedAccount();
         account = server.data.accounts["900001"];
         player.Start();
         Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene));
@@ -392,7 +384,6 @@ public class ProfileServerTests : EngineTest
     {
         account.sevenHoleProgress = 7;
         account.sevenHoleOwnCnt = 1;
-        SevenHoleInfo.UpdateSevenHoleRewardStatus(null);
         NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
         Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
         Assert.Equal(7, SevenHoleInfo.GetSevenHoleRewardStatus().Target);
@@ -408,7 +399,6 @@ public class ProfileServerTests : EngineTest
 
         // Nothing left to claim: the answer comes back refused and no box opens.
         openBox.SetDisappeared();
-        SevenHoleInfo.UpdateSevenHoleRewardStatus(null);
         NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
         NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
         Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Threading;
 using com.golf.proto;
 using UnityEngine;
 using Xunit;
@@ -16,20 +14,9 @@ public class ShopTests : EngineTest
 
     public ShopTests()
     {
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        // Today's specials of an earlier login are not this server's.
-        typeof(ShopInfo).GetField("dailySpecialStatus", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        server = GameServer.FromOutputFolder();
-        server.Start(0, 0);
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
-        NetMgr.SetToServer(false, 0);
+        server = StartServer(0);
         account = server.data.accounts["900001"];
-        PlayerData saved = new PlayerData();
-        saved.account.id = "900001";
-        saved.account.token = "seedtoken";
-        saved.Save(PlayerData.prefsKey);
-        PlayerPrefs.Save();
+        SaveSeedAccount();
         player.Start();
         // The download runs in real time, which frames outrun.
         Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
@@ -50,15 +37,9 @@ public class ShopTests : EngineTest
 
     static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
 
-    // Frames run ahead of the clock; the server answers in real time between them.
     bool RunUntil(Func<bool> done, float seconds)
     {
-        for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            Thread.Sleep(1);
-        }
-        return done();
+        return RunUntil(player, done, seconds);
     }
 
     void Click(string path)

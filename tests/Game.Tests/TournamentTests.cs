@@ -29,12 +29,6 @@ public class TournamentTests : EngineTest
         player.Frame();
     }
 
-    public override void Dispose()
-    {
-        VsModeInfo.Clear();
-        base.Dispose();
-    }
-
     static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
 
     // Q1 runs now; Q2, Q3, the knockout, the final and the rest follow a day apart.
@@ -163,21 +157,13 @@ public class TournamentTests : EngineTest
 public class TournamentServerTests : EngineTest
 {
     readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server = GameServer.FromOutputFolder();
+    readonly GameServer server;
     readonly ServerAccount account;
 
     public TournamentServerTests()
     {
-        NetSM.checkRsState.state = _State.NONE;
-        NetSM.dlFileState.state = _State.NONE;
-        server.Start(0, 0);
-        Environment.SetEnvironmentVariable("GAME_SERVER_PORT", server.Port.ToString());
-        NetMgr.SetToServer(false, 0);
-        PlayerData saved = new PlayerData();
-        saved.account.id = "900001";
-        saved.account.token = "seedtoken";
-        saved.Save(PlayerData.prefsKey);
-        PlayerPrefs.Save();
+        server = StartServer(0);
+        SaveSeedAccount();
         account = server.data.accounts["900001"];
         TournamentInfo.Init();
         player.Start();
@@ -186,12 +172,8 @@ public class TournamentServerTests : EngineTest
         Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus() != null));
     }
 
-    // The game's caches outlive a test.
     public override void Dispose()
     {
-        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
-        ShopInfo.payReason = 0;
-        VsModeInfo.Clear();
         server.Stop();
         base.Dispose();
     }
@@ -200,12 +182,7 @@ public class TournamentServerTests : EngineTest
 
     bool RunUntil(Func<bool> done)
     {
-        for (float t = 0; t < 60 && !done(); t += GamePlayer.FrameTime)
-        {
-            player.Frame();
-            System.Threading.Thread.Sleep(1);
-        }
-        return done();
+        return RunUntil(player, done, 60);
     }
 
     void Click(string path)

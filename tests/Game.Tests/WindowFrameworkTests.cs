@@ -131,7 +131,6 @@ public class WindowFrameworkTests : EngineTest
         NetData.SetServerTime(endTime + 100);
         player.Command("wait 1.1");
         Assert.False(notice.gameObject.activeSelf);
-        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis());
     }
 
     [Fact]
