@@ -39,11 +39,16 @@ public class ServerTable
         return int.Parse(Get(key, column));
     }
 
-    // "type_id_num" items joined by "__"; a '#' ends an item's own part.
     public List<CCItem> GetItems(int key, string column)
     {
+        return ParseItems(Get(key, column));
+    }
+
+    // "type_id_num" items joined by "__"; a '#' ends an item's own part.
+    public static List<CCItem> ParseItems(string cell)
+    {
         List<CCItem> items = new List<CCItem>();
-        foreach (string s in Get(key, column).Split(new[] { "__" }, System.StringSplitOptions.RemoveEmptyEntries))
+        foreach (string s in cell.Split(new[] { "__" }, System.StringSplitOptions.RemoveEmptyEntries))
         {
             string[] t = s.Split('#')[0].Split('_');
             items.Add(CCItem.CreateBuilder().SetType(int.Parse(t[0])).SetId(int.Parse(t[1])).SetNum(long.Parse(t[2])).Build());

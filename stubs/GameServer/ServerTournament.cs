@@ -186,10 +186,8 @@ public class ServerTournament
             {
                 continue;
             }
-            foreach (string s in f[3].Split(new[] { "__" }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (CCItem item in ServerTable.ParseItems(f[3]))
             {
-                string[] t = s.Split('_');
-                CCItem item = CCItem.CreateBuilder().SetType(int.Parse(t[0])).SetId(int.Parse(t[1])).SetNum(long.Parse(t[2])).Build();
                 if (item.Type == 0 && item.Id == 0)
                 {
                     session.account.coin += item.Num;
