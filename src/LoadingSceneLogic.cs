@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -13,8 +14,17 @@ public class LoadingSceneLogic : MonoBehaviour {
 
 	void Awake() {
 		inst = this;
+		UnpackLocalRs();
 		I18NUtil.Init();
 		GameData.Instance();
+	}
+
+	// LoadStep.unpack_local_rs: the shipped texts go to <data folder>/Cfg until the download stage brings its own.
+	static void UnpackLocalRs() {
+		string path = Application.persistentDataPath + "/Cfg/language.csv";
+		if (!File.Exists(path)) {
+			AssetUpdate.Util.FileUtil.WriteLocalFile(File.ReadAllBytes(Application.streamingAssetsPath + "/Cfg/language.csv"), path);
+		}
 	}
 
 	void Start() {

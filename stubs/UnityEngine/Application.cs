@@ -6,6 +6,8 @@ namespace UnityEngine
         internal static string s_LoadedLevelName = "";
 
         public static string persistentDataPath { get { return EngineLoop.DataPath; } }
+        // The program's folder, where the build puts the files shipped with the game (Cfg/).
+        public static string streamingAssetsPath { get { return System.AppContext.BaseDirectory; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static bool isEditor { get { return false; } }
         public static string version { get { return "1.0.0"; } }

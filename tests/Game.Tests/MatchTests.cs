@@ -65,7 +65,7 @@ public class MatchTests : EngineTest
         TutorialUIContainer ui = GameInWindowManager.instance.tutorialUIContainer;
         string path = "GameInWindowManager/tutorialUIContainer/";
         player.Command("wait 1.1");
-        Assert.Contains("descLabel: " + I18NUtil.GetValue("tutorial_strick_welcome_tip"), player.Command("ls"));
+        Assert.Contains("descLabel: Welcome to golf! Let's learn to play", player.Command("ls"));
         player.Command("click " + path + "tutorialBeginWindow/beginGameBtnGo");
         player.Command("wait 1.5");
         Assert.False(ui.tutorialBeginWindow.gameObject.activeSelf);
@@ -82,7 +82,7 @@ public class MatchTests : EngineTest
         Assert.Equal(GameMainLogic.PrepareStrickSubState.adjust_putter_golf, TutorialStrick.instance.prepareStrickSubState);
         TutorialStrick.instance.OnGolfStopMoved(false);
         player.Command("wait 0.5");
-        Assert.Contains("descLabel: " + I18NUtil.GetValue("tutorial_putter_fail_aim_right"), player.Command("ls"));
+        Assert.Contains("descLabel: Missed! Aim a little to the right and try again", player.Command("ls"));
         Assert.True(ui.tutorialPutterFailWindow.gameObject.activeSelf);
         player.Command("click " + path + "tutorialPutterFailWindow/continueBtnGo");
         player.Command("wait 0.5");

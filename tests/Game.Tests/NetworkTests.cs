@@ -59,6 +59,15 @@ public class NetworkTests : EngineTest
     }
 
     [Fact]
+    public void FirstStartShowsTheShippedTextsBeforeAnyDownload()
+    {
+        UseServerPort(FreePort());
+        player.Start();
+        RunUntil(() => false, 1);
+        Assert.Equal("Connecting to the server", LoadingSceneLogic.inst.stepLabel.text);
+    }
+
+    [Fact]
     public void SecondStartLogsInWithTheSavedAccount()
     {
         StartServer(0);

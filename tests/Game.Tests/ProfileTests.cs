@@ -43,7 +43,7 @@ public class ProfileTests : EngineTest
         player.Command("wait 0.5");
         ls = player.Command("ls");
         // The history of that cup, newest first.
-        Assert.Contains("honorNameLabel: honor_name_0", ls);
+        Assert.Contains("honorNameLabel: World top 10", ls);
         int newest = ls.IndexOf("rankLabel: No. 9");
         Assert.True(newest > 0 && newest < ls.IndexOf("rankLabel: No. 5"));
 
@@ -93,7 +93,7 @@ public class ProfileTests : EngineTest
         window.Show();
         player.Command("wait 0.5");
         string ls = player.Command("ls");
-        Assert.Contains("badgeNameLabel: badge_name_2", ls);
+        Assert.Contains("badgeNameLabel: Gold", ls);
         Assert.Contains("extraClubValueLabel: +10%", ls);
         BadgeItemSc own = window.leagueScrollViewContainer.transform.GetChild(1).GetComponent<BadgeItemSc>();
         Assert.Equal("di_rankSelf", own.rightBgImg.spriteName);
@@ -101,7 +101,7 @@ public class ProfileTests : EngineTest
         player.Command("click MainSceneWindowManager/leagueRankInfoWindow/ruleTabSc");
         Assert.True(window.ruleScrollView.gameObject.activeSelf);
         Assert.False(window.leagueScrollView.gameObject.activeSelf);
-        Assert.Contains("league_rank_info_window_rules_desc", window.ruleDescLabel.text);
+        Assert.Contains("Win matches to climb the league", window.ruleDescLabel.text);
 
         LeaderboardInfo.SyncGetLeaderboardResponse(CCGetLeaderboardResponse.CreateBuilder()
             .SetStatus(CCLeaderboardStatus.CreateBuilder().SetLwLeagueState(
@@ -112,7 +112,7 @@ public class ProfileTests : EngineTest
         panel.Show();
         player.Command("wait 0.5");
         Assert.Equal(new[] { true }, shown);
-        Assert.Equal("league_result_window_upgrade_badge", panel.titleLabel.text);
+        Assert.Equal("Moved up!", panel.titleLabel.text);
         Assert.Equal(3, panel.leagueScrollViewContainer.transform.childCount);
         Assert.Equal("badge_2", panel.leagueScrollViewContainer.transform.GetChild(2).GetComponent<BadgeItemSc>().badgeIconSprite.spriteName);
         Assert.Empty(EngineLoop.Exceptions);
@@ -126,8 +126,8 @@ public class ProfileTests : EngineTest
         MainSceneWindowManager.instance.equipedDescWindow.Show();
         player.Command("wait 0.5");
         string ls = player.Command("ls");
-        Assert.Contains("windowTitleLabel: club_name_0", ls);
-        Assert.Contains("clubDescValueLabel: club_desc_0", ls);
+        Assert.Contains("windowTitleLabel: Starter driver", ls);
+        Assert.Contains("clubDescValueLabel: A driver for every golfer", ls);
         Assert.Contains("MainSceneWindowManager/equipedDescWindow", ls);
         player.Command("back");
         player.Command("wait 0.5");
@@ -344,7 +344,7 @@ public class ProfileTests : EngineTest
         player.Command("wait 0.5");
         SevenHoleRewardItemSc[] rows = rewards.itemContainer.GetComponentsInChildren<SevenHoleRewardItemSc>();
         Assert.Equal(3, rows.Length);
-        Assert.Equal("badge_name_2", rows[2].badgeNameLabel.text);
+        Assert.Equal("Gold", rows[2].badgeNameLabel.text);
         Assert.Equal("24", rows[2].totalNumLabel.text);
         Assert.True(rows[1].selfContainer.activeSelf);
         Assert.False(rows[2].selfContainer.activeSelf);

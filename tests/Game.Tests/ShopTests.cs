@@ -62,12 +62,12 @@ public class ShopTests : EngineTest
         ShopWindow shop = Windows.shopWindow;
         string ls = player.Command("ls");
         Assert.Matches("newClubRefreshTimeLabel: New offers in 23:59:[0-5][0-9]\n", ls);
-        Assert.Contains("clubItemPrefab(Clone)/clubNameLabel: club_name_1", ls);
+        Assert.Contains("clubItemPrefab(Clone)/clubNameLabel: Rare driver", ls);
         // Slot 3 wants the second match mode, which is still closed.
         Assert.Contains("clubItemPrefab(Clone)/lockedLabel:", ls);
         Assert.Contains("dailyRandomItemPfb(Clone)/itemNumLabel: 3~5", ls);
         Assert.Contains("boxItemPrefab(Clone)/priceLabel: 300", ls);
-        Assert.Contains("ballItemPrefab(Clone)/nameLabel: ball_name_6", ls);
+        Assert.Contains("ballItemPrefab(Clone)/nameLabel: Pro ball", ls);
         Assert.Contains("diamondItemPrefab(Clone)/priceLabel: $99.99", ls);
         Assert.Contains("goldItemPrefab(Clone)/coinNumLabel: X150,000", ls);
         Assert.Contains("goldPrmtWindowItemSc/nowPriceLabel: 120", ls);
@@ -119,7 +119,7 @@ public class ShopTests : EngineTest
         player.Command("wait 1");
         Click("shopDailyItemWindow/buyBtnGo");
         Assert.True(RunUntil(() => Windows.rewardWindow.IsFinishAppearing(), 10));
-        Assert.Matches("^ball_name_1 X[345]$", Windows.rewardWindow.rewardLabel.text);
+        Assert.Matches("^Distance ball X[345]$", Windows.rewardWindow.rewardLabel.text);
         Assert.Equal(4700, UserInfo.baseData.Coin);
         Click("rewardWindow/okBtnGo");
         player.Command("wait 1");
@@ -185,7 +185,7 @@ public class ShopTests : EngineTest
         Assert.Equal("X200", Windows.boxInfoWindow.coinNumLabel.text);
         Click("boxInfoWindow/buyBtnGo");
         Assert.True(RunUntil(() => box.rewardLabel.text != "" && box.IsFinishAppearing(), 10));
-        Assert.Equal("Coins X200\nball_name_1 X3\nGems X20", Windows.openBoxWindow.rewardLabel.text);
+        Assert.Equal("Coins X200\nDistance ball X3\nGems X20", Windows.openBoxWindow.rewardLabel.text);
         Assert.Equal(60, UserInfo.baseData.Gem);
         Assert.Equal(5200, UserInfo.baseData.Coin);
         Assert.All(particles, p => Assert.True(p.isPlaying));
@@ -261,7 +261,7 @@ public class ShopTests : EngineTest
         player.Command("wait 1");
         player.Command("type MainSceneWindowManager/changeUserNameWindow/nameInput ThirteenChars");
         Click("changeUserNameWindow/okBtnGo");
-        Assert.Equal("change_name_fail_too_length_Plen", Windows.changeUserNameWindow.tipLabel.text);
+        Assert.Equal("A name has at most 12 characters", Windows.changeUserNameWindow.tipLabel.text);
         player.Command("type MainSceneWindowManager/changeUserNameWindow/nameInput Birdie");
         Click("changeUserNameWindow/okBtnGo");
         Assert.True(RunUntil(() => Windows.confirmWindow.IsFinishAppearing(), 10));

@@ -269,7 +269,7 @@ public class TournamentServerTests : EngineTest
         Click("MainSceneWindowManager/tnmtGradeInfoWindow/gradeTabContentGo/playHoleBtnGo");
         Click("MainSceneWindowManager/playHoleConfirmWindow/readyBtnGo");
         Assert.True(RunUntil(() => Windows.matchingWindow.IsInNormalDisplay()));
-        Assert.Equal("vsmodecfg_des_10", Windows.matchingWindow.titleLabel.text);
+        Assert.Equal("Rookie tournament", Windows.matchingWindow.titleLabel.text);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
