@@ -53,6 +53,7 @@ public class BoxInfoUtil
 
 	public static void UpdateBoxAtlasAndSpriteName(UISprite sprite, int iconId)
 	{
+		sprite.atlas = Resources.Load<UIAtlas>("BoxAtlas");
 		sprite.spriteName = "box_" + iconId;
 	}
 

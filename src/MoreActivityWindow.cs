@@ -23,6 +23,7 @@ public class MoreActivityWindow : BaseWindow
 	{
 		base.Start();
 		UIEventListener.Get(closeBtnGo).onClick = OnClickBtn;
+		UIEventListener.Get(sevenHoleRewardTf.gameObject).onClick = OnClickBtn;
 	}
 
 	public void Show()
@@ -56,6 +57,12 @@ public class MoreActivityWindow : BaseWindow
 		if (go == closeBtnGo)
 		{
 			Back();
+		}
+		else if (go == sevenHoleRewardTf.gameObject)
+		{
+			// SevenHoleInfo.SyncGetSevenHoleRewardResponse closes the waiting overlay and opens the box.
+			MainSceneWindowManager.instance.waitingServerRespWindow.Show((int)MessageCode.cs_get_seven_hole_reward_req);
+			NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
 		}
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's UIAtlas: a material and a list of named sprites.
+// Stand-in for NGUI's UIAtlas: a material and a list of named sprites (blank ones where the art is missing).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -12,6 +12,8 @@ public class UIAtlas : MonoBehaviour
 	public UISpriteData GetSprite(string name)
 	{
 		if (string.IsNullOrEmpty(name)) return null;
+		// An atlas without sprites is missing art: each sprite in it is a blank placeholder.
+		if (spriteList.Count == 0) return new UISpriteData { name = name };
 		foreach (UISpriteData s in spriteList) if (s.name == name) return s;
 		return null;
 	}

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -46,6 +47,8 @@ public class GamePlayer
         foreach (Type type in components)
         {
             GameObject go = EngineLoop.CreatePlaceholder(type.Name);
+            // A scene's windows lie under its UI root's panel.
+            if (typeof(BaseWindowManager).IsAssignableFrom(type)) go.AddComponent<UIPanel>();
             go.AddComponent(type);
             roots.Add(go);
         }
@@ -92,6 +95,8 @@ public class GamePlayer
                 if (inputs.Length == 0) return "no UIInput at " + parts[1];
                 inputs[0].value = parts.Length > 2 ? parts[2] : "";
                 return "";
+            case "call":
+                return parts.Length > 2 ? Call(parts[1], parts[2]) : "usage: call <path> <method>";
             case "back":
                 EngineLoop.PressKey(KeyCode.Escape);
                 Frame();
@@ -106,7 +111,35 @@ public class GamePlayer
                 quitCommand = true;
                 return "";
         }
-        return "commands: ls, click <path>, type <path> <text>, back, wait <seconds>, quit";
+        return "commands: ls, click <path>, type <path> <text>, call <path> <method>, back, wait <seconds>, quit";
+    }
+
+    // What a scene button bound to a public method does: calls it, without arguments, on the
+    // components of the object at that path, active or not.
+    string Call(string path, string method)
+    {
+        string[] names = path.Split(new[] { '/' }, 2);
+        GameObject root = roots.Find(r => r.name == names[0]);
+        Transform t = root == null ? null : names.Length == 1 ? root.transform : root.transform.Find(names[1]);
+        if (t == null) return "no object at " + path;
+        GameObject go = t.gameObject;
+        bool called = false;
+        foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+        {
+            MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, null, Type.EmptyTypes, null);
+            if (m == null) continue;
+            called = true;
+            try
+            {
+                m.Invoke(mb, null);
+            }
+            catch (TargetInvocationException ex)
+            {
+                EngineLoop.Exceptions.Add(ex.InnerException);
+                UnityEngine.Debug.LogException(ex.InnerException);
+            }
+        }
+        return called ? "" : "no public method " + method + " at " + path;
     }
 
     // The scene, then each active window with its visible labels and inputs.

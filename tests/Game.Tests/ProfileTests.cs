@@ -133,7 +133,7 @@ public class ProfileTests : EngineTest
         player.Command("wait 0.5");
         player.Command("back");
         player.Command("wait 0.5");
-        Assert.Equal("scene MainScene", player.Command("ls"));
+        Assert.DoesNotContain("DescWindow", player.Command("ls"));
 
         ClubUpgradeEftPanel panel = Attach<ClubUpgradeEftPanel>("clubUpgradeEftPanel");
         UpgradeClubEffectCtl effect = panel.upgradeClubEffectCtl;
@@ -225,41 +225,47 @@ public class ProfileTests : EngineTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 
+    static CCTimeBoxItem TimeBox(VSTimeBoxStatePBEnum state, long unlockEndTime)
+    {
+        return CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)state).SetUnlockEndTime(unlockEndTime).Build();
+    }
+
     [Fact]
-    public void TimedBoxSlotShowsEmptyLockedUnlockingWithTimeLeftOrReady()
+    public void TimedBoxSlotsShowEmptyLockedUnlockingWithTimeLeftOrReady()
     {
         NetData.SetServerTime(1000000000);
-        MainWindowTimeBoxItemSc slot = Attach<MainWindowTimeBoxItemSc>("timeBoxItem");
-        // The box atlas the slot's prefab holds.
-        UIAtlas atlas = new GameObject("boxAtlas").AddComponent<UIAtlas>();
-        atlas.spriteList.Add(new UISpriteData { name = "box_15", width = 70, height = 60 });
-        slot.bagIconSprite.atlas = atlas;
-        slot.UpdateInfo(null);
-        Assert.True(slot.emptyContentGo.activeSelf);
-        Assert.Equal(BoxAnimationCtl.EMPTY, slot.boxAnimCtl.state);
+        long now = NetData.GetEstimateServerTime();
+        // The time boxes of the user data; the main window shows them when it shows again.
+        UserInfo.assetData = CCAssetData.CreateBuilder().AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.NONE, 0))
+            .AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.LOCKED, 0))
+            .AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.UNLOCKING, now + 5399000))
+            .AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.UNLOCKING, now + 1500)).Build();
+        player.Command("call MainSceneWindowManager/gameMainWindow HideToMoreActivityWindow");
+        player.Command("wait 0.5");
+        player.Command("back");
+        player.Command("wait 0.5");
+        MainWindowTimeBoxItemSc[] slots = MainSceneWindowManager.instance.gameMainWindow.timeBoxContainerGo.GetComponentsInChildren<MainWindowTimeBoxItemSc>();
+        Assert.Equal(4, slots.Length);
+        Assert.True(slots[0].emptyContentGo.activeSelf);
+        Assert.Equal(BoxAnimationCtl.EMPTY, slots[0].boxAnimCtl.state);
 
-        slot.UpdateInfo(CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)VSTimeBoxStatePBEnum.LOCKED).Build());
-        Assert.True(slot.lockedContentGo.activeSelf);
-        Assert.False(slot.emptyContentGo.activeSelf);
-        Assert.Equal("03:00:00", slot.lockTimeLabel.text);
-        Assert.Equal(70, slot.bagIconSprite.width);
+        Assert.True(slots[1].lockedContentGo.activeSelf);
+        Assert.False(slots[1].emptyContentGo.activeSelf);
+        Assert.Equal("03:00:00", slots[1].lockTimeLabel.text);
+        Assert.Equal("box_15", slots[1].bagIconSprite.spriteName);
 
         // About half of the three hours left: half of the 30 gems to open now.
-        slot.UpdateInfo(CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)VSTimeBoxStatePBEnum.UNLOCKING)
-            .SetUnlockEndTime(NetData.GetEstimateServerTime() + 5399000).Build());
-        Assert.True(slot.unlockingContentGo.activeSelf);
-        Assert.StartsWith("01:29:5", slot.timeLabel.text);
-        Assert.Equal("15", slot.priceLabel.text);
-        Assert.Equal(BoxAnimationCtl.UNLOCKING, slot.boxAnimCtl.state);
+        Assert.True(slots[2].unlockingContentGo.activeSelf);
+        Assert.StartsWith("01:29:5", slots[2].timeLabel.text);
+        Assert.Equal("15", slots[2].priceLabel.text);
+        Assert.Equal(BoxAnimationCtl.UNLOCKING, slots[2].boxAnimCtl.state);
 
-        slot.UpdateInfo(CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)VSTimeBoxStatePBEnum.UNLOCKING)
-            .SetUnlockEndTime(NetData.GetEstimateServerTime() + 1500).Build());
-        Assert.True(slot.unlockingContentGo.activeSelf);
-        NetData.SetServerTime(NetData.GetEstimateServerTime() + 2000);
+        Assert.True(slots[3].unlockingContentGo.activeSelf);
+        NetData.SetServerTime(now + 2000);
         player.Command("wait 1.1");
-        Assert.True(slot.openContentGo.activeSelf);
-        Assert.False(slot.unlockingContentGo.activeSelf);
-        Assert.Equal(BoxAnimationCtl.FINISH, slot.boxAnimCtl.state);
+        Assert.True(slots[3].openContentGo.activeSelf);
+        Assert.False(slots[3].unlockingContentGo.activeSelf);
+        Assert.Equal(BoxAnimationCtl.FINISH, slots[3].boxAnimCtl.state);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -384,24 +390,27 @@ public class ProfileServerTests : EngineTest
     {
         account.sevenHoleProgress = 7;
         account.sevenHoleOwnCnt = 1;
-        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
+        // The main window asks for the status when the scene opens.
         Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
         Assert.Equal(7, SevenHoleInfo.GetSevenHoleRewardStatus().Target);
         Assert.Equal(1, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
 
+        // The claim is the activities window's seven-hole entry.
         OpenBoxWindow openBox = MainSceneWindowManager.instance.openBoxWindow;
-        MainSceneWindowManager.instance.waitingServerRespWindow.Show(172);
-        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
+        WaitingServerRespWindow waiting = MainSceneWindowManager.instance.waitingServerRespWindow;
+        player.Command("call MainSceneWindowManager/gameMainWindow HideToMoreActivityWindow");
+        Assert.True(RunUntil(MainSceneWindowManager.instance.moreActivityWindow.IsFinishAppearing));
+        player.Command("click MainSceneWindowManager/moreActivityWindow/sevenHoleRewardTf");
+        Assert.True(waiting.IsWaitingMsg((int)MessageCode.cs_get_seven_hole_reward_req));
         Assert.True(RunUntil(() => openBox.gameObject.activeSelf));
         Assert.Equal(0, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
-        Assert.False(MainSceneWindowManager.instance.waitingServerRespWindow.IsInNormalDisplay());
+        Assert.False(waiting.IsInNormalDisplay());
         Assert.Equal(0, account.sevenHoleOwnCnt);
 
         // Nothing left to claim: the answer comes back refused and no box opens.
         openBox.SetDisappeared();
-        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
-        NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
-        Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
+        player.Command("click MainSceneWindowManager/moreActivityWindow/sevenHoleRewardTf");
+        Assert.True(RunUntil(() => !waiting.IsInNormalDisplay()));
         Assert.False(openBox.gameObject.activeSelf);
         Assert.Equal(0, account.sevenHoleOwnCnt);
         Assert.Empty(EngineLoop.Exceptions);
@@ -412,7 +421,8 @@ public class ProfileServerTests : EngineTest
     {
         account.bestHistoryRankStatus = CCBestHistoryRankStatus.CreateBuilder()
             .AddTnmtItems(CCTnmtBestHistoryRankItem.CreateBuilder().SetLevel(2).AddGradeCnts(3).Build()).Build();
-        NetMgr.Instance().SendMsgHandle.GetHistoryRankStatusRequest();
+        Assert.True(RunUntil(MainSceneWindowManager.instance.gameMainWindow.IsFinishAppearing));
+        player.Command("click MainSceneWindowManager/gameMainWindow/userInfoBtnGo");
         UserInfoWindow profile = MainSceneWindowManager.instance.userInfoWindow;
         Assert.True(RunUntil(() => profile.IsInNormalDisplay()));
         Assert.Contains("numLabel: 3", player.Command("ls"));

@@ -19,14 +19,8 @@ public class ShopTests : EngineTest
         SaveSeedAccount();
         player.Start();
         // The download runs in real time, which frames outrun.
-        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
-        // The windows lie in the scene's UI panel, as in the scene the player loads.
-        Windows.gameObject.AddComponent<UIPanel>();
-        // The first match mode is open.
-        VsModeInfo.UpdateCCVsModeStatus(CCVsModeStatus.CreateBuilder()
-            .AddMstates(CCVsModeState.CreateBuilder().SetModeId(0).SetUlck(true).Build())
-            .AddMstates(CCVsModeState.CreateBuilder().SetModeId(1).SetUlck(false).Build())
-            .AddMstates(CCVsModeState.CreateBuilder().SetModeId(2).SetUlck(false).Build()).Build());
+        // The main window asks for the match-mode status, which the shop reads.
+        Assert.True(RunUntil(VsModeInfo.HasReceiveVsModeStatus, 300));
     }
 
     public override void Dispose()

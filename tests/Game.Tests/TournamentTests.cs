@@ -167,8 +167,7 @@ public class TournamentServerTests : EngineTest
         account = server.data.accounts["900001"];
         TournamentInfo.Init();
         player.Start();
-        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene));
-        NetMgr.Instance().SendMsgHandle.GetTournamentStatusRequest();
+        // The main window asks for the tournament status.
         Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus() != null));
     }
 
@@ -202,14 +201,12 @@ public class TournamentServerTests : EngineTest
     {
         Assert.Equal(TournamentInfo.state_q1_contest, TournamentInfo.GetDetailState());
         server.tournament.EntryOf(account).holeCnt = 4;
-        TournamentInfo.CheckToUpdate();
         player.Command("wait 0.5");
         Assert.Equal(0, TournamentInfo.GetTournamentStatus().StatesList[0].AllCnt);
 
         // Q1's play ends its reserve time before its end: the stage moves and the client asks again.
         NetData.SetServerTime(TournamentInfo.GetTournamentStatus().StatesList[0].EndTime - 60000);
         Assert.Equal(TournamentInfo.state_q1_settlement, TournamentInfo.GetDetailState());
-        TournamentInfo.CheckToUpdate();
         Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus().StatesList[0].AllCnt == 4));
     }
 
@@ -235,8 +232,7 @@ public class TournamentServerTests : EngineTest
 
         // Short of the master grade's fee, the player is sent to buy coins (the shop reads the
         // match-mode status the main screen asks for).
-        NetMgr.Instance().SendMsgHandle.GetVsModeStatusRequest();
-        Assert.True(RunUntil(VsModeInfo.HasReceiveVsModeStatus));
+        Assert.True(VsModeInfo.HasReceiveVsModeStatus());
         account.coin = 100;
         UserInfo.SyncBaseData(account.ToUserData().BaseData);
         server.tournament.EntryOf(account).state = 0;

@@ -15,9 +15,11 @@ public class WindowFrameworkTests : EngineTest
         player.Start();
     }
 
+    // The scene loads at the end of a frame and lands on its main window in the next.
     void ToMainScene()
     {
         LoadingSceneLogic.LoadToMainScene();
+        player.Frame();
         player.Frame();
     }
 
@@ -38,12 +40,13 @@ public class WindowFrameworkTests : EngineTest
     public void MainSceneLoadsWithItsManagersAndHiddenWindows()
     {
         ToMainScene();
-        player.Frame();
-        Assert.Equal("scene MainScene", player.Command("ls"));
+        // With no server, the main window's overlay waits for the tournament status.
+        string ls = player.Command("ls");
+        Assert.Contains("MainSceneWindowManager/gameMainWindow", ls);
+        Assert.Contains("MainSceneWindowManager/waitingServerRespWindow", ls);
         Assert.NotNull(MainSceneWindowManager.instance);
         Assert.NotNull(GlobalWindowManager.instance);
         Assert.False(MainSceneWindowManager.instance.confirmWindow.gameObject.activeSelf);
-        Assert.False(MainSceneWindowManager.instance.waitingServerRespWindow.gameObject.activeSelf);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -63,21 +66,21 @@ public class WindowFrameworkTests : EngineTest
         Assert.Equal(new[] { "hide" }, order);
         player.Command("wait 0.5");
         Assert.Equal(new[] { "hide", "finish" }, order);
-        Assert.Equal("scene MainScene", player.Command("ls"));
+        Assert.DoesNotContain("confirmWindow", player.Command("ls"));
     }
 
     [Fact]
     public void WaitingOverlayClosesOnlyForItsCodeOrOneThousandAway()
     {
         ToMainScene();
+        // The main window's overlay, waiting for the tournament status that no server answers here.
         WaitingServerRespWindow waiting = MainSceneWindowManager.instance.waitingServerRespWindow;
-        waiting.Show(5);
         player.Command("wait 1.5");
-        Assert.True(waiting.IsWaitingMsg(1005));
-        BaseWindowManager.HideWaitingServerRespWindow(6);
+        Assert.True(waiting.IsWaitingMsg((int)MessageCode.cs_get_tournament_status_req));
+        BaseWindowManager.HideWaitingServerRespWindow(WindowID_Sysdefine.WindowID_GameMainWindow + 1);
         player.Command("wait 0.5");
         Assert.True(waiting.gameObject.activeSelf);
-        BaseWindowManager.HideWaitingServerRespWindow(1005);
+        BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_get_tournament_status_req);
         player.Command("wait 0.5");
         Assert.False(waiting.gameObject.activeSelf);
     }
