@@ -6,7 +6,12 @@ using Xunit;
 public class MainSceneTests : EngineTest
 {
     readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server = StartServer(0);
+    readonly GameServer server;
+
+    public MainSceneTests()
+    {
+        server = StartServer(0);
+    }
 
     public override void Dispose()
     {
