@@ -1,4 +1,7 @@
-// Stand-in for UnityEngine's Screen, SystemInfo and Ping: one fixed device.
+// Stand-in for UnityEngine's Screen, SystemInfo and Ping: one fixed device; its ping is real.
+using System;
+using System.Net.NetworkInformation;
+
 namespace UnityEngine
 {
     public static class Screen
@@ -18,12 +21,32 @@ namespace UnityEngine
         public static int graphicsMemorySize { get { return 512; } }
     }
 
-    // No ICMP here: the ping is done at once; the game's server is on this machine, so time is 0 ms.
+    // An ICMP echo through .NET's Ping: done when the reply comes (time in ms, -1 if the host is
+    // unreachable); where the machine allows no ping, or none comes back, it never completes.
     public sealed class Ping
     {
-        public Ping(string address) { ip = address; }
+        volatile bool done;
+        int ms = -1;
+
+        public Ping(string address)
+        {
+            ip = address;
+            System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
+            try
+            {
+                ping.SendPingAsync(address).ContinueWith(t =>
+                {
+                    ping.Dispose();
+                    if (t.IsFaulted || t.Result.Status == IPStatus.TimedOut) return;
+                    if (t.Result.Status == IPStatus.Success) ms = (int)t.Result.RoundtripTime;
+                    done = true;
+                });
+            }
+            catch (Exception) { ping.Dispose(); }
+        }
+
         public string ip { get; private set; }
-        public bool isDone { get { return true; } }
-        public int time { get { return 0; } }
+        public bool isDone { get { return done; } }
+        public int time { get { return done ? ms : -1; } }
     }
 }
