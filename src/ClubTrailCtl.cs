@@ -5,7 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ClubTrailCtl : MonoBehaviour
 {
-    public ParticleSystem[] trailAry = new ParticleSystem[0];
+    // One trail per club quality.
+    public ParticleSystem[] trailAry = new ParticleSystem[ClubCfgData.quality_epic + 1];
 
     public void StartTrail(int quality)
     {

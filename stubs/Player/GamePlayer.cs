@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -22,6 +23,8 @@ public class GamePlayer
     readonly List<GameObject> roots = new List<GameObject>();
     readonly Stopwatch clock = new Stopwatch();
     long frames;
+    // The frame count once the current scene loaded: nothing of it is on screen before the next frame.
+    long sceneLoadFrame = -1;
     bool quitCommand;
 
     /// Paces frames to the clock (the program); false runs them at once (tests).
@@ -49,7 +52,53 @@ public class GamePlayer
             go.AddComponent(type);
             roots.Add(go);
         }
+        SetUpScene(name);
+        sceneLoadFrame = frames + 1;
         return true;
+    }
+
+    // What the scene holds that the code cannot infer, made once as it loads.
+    void SetUpScene(string name)
+    {
+        foreach (GameObject root in roots)
+            if (root != null) foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true)) PutLabelsInButtons(script);
+        if (name != SceneNameUtil.main_scene) return;
+        MainSceneWindowManager windows = MainSceneWindowManager.instance;
+        // The value label sits in the UIInput, which shows the text typed in it.
+        windows.inputEmailWindow.uiInput.label = windows.inputEmailWindow.emailValueLabel;
+        windows.inputIdtyCodeWindow.uiInput.label = windows.inputIdtyCodeWindow.idtyCodeValueLabel;
+        windows.inputPhoneNumberWindow.phoneCodeInput.label = windows.inputPhoneNumberWindow.phoneCodeValueLabel;
+        // The country list: one row per IDDCfg row.
+        for (int i = 0; IDDCfgData.datas != null && i < IDDCfgData.GetCount(); i++)
+            AddChild(windows.inputPhoneNumberWindow.itemContainer, "row" + i).AddComponent<PhoneRegionItemSc>();
+        // The seven hole markers.
+        SevenHoleDetailWindow sevenHole = windows.sevenHoleDetailWindow;
+        sevenHole.holesAry = new GameObject[7];
+        for (int i = 0; i < sevenHole.holesAry.Length; i++) sevenHole.holesAry[i] = AddChild(sevenHole.unlockContainer, "hole" + i);
+    }
+
+    static GameObject AddChild(GameObject parent, string name)
+    {
+        GameObject go = EngineLoop.CreatePlaceholder(name);
+        go.transform.SetParent(parent.transform, false);
+        return go;
+    }
+
+    // A button's label (xLabel or xBtnLabel beside xBtnGo) sits in the button, and hides with it.
+    static void PutLabelsInButtons(MonoBehaviour script)
+    {
+        foreach (FieldInfo field in script.GetType().GetFields())
+        {
+            GameObject button = field.GetValue(script) as GameObject;
+            if (button == null || !field.Name.EndsWith("BtnGo")) continue;
+            string stem = field.Name.Substring(0, field.Name.Length - "BtnGo".Length);
+            foreach (string labelName in new[] { stem + "Label", stem + "BtnLabel" })
+            {
+                FieldInfo labelField = script.GetType().GetField(labelName);
+                UILabel label = labelField == null ? null : labelField.GetValue(script) as UILabel;
+                if (label != null) label.transform.SetParent(button.transform, false);
+            }
+        }
     }
 
     public void Frame()
@@ -83,14 +132,25 @@ public class GamePlayer
             case "ls":
                 return List();
             case "click":
+                string blocked = Unreachable(go);
+                if (blocked != null) return "no touch reaches " + parts[1] + ": " + blocked;
                 UICamera.Notify(go, "OnPress", true);
                 UICamera.Notify(go, "OnPress", false);
                 UICamera.Notify(go, "OnClick", null);
                 return "";
             case "type":
+                string text = parts.Length > 2 ? parts[2] : "";
                 UIInput[] inputs = go.GetComponents<UIInput>();
-                if (inputs.Length == 0) return "no UIInput at " + parts[1];
-                inputs[0].value = parts.Length > 2 ? parts[2] : "";
+                if (inputs.Length > 0) inputs[0].value = text;
+                else if (EngineLoop.Keyboard != null) EngineLoop.Keyboard.text = text;
+                else return "no UIInput at " + parts[1] + " and no keyboard open";
+                return "";
+            case "attach":
+                Type type = parts.Length > 1 ? typeof(GameData).Assembly.GetType(parts[1]) : null;
+                if (type == null || !type.IsSubclassOf(typeof(MonoBehaviour))) return "no script type " + (parts.Length > 1 ? parts[1] : "");
+                GameObject attached = EngineLoop.CreatePlaceholder(type.Name);
+                attached.AddComponent(type);
+                roots.Add(attached);
                 return "";
             case "back":
                 EngineLoop.PressKey(KeyCode.Escape);
@@ -106,25 +166,64 @@ public class GamePlayer
                 quitCommand = true;
                 return "";
         }
-        return "commands: ls, click <path>, type <path> <text>, back, wait <seconds>, quit";
+        return "commands: ls, click <path>, type <path> <text>, attach <Type>, back, wait <seconds>, quit";
     }
 
-    // The scene, then each active window with its visible labels and inputs.
+    // Why a touch on that object would not reach it, as NGUI's raycast finds the first enabled collider; null if it does.
+    static string Unreachable(GameObject go)
+    {
+        Collider[] colliders = go.GetComponents<Collider>();
+        if (colliders.Length > 0 && !colliders[0].enabled) return "its collider is disabled";
+        for (Transform t = go.transform; t != null; t = t.parent)
+        {
+            foreach (BaseWindow window in t.GetComponents<BaseWindow>())
+            {
+                GameObject top = window.windowTopCollideGo;
+                if (top != null && top.activeInHierarchy && !IsIn(go.transform, top.transform))
+                    return "below the raised " + PathOf(top.transform);
+            }
+        }
+        return null;
+    }
+
+    static bool IsIn(Transform t, Transform above)
+    {
+        for (; t != null; t = t.parent) if (t == above) return true;
+        return false;
+    }
+
+    // The scene, what no window holds (the loading scene's step and progress), then each active
+    // window with its visible labels, inputs and progress bars.
     string List()
     {
         StringBuilder sb = new StringBuilder("scene " + Application.loadedLevelName + "\n");
+        if (frames == sceneLoadFrame) return sb.ToString().TrimEnd('\n');
         foreach (GameObject root in roots.ToArray())
         {
+            ListWidgets(sb, root, null, "");
             foreach (BaseWindow window in root.GetComponentsInChildren<BaseWindow>())
             {
                 sb.Append(PathOf(window.transform)).Append('\n');
-                foreach (UILabel label in window.GetComponentsInChildren<UILabel>())
-                    if (label.text.Length > 0) sb.Append("  ").Append(PathOf(label.transform, window.transform)).Append(": ").Append(label.text).Append('\n');
-                foreach (UIInput input in window.GetComponentsInChildren<UIInput>())
-                    sb.Append("  ").Append(PathOf(input.transform, window.transform)).Append(" [input]: ").Append(input.value).Append('\n');
+                ListWidgets(sb, window.gameObject, window.transform, "  ");
             }
         }
         return sb.ToString().TrimEnd('\n');
+    }
+
+    // Under a window all of its widgets, else those outside every window.
+    static void ListWidgets(StringBuilder sb, GameObject go, Transform window, string indent)
+    {
+        foreach (UILabel label in go.GetComponentsInChildren<UILabel>())
+            if (label.text.Length > 0 && Listed(label, window)) sb.Append(indent).Append(PathOf(label.transform, window)).Append(": ").Append(label.text).Append('\n');
+        foreach (UIInput input in go.GetComponentsInChildren<UIInput>())
+            if (Listed(input, window)) sb.Append(indent).Append(PathOf(input.transform, window)).Append(" [input]: ").Append(input.value).Append('\n');
+        foreach (UIProgressBar bar in go.GetComponentsInChildren<UIProgressBar>())
+            if (Listed(bar, window)) sb.Append(indent).Append(PathOf(bar.transform, window)).Append(" [progress]: ").Append(bar.value.ToString("0.##", CultureInfo.InvariantCulture)).Append('\n');
+    }
+
+    static bool Listed(Component widget, Transform window)
+    {
+        return window != null || widget.GetComponentInParent<BaseWindow>() == null;
     }
 
     static string PathOf(Transform t, Transform above = null)

@@ -18,10 +18,6 @@ public class AccountTests : EngineTest
         player.Start();
         Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
         player.Frame();
-        // As in the prefabs, each input shows its text in the window's value label.
-        Msw.inputEmailWindow.uiInput.label = Msw.inputEmailWindow.emailValueLabel;
-        Msw.inputIdtyCodeWindow.uiInput.label = Msw.inputIdtyCodeWindow.idtyCodeValueLabel;
-        Msw.inputPhoneNumberWindow.phoneCodeInput.label = Msw.inputPhoneNumberWindow.phoneCodeValueLabel;
     }
 
     public override void Dispose()
@@ -111,6 +107,8 @@ public class AccountTests : EngineTest
         Assert.True(Shows(Msw.inputEmailWindow));
         player.Command("type " + Wm + "inputEmailWindow/uiInput me@example.com");
         player.Command("click " + Wm + "inputEmailWindow/sendBtnGo");
+        // While the request is out the send button takes no touch.
+        Assert.Equal("no touch reaches " + Wm + "inputEmailWindow/sendBtnGo: its collider is disabled", player.Command("click " + Wm + "inputEmailWindow/sendBtnGo"));
         Assert.True(RunUntil(() => Msw.confirmWindow.IsFinishAppearing(), 15));
         Assert.Equal("The server did not answer in time", Msw.confirmWindow.contentLabel.text);
         Assert.False(Msw.inputEmailWindow.gameObject.activeSelf);
@@ -119,19 +117,17 @@ public class AccountTests : EngineTest
     [Fact]
     public void LinkAPhoneNumberWithItsCountryCode()
     {
-        // The country list as the prefab holds it: rows that the list fills with countries.
-        GameObject rows = Msw.inputPhoneNumberWindow.itemContainer;
-        for (int i = 0; i < 4; i++)
-        {
-            EngineLoop.CreatePlaceholder("row" + i).AddComponent<PhoneRegionItemSc>().transform.parent = rows.transform;
-        }
         Msw.bindAccountMenuWindow.Show();
         Assert.True(Shows(Msw.bindAccountMenuWindow));
         player.Command("click " + Wm + "bindAccountMenuWindow/phoneBtnGo");
         Assert.True(Shows(Msw.inputPhoneNumberWindow));
         string window = Wm + "inputPhoneNumberWindow/";
+        // The new account's country first, then a row per country.
+        Assert.Equal("China (CN)", Msw.inputPhoneNumberWindow.regionCodeValueLabel.text);
         player.Command("click " + window + "popBtnGo");
-        Assert.Contains("row2/desLabel: United Kingdom", player.Command("ls"));
+        string ls = player.Command("ls");
+        Assert.Contains("row2/desLabel: United Kingdom", ls);
+        Assert.Contains("row4/desLabel: China (CN)", ls);
         Assert.Equal("", player.Command("click " + window + "itemContainer/row2"));
         Assert.Equal("United Kingdom", Msw.inputPhoneNumberWindow.regionCodeValueLabel.text);
 
@@ -166,6 +162,7 @@ public class AccountTests : EngineTest
         Msw.bindAccountMenuWindow.Show();
         Assert.True(Shows(Msw.bindAccountMenuWindow));
         Msw.inputEmailWindow.Show(true);
+        Assert.True(Shows(Msw.inputEmailWindow));
         player.Command("type " + Wm + "inputEmailWindow/uiInput ace@example.com");
         player.Command("click " + Wm + "inputEmailWindow/sendBtnGo");
         Assert.True(Shows(Msw.accountUsedWindow));
@@ -197,7 +194,8 @@ public class AccountTests : EngineTest
     [Fact]
     public void RecoverAProfileByPhoneCodeSavesItAndReloadsIntoIt()
     {
-        server.data.accounts["900001"].phoneNo = "5550001";
+        // The new account's country (CN) gives the number its dialling code.
+        server.data.accounts["900001"].phoneNo = "+865550001";
         string guestId = GameData.Instance().playerData.guestAccount.id;
         Msw.recoverAccountMenuWindow.Show();
         Assert.True(Shows(Msw.recoverAccountMenuWindow));
@@ -210,14 +208,14 @@ public class AccountTests : EngineTest
         RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
 
         Assert.True(SendPhoneToRecover("5550001"));
-        EnterCode(server.data.codes["5550001"]);
+        EnterCode(server.data.codes["+865550001"]);
         Assert.True(Shows(Msw.recoverAccountWindow));
         Assert.Equal("Ace", Msw.recoverAccountWindow.playerNameLabel.text);
         player.Command("click " + Wm + "recoverAccountWindow/loadBtnGo");
         Assert.Equal("900001", SavedAccount().id);
         Assert.True(InMainSceneAgain());
         Assert.Equal("Ace", UserInfo.baseData.Name);
-        Assert.Equal("5550001", GameData.Instance().playerData.account.phone_no);
+        Assert.Equal("+865550001", GameData.Instance().playerData.account.phone_no);
         Assert.Equal(guestId, RWData.Load<PlayerData>(PlayerData.prefsKey).guestAccount.id);
         Assert.Empty(EngineLoop.Exceptions);
     }
@@ -235,6 +233,7 @@ public class AccountTests : EngineTest
 
         string linkedId = GameData.Instance().playerData.account.id;
         Msw.inputEmailWindow.Show(true);
+        Assert.True(Shows(Msw.inputEmailWindow));
         Assert.True(SendEmail("me@example.com"));
         EnterCode(server.data.codes["me@example.com"]);
         Assert.True(Shows(Msw.confirmWindow));

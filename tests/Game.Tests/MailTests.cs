@@ -182,7 +182,7 @@ public class MailTests : EngineTest
         player.Command("wait 0.5");
         player.Command("type MainSceneWindowManager/contactUsWindow/contentInput The ball flies too far");
         player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
-        Assert.True(RunUntil(player, () => MSWM.confirmWindowEx.IsInNormalDisplay(), 10));
+        Assert.True(RunUntil(player, () => MSWM.confirmWindowEx.IsFinishAppearing(), 10));
         Assert.Contains("contentLabel: Your message was sent. Thank you!", player.Command("ls"));
         Assert.Contains("support message from 900001: The ball flies too far", Log);
         Assert.True(GameData.Instance().settingData.lastContactUsTime > 0);

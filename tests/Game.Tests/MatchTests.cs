@@ -411,7 +411,7 @@ public class MatchTests : EngineTest
         player.Command("wait 0.5");
         RenameReplayWindow rename = MainSceneWindowManager.instance.renameReplayWindow;
         Click(rename.inputTouchGo);
-        EngineLoop.Keyboard.text = "   My best putt of the whole season so far   ";
+        player.Command("type MainSceneWindowManager/renameReplayWindow/inputTouchGo    My best putt of the whole season so far");
         player.Command("wait 0.6");
         Click(rename.okBtnGo);
         Assert.Equal("My best putt of the whole seas", a1.roundDescLabel.text);

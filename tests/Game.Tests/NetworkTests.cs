@@ -88,6 +88,31 @@ public class NetworkTests : EngineTest
     }
 
     [Fact]
+    public void ForcedUpgradeOffersNoLaterButton()
+    {
+        StartServer(0);
+        server.data.Set("min_client_version", "1.1.0");
+        player.Start();
+        Assert.True(RunUntil(() => LoadingSceneWindowManager.instance.versionUpgradeTextWindow.IsFinishAppearing(), 30));
+        string ls = player.Command("ls");
+        Assert.Contains("forceUpgradeBtnGo/forceUpgradeLabel: ", ls);
+        Assert.DoesNotContain("laterUpgrade", ls);
+        Assert.Equal("no active object at LoadingSceneWindowManager/versionUpgradeTextWindow/laterUpgradeBtnGo",
+            player.Command("click LoadingSceneWindowManager/versionUpgradeTextWindow/laterUpgradeBtnGo"));
+    }
+
+    // The ping-based line rating: a ping that never comes back rates the line worst.
+    [Fact]
+    public void APingThatNeverReturnsRatesTheLineWorst()
+    {
+        // The first ping starts with the manager; each check after it counts a pending one.
+        NetQualityMgr line = new NetQualityMgr("no-such-host.invalid");
+        for (int i = 0; i < 6; i++) line.Check();
+        Assert.Equal(NetQualityState.WORST, line.M_NetQualityState);
+        Assert.Equal(DisConnectReason.BAD_NET, line.M_DisConnectReson);
+    }
+
+    [Fact]
     public void ConnectRetriesWhileTheServerIsDownAndGoesOnOnceItIsBack()
     {
         int port = FreePort();

@@ -153,9 +153,7 @@ public class ProfileTests : EngineTest
         Assert.False(effect.gameObject.activeSelf);
 
         ClubInfoData clubModel = Attach<ClubInfoData>("clubModel");
-        ClubTrailCtl trail = new GameObject("trail").AddComponent<ClubTrailCtl>();
-        trail.transform.parent = clubModel.transform;
-        trail.trailAry = new[] { new GameObject("normal").AddComponent<ParticleSystem>(), new GameObject("rare").AddComponent<ParticleSystem>() };
+        ClubTrailCtl trail = clubModel.gameObject.AddComponent<ClubTrailCtl>();
         clubModel.SetClubCfgData(ClubCfgData.GetDataById(1));
         clubModel.PlayTail();
         Assert.True(trail.trailAry[1].isPlaying);
@@ -311,13 +309,6 @@ public class ProfileTests : EngineTest
         Assert.True(tile.HasSevenHoleTip());
 
         SevenHoleDetailWindow detail = MainSceneWindowManager.instance.sevenHoleDetailWindow;
-        // The seven hole markers of the window's prefab.
-        detail.holesAry = new GameObject[7];
-        for (int i = 0; i < 7; i++)
-        {
-            detail.holesAry[i] = new GameObject("hole" + i);
-            detail.holesAry[i].transform.parent = detail.unlockContainer.transform;
-        }
         detail.Show();
         player.Command("wait 0.5");
         Assert.Equal("Holes 3/7", detail.finishHoleLabel.text);

@@ -30,14 +30,18 @@ public class WindowFrameworkTests : EngineTest
         Assert.NotNull(LoadingSceneLogic.inst);
         Assert.True(Time.frameCount >= frame + 30);
         LoadingSceneLogic.inst.SetNetSmLoginStep();
-        Assert.Equal("Logging in", LoadingSceneLogic.inst.stepLabel.text);
+        string ls = player.Command("ls");
+        Assert.Contains("LoadingSceneLogic/stepLabel: Logging in\n", ls);
+        Assert.Contains("LoadingSceneLogic/progressBar [progress]: 0.", ls);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
     [Fact]
     public void MainSceneLoadsWithItsManagersAndHiddenWindows()
     {
+        // Before its first frame the new scene's windows are not on screen, nor after it, hidden.
         ToMainScene();
+        Assert.Equal("scene MainScene", player.Command("ls"));
         player.Frame();
         Assert.Equal("scene MainScene", player.Command("ls"));
         Assert.NotNull(MainSceneWindowManager.instance);
@@ -53,17 +57,32 @@ public class WindowFrameworkTests : EngineTest
         ToMainScene();
         List<string> order = new List<string>();
         MainSceneWindowManager.instance.confirmWindow.Show("Title", "Body", () => order.Add("hide"), () => order.Add("finish"));
+        // While it appears, its top collider takes the touch.
+        Assert.Equal("no touch reaches MainSceneWindowManager/confirmWindow/okBtnGo: below the raised MainSceneWindowManager/confirmWindow/windowTopCollideGo",
+            player.Command("click MainSceneWindowManager/confirmWindow/okBtnGo"));
+        Assert.Empty(order);
         player.Command("wait 0.5");
         string ls = player.Command("ls");
         Assert.Contains("MainSceneWindowManager/confirmWindow\n", ls);
         Assert.Contains("titleLabel: Title", ls);
         Assert.Contains("contentLabel: Body", ls);
-        Assert.Contains("okBtnLabel: OK", ls);
+        Assert.Contains("okBtnGo/okBtnLabel: OK", ls);
         player.Command("click MainSceneWindowManager/confirmWindow/okBtnGo");
         Assert.Equal(new[] { "hide" }, order);
         player.Command("wait 0.5");
         Assert.Equal(new[] { "hide", "finish" }, order);
         Assert.Equal("scene MainScene", player.Command("ls"));
+    }
+
+    [Fact]
+    public void AttachPlacesAScriptInTheSceneWhereItRuns()
+    {
+        Assert.Equal("", player.Command("attach TestTransformCollide"));
+        player.Frame();
+        // Its source's box collider, as a blank placeholder holds it: a unit box at the origin.
+        Assert.Contains("Error: (-0.5, -0.5, 1.0, 1.0)", Log);
+        Assert.Equal("no script type NoSuchScript", player.Command("attach NoSuchScript"));
+        Assert.Empty(EngineLoop.Exceptions);
     }
 
     [Fact]
