@@ -50,6 +50,14 @@ public class GolfReplayInfo
 		return hasContestRecordData;
 	}
 
+	// Emptied when another profile is loaded: the next replay screen asks again.
+	public static void Clear()
+	{
+		hasContestRecordData = false;
+		recentMatchList.Clear();
+		favContestList.Clear();
+	}
+
 	public static int GetRecentLocalMatchCount()
 	{
 		return recentMatchList.size;

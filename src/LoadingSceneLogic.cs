@@ -43,7 +43,11 @@ public class LoadingSceneLogic : MonoBehaviour {
 		progressBar.value = (float)step / (float)LoadStep.load_scene;
 	}
 
+	// The game reloads into another profile (restored, or a new guest): the caches of the one left are emptied.
 	public static void ReloadGame() {
+		new MailInfo().Clear();
+		VsModeInfo.Clear();
+		GolfReplayInfo.Clear();
 		Application.LoadLevel(SceneNameUtil.loading_scene);
 	}
 

@@ -57,9 +57,10 @@ public class RecMsgHandle : INetMessageCallback
         Add(MessageCode.cs_get_item_change_details_resp, (m, w) => ItemsRecordInfo.SyncGetItemChangeDetailsResp(CCGetItemChangeDetailsResponse.ParseFrom(m.content)));
         Add(MessageCode.cs_support_resp, (m, w) => ContactUsInfo.SyncSupportResp(CCSupportResponse.ParseFrom(m.content)));
 
-        // A mail claim or contact request with no answer is handled as a failed one.
+        // A mail claim, contact or rename request with no answer is handled as a failed one.
         AddTimeOut(MessageCode.cs_handle_mails_resp, w => MailInfo.Handle_HandleMailNotOk(w.requestMessage));
         AddTimeOut(MessageCode.cs_support_resp, w => ContactUsInfo.HandleTimeOut_SupportReq(w.requestMessage.msgCode));
+        AddTimeOut(MessageCode.cs_change_item_resp, w => ChangeItemInfo.Handle_ChangeItemNotOK(Error.error_timeout));
     }
 
     private void Add(MessageCode responseCode, Handler handler)
@@ -151,6 +152,7 @@ public class RecMsgHandle : INetMessageCallback
             NetSM.loginState.state = _State.FAILED;
             return;
         }
+        NetData.SetServerTime(resp.ServerTime);
         UserInfo.SyncCCUserData(resp.UserData);
         ConfigInfo.SyncConfig(resp.Config);
         SettingInfo.SyncSettingStatus(resp.SettingStatus);

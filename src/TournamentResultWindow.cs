@@ -96,6 +96,7 @@ public class TournamentResultWindow : BaseWindow
 	public void OnReceiveRewardOK(IList<CCRewardItem> rewardItems)
 	{
 		HideToGameMainWindow();
+		MainSceneWindowManager.instance.rewardWindow.Show(rewardItems);
 	}
 
 	public void OnReceiveRewardNotOK()

@@ -61,6 +61,7 @@ public class TournamentRulesWindow : BaseWindow
 
             // Stores when the rules were last shown, in the player's settings data.
             GameData.Instance().settingData.lastShowTnmtRuleTime = MyTimeUtil.CurrentTimeMillis();
+            GameData.Instance().settingData.SaveWithFlush();
 		}
 	}
 

@@ -308,7 +308,7 @@ public class GameServer
             session.pushes.Add(new NetMessage((int)MessageCode.cs_notice_resp, Notice(notice).ToByteArray()));
         }
         return CCLoginResponse.CreateBuilder().SetResult(ResultCode.ok).SetUserData(account.ToUserData()).SetConfig(config)
-            .SetSettingStatus(account.settingStatus).SetServerTime(MyTimeUtil.CurrentTimeMillis())
+            .SetSettingStatus(account.settingStatus).SetServerTime(data.Now())
             .SetHeartbeatMaxMissTimes(data.GetInt("heartbeat_max_miss_times")).SetHeartbeatInterval(data.GetFloat("heartbeat_interval")).Build();
     }
 
@@ -318,10 +318,10 @@ public class GameServer
     }
 
     // {end} in the texts is the end time: endInSeconds from now, in ms.
-    static CCNoticeResponse Notice(string line)
+    CCNoticeResponse Notice(string line)
     {
         string[] f = line.Split('|');
-        string end = (MyTimeUtil.CurrentTimeMillis() + long.Parse(f[3]) * 1000).ToString();
+        string end = (data.Now() + long.Parse(f[3]) * 1000).ToString();
         CCNoticeItem item = CCNoticeItem.CreateBuilder().SetShowType(int.Parse(f[0])).SetDoneType(int.Parse(f[1]))
             .SetEndTimeDoneType(int.Parse(f[2])).SetTitle(f[4]).SetContent(f[5].Replace("{end}", end))
             .SetEndTimeContent(f[6].Replace("{end}", end)).Build();
@@ -486,7 +486,7 @@ public class GameServer
     {
         long day = 24 * 3600 * 1000L;
         return CCSevenHoleRewardStatus.CreateBuilder().SetProgress(account.sevenHoleProgress).SetTarget(data.GetInt("seven_hole_target"))
-            .SetOwnCnt(account.sevenHoleOwnCnt).SetRefreshTime((MyTimeUtil.CurrentTimeMillis() / day + 1) * day).Build();
+            .SetOwnCnt(account.sevenHoleOwnCnt).SetRefreshTime((data.Now() / day + 1) * day).Build();
     }
 
     IMessage GetSevenHoleRewardStatus(ServerSession session, byte[] content)

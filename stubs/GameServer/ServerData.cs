@@ -122,6 +122,12 @@ public class ServerData
         return settings[key] == "true";
     }
 
+    // The server's clock: this machine's, moved by clock_offset_seconds (a device's clock may differ from the server's).
+    public long Now()
+    {
+        return MyTimeUtil.CurrentTimeMillis() + GetInt("clock_offset_seconds") * 1000L;
+    }
+
     public string NewCode(string id)
     {
         codes[id] = random.Next(100000, 1000000).ToString();

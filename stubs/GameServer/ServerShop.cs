@@ -34,9 +34,9 @@ public class ServerShop
         gifts[(int)EnumPmtItemType.ComGiftPackage] = table("ComPmtGiftPkgCfg", "Id");
     }
 
-    static long Now()
+    long Now()
     {
-        return MyTimeUtil.CurrentTimeMillis();
+        return data.Now();
     }
 
     /// <summary>
@@ -45,7 +45,7 @@ public class ServerShop
     /// </summary>
     public static void Seed(ServerAccount a, ServerData data)
     {
-        long now = Now();
+        long now = data.Now();
         int day = data.GetInt("daily_bonus_day");
         for (int i = 0; i < FreeBonusCfgData.dayly_bonus_ids.Length; i++)
         {

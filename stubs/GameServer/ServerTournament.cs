@@ -25,7 +25,7 @@ public class ServerTournament
 
     readonly ServerData data;
     readonly string cfgPath;
-    readonly long periodStart = MyTimeUtil.CurrentTimeMillis() - hour;
+    readonly long periodStart;
     public readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
 
     // tnmt_room: the other players of the period, "id:name:grade:holes:strokes:score" joined by ';'.
@@ -33,6 +33,7 @@ public class ServerTournament
     {
         this.data = data;
         this.cfgPath = cfgPath;
+        periodStart = data.Now() - hour;
         foreach (string s in data.Get("tnmt_room").Split(';'))
         {
             string[] f = s.Split(':');

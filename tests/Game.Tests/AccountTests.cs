@@ -199,6 +199,10 @@ public class AccountTests : EngineTest
     {
         server.data.accounts["900001"].phoneNo = "5550001";
         string guestId = GameData.Instance().playerData.guestAccount.id;
+        // The guest's mail and replays (none) are cached first.
+        Msw.mailListWindow.Show();
+        Msw.replayInfoWindow.Show();
+        Assert.True(RunUntil(() => MailInfo.HasReceiveMailInfo() && GolfReplayInfo.HaveContestRecordData(), 10));
         Msw.recoverAccountMenuWindow.Show();
         Assert.True(Shows(Msw.recoverAccountMenuWindow));
         Assert.True(SendPhoneToRecover("5550001"));
@@ -219,6 +223,10 @@ public class AccountTests : EngineTest
         Assert.Equal("Ace", UserInfo.baseData.Name);
         Assert.Equal("5550001", GameData.Instance().playerData.account.phone_no);
         Assert.Equal(guestId, RWData.Load<PlayerData>(PlayerData.prefsKey).guestAccount.id);
+        // The restored profile's own mail and replays.
+        Msw.mailListWindow.Show();
+        Msw.replayInfoWindow.Show();
+        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3 && Msw.replayInfoWindow.recentMatchContainerGo.transform.childCount == 2, 10));
         Assert.Empty(EngineLoop.Exceptions);
     }
 

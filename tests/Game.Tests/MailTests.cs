@@ -98,6 +98,8 @@ public class MailTests : EngineTest
     public void PushedNoticesShowByTypeWithLocalTimesAndEndAsTheirDoneTypeSays()
     {
         StartServer();
+        // The server's clock is two hours ahead of the device's: the countdowns run on the server's.
+        server.data.Set("clock_offset_seconds", "7200");
         server.data.notices.Add("0|1|2|5|Update|Please update by [time]{end}[-]|Closing in [end_time]{end}[-]");
         server.data.notices.Add("1|0|1|5|Maintenance|Maintenance at [time]{end}[-]|Starts in [end_time]{end}[-]");
         server.data.notices.Add("2|0|1|5|Bottom|Not shown|");
@@ -111,7 +113,7 @@ public class MailTests : EngineTest
         Assert.StartsWith("Starts in 00:00:0", small.endTimeLabel.text);
 
         // Past the end: the icon notice (done type 1) hides, the top one (2) quits the game.
-        NetData.SetServerTime(MyTimeUtil.CurrentTimeMillis() + 6000);
+        NetData.SetServerTime(NetData.GetEstimateServerTime() + 6000);
         player.Command("wait 1.5");
         Assert.False(small.gameObject.activeSelf);
         Assert.True(EngineLoop.QuitRequested);

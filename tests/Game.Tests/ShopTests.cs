@@ -255,6 +255,19 @@ public class ShopTests : EngineTest
     }
 
     [Fact]
+    public void RenameWithTheServerGoneEndsInTheTimeOutDialog()
+    {
+        Windows.changeUserNameWindow.Show("Ace");
+        player.Command("wait 1");
+        server.Stop();
+        player.Command("type MainSceneWindowManager/changeUserNameWindow/nameInput Birdie");
+        Click("changeUserNameWindow/okBtnGo");
+        Assert.True(RunUntil(() => Windows.confirmWindow.IsFinishAppearing(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2));
+        Assert.Equal("The server did not answer in time", Windows.confirmWindow.contentLabel.text);
+        Assert.False(Windows.waitingServerRespWindow.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void RenameCardAndRatePromptBehaveAsWritten()
     {
         Windows.changeUserNameWindow.Show("Ace");

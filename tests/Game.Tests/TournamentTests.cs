@@ -65,6 +65,8 @@ public class TournamentTests : EngineTest
         player.Command("wait 0.5");
         Assert.True(Windows.tournamentRulesWindow.IsInNormalDisplay());
         Assert.False(TournamentInfo.IsToShowTournamentRulesWindow());
+        // Saved at once, so the next start knows it too.
+        Assert.Equal(GameData.Instance().settingData.lastShowTnmtRuleTime, RWData.Load<SettingData>(SettingData.prefsKey).lastShowTnmtRuleTime);
         player.Command("click MainSceneWindowManager/tournamentRulesWindow/ContinueBtn");
         player.Command("wait 0.5");
         Assert.True(Windows.selectTournamentLevelsWindow.IsInNormalDisplay());
@@ -299,7 +301,10 @@ public class TournamentServerTests : EngineTest
         player.Command("wait 0.5");
         player.Command("click MainSceneWindowManager/tournamentResultWindow/nextBtnGo");
         Assert.True(RunUntil(() => !window.gameObject.activeSelf));
-        // Rank 2 of grade 0 is worth 600 coins.
+        // Rank 2 of grade 0 is worth 600 coins; the reward window shows its three items, a line each.
+        Assert.True(RunUntil(() => Windows.rewardWindow.IsFinishAppearing()));
+        Assert.Equal(3, Windows.rewardWindow.rewardLabel.text.Split('\n').Length);
+        Assert.EndsWith("\nCoins X600", Windows.rewardWindow.rewardLabel.text);
         Assert.Equal(coin + 600, account.coin);
         Assert.Equal(coin + 600, UserInfo.baseData.Coin);
         Assert.False(Windows.waitingServerRespWindow.IsInNormalDisplay());
