@@ -197,6 +197,10 @@ public class AccountTests : EngineTest
         // The new account's country (CN) gives the number its dialling code.
         server.data.accounts["900001"].phoneNo = "+865550001";
         string guestId = GameData.Instance().playerData.guestAccount.id;
+        // The guest's mail and replays (none) are cached first.
+        Msw.mailListWindow.Show();
+        Msw.replayInfoWindow.Show();
+        Assert.True(RunUntil(() => MailInfo.HasReceiveMailInfo() && GolfReplayInfo.HaveContestRecordData(), 10));
         Msw.recoverAccountMenuWindow.Show();
         Assert.True(Shows(Msw.recoverAccountMenuWindow));
         Assert.True(SendPhoneToRecover("5550001"));
@@ -217,6 +221,10 @@ public class AccountTests : EngineTest
         Assert.Equal("Ace", UserInfo.baseData.Name);
         Assert.Equal("+865550001", GameData.Instance().playerData.account.phone_no);
         Assert.Equal(guestId, RWData.Load<PlayerData>(PlayerData.prefsKey).guestAccount.id);
+        // The restored profile's own mail and replays.
+        Msw.mailListWindow.Show();
+        Msw.replayInfoWindow.Show();
+        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3 && Msw.replayInfoWindow.recentMatchContainerGo.transform.childCount == 2, 10));
         Assert.Empty(EngineLoop.Exceptions);
     }
 
