@@ -1,7 +1,8 @@
 using UnityEngine;
+using com.golf.proto;
 
 /// <summary>
-/// A ball: its name, icon and the packs the shop sells it in.
+/// A ball: its name, icon and the packs the shop sells it in; a pack touched is bought.
 /// </summary>
 public class BuyGolfWindow : BaseWindow
 {
@@ -9,8 +10,13 @@ public class BuyGolfWindow : BaseWindow
 	public UIWidget blackBgWd;
 	public UILabel ballNameLabel;
 	public UISprite ballSprite;
-	public UILabel packLabel;
+	public GameObject packItemContainer;
+	public GameObject packItemPfb;
+	public float packItemSpan = 80f;
 	public GameObject closeBtnGo;
+
+	private BetterList<StoreBallCfgData> packs = new BetterList<StoreBallCfgData>();
+	private BetterList<GameObject> packItemGoList = new BetterList<GameObject>();
 
 	public override void Start()
 	{
@@ -26,17 +32,27 @@ public class BuyGolfWindow : BaseWindow
 			InitBaseWindow();
 			ballNameLabel.text = BallInfoUtil.GetBallName(ballCfgData);
 			BallInfoUtil.UpdateAtlasAndSpriteName(ballSprite, ballCfgData);
-			packLabel.text = string.Empty;
-			if (StoreBallCfgData.IsBuyAble(ballCfgData.m_Id))
-			{
-				BetterList<StoreBallCfgData> packs = StoreBallCfgData.GetBallList(ballCfgData.m_Id);
-				for (int i = 0; i < packs.size; i++)
-				{
-					packLabel.text += "X" + packs[i].ballItem.num + "  " + packs[i].price + "\n";
-				}
-			}
+			UpdatePackItems(ballCfgData.m_Id);
 			DoTweenUtil.FrameShowTween(animNodeTf, OnFinishAppearing);
 			DoTweenUtil.BlackBgShowTween(blackBgWd);
+		}
+	}
+
+	// One item per pack: its ball count and price.
+	private void UpdatePackItems(int ballId)
+	{
+		for (int i = 0; i < packItemGoList.size; i++)
+		{
+			SimpleObjectPool.Recycle(packItemGoList[i]);
+		}
+		packItemGoList.Clear();
+		packs = StoreBallCfgData.IsBuyAble(ballId) ? StoreBallCfgData.GetBallList(ballId) : new BetterList<StoreBallCfgData>();
+		for (int i = 0; i < packs.size; i++)
+		{
+			GameObject go = SimpleObjectPool.Spawn(packItemPfb, packItemContainer.transform, new Vector3(0, -i * packItemSpan, 0));
+			go.GetComponent<UILabel>().text = "X" + packs[i].ballItem.num + "  " + packs[i].price;
+			UIEventListener.Get(go).onClick = OnClickBtn;
+			packItemGoList.Add(go);
 		}
 	}
 
@@ -55,6 +71,24 @@ public class BuyGolfWindow : BaseWindow
 		if (go == closeBtnGo)
 		{
 			Back();
+		}
+		else if (packItemGoList.Contains(go) && IsWindowTouchable())
+		{
+			ShopInfo.BuyBall(packs[packItemGoList.IndexOf(go)], BuyCallBackStatic);
+		}
+	}
+
+	public static void BuyCallBackStatic(object respObj)
+	{
+		CCBuyItemResponse resp = (CCBuyItemResponse)respObj;
+		if (resp.Result == ResultCode.ok && MainSceneWindowManager.instance != null
+			&& MainSceneWindowManager.instance.buyGolfWindow.IsInNormalDisplay())
+		{
+			MainSceneWindowManager.instance.buyGolfWindow.expectedRunnable = () =>
+			{
+				MainSceneWindowManager.instance.rewardWindow.Show(resp.RitemsList);
+			};
+			MainSceneWindowManager.instance.buyGolfWindow.Hide();
 		}
 	}
 

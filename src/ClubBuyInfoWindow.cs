@@ -3,7 +3,7 @@ using com.golf.proto;
 
 /// <summary>
 /// A club card of the daily specials: its price rises with each card bought that day, up to the
-/// daily limit.
+/// slot's daily limit.
 /// </summary>
 public class ClubBuyInfoWindow : BaseWindow
 {
@@ -33,10 +33,10 @@ public class ClubBuyInfoWindow : BaseWindow
 			BaseShow();
 			InitBaseWindow();
 			this.locId = locId;
-			int buyCnt = ShopInfo.GetDailyItem(locId).BuyCnt;
-			storeClubCfgData = StoreClubCfgData.GetStoreClubCfgData(clubCfgData.m_Quality, buyCnt);
+			CCStoreDailySpcecialState clubState = ShopInfo.GetDailyItem(locId);
+			storeClubCfgData = ShopInfo.GetClubCardPrice(clubState, clubCfgData);
 			clubNameLabel.text = ClubInfoUtil.GetClubName(clubCfgData);
-			buyCntLabel.text = buyCnt + "/" + StoreClubCfgData.GetBuyTopLimit(clubCfgData.m_Quality);
+			buyCntLabel.text = clubState.BuyCnt + "/" + StoreDailySpecialCfgData.GetDataById(locId).m_BuyToplimit;
 			NGUITools.SetActive(buyBtnGo, storeClubCfgData != null);
 			priceLabel.text = storeClubCfgData == null ? string.Empty : StringUtil.GetNumberWithComma(storeClubCfgData.price1).ToString();
 			DoTweenUtil.FrameShowTween(animNodeTf, OnFinishAppearing);

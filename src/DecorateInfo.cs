@@ -13,6 +13,25 @@ public class DecorateInfo
         suitData = new CCSuitDataLocal(pSuitData);
     }
 
+    /// <summary>
+    /// The id of the worn outfit's part of that type; -1 when it has none.
+    /// </summary>
+    public static int GetCurSuitPartId(int partType)
+    {
+        for (int i = 0; suitData != null && i < suitData.SuitsList.Count; i++)
+        {
+            CCSuitItemLocal suit = suitData.SuitsList[i];
+            for (int m = 0; suit.Id == suitData.CurId && m < suit.PartsList.Count; m++)
+            {
+                if (suit.PartsList[m].Type == partType)
+                {
+                    return suit.PartsList[m].Id;
+                }
+            }
+        }
+        return -1;
+    }
+
     //是否所有套装都是默认套装
     public static bool IsAllDefaultSuit()
     {

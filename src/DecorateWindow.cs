@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The wardrobe: one cell per outfit part of a slot; a clicked cell becomes the selected part.
+/// The wardrobe: one cell per outfit part of a slot, the worn one selected; a clicked cell becomes
+/// the selected part.
 /// </summary>
 public class DecorateWindow : BaseWindow
 {
@@ -11,13 +12,13 @@ public class DecorateWindow : BaseWindow
 
     private BetterList<DecoratePartItemSc> partItemScList = new BetterList<DecoratePartItemSc>();
 
-    public void Show(int partType, int curSelectId)
+    public void Show(int partType)
     {
         if (IsShowAble())
         {
             BaseShow();
             InitBaseWindow();
-            UpdatePartItems(partType, curSelectId);
+            UpdatePartItems(partType, DecorateInfo.GetCurSuitPartId(partType));
             OnFinishAppearing();
         }
     }

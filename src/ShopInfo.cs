@@ -11,6 +11,7 @@ public class ShopInfo
 	public const int buy_type_coin = 10;
 	public const int buy_type_gem = 11;
 	public const int buy_type_daily_special = 202;
+	public const int buy_type_ball = 201;
 
 	public static int payReason;
 	public static int payReasonToConfirm;
@@ -75,6 +76,19 @@ public class ShopInfo
 	}
 
 	/// <summary>
+	/// A club card slot's price for the cards bought today; null once the slot's daily limit is
+	/// bought (the limit ShopDailyItemWindow.IsBuyAble reads) or no price follows.
+	/// </summary>
+	public static StoreClubCfgData GetClubCardPrice(CCStoreDailySpcecialState clubState, ClubCfgData clubCfgData)
+	{
+		if (clubState.BuyCnt >= StoreDailySpecialCfgData.GetDataById(clubState.Id).m_BuyToplimit)
+		{
+			return null;
+		}
+		return StoreClubCfgData.GetStoreClubCfgData(clubCfgData.m_Quality, clubState.BuyCnt);
+	}
+
+	/// <summary>
 	/// True when the player came to the shop short of coins.
 	/// </summary>
 	public static bool IsPayReasonForCoin()
@@ -86,6 +100,11 @@ public class ShopInfo
 	public static void BuyDailyRandomItem(int id, Action<object> callBack)
 	{
 		NetMgr.Instance().SendMsgHandle.BuyItemRequest(buy_type_daily_special, id, callBack);
+	}
+
+	public static void BuyBall(StoreBallCfgData storeBallCfgData, Action<object> callBack)
+	{
+		NetMgr.Instance().SendMsgHandle.BuyItemRequest(buy_type_ball, storeBallCfgData.m_Id, callBack);
 	}
 
 	public static void BuyCoin(StoreCoinCfgData storeCoinCfgData, Action<object> callBack)

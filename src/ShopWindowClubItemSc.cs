@@ -31,7 +31,7 @@ public class ShopWindowClubItemSc : MonoBehaviour
 			clubNameLabel.text = ClubInfoUtil.GetClubName(clubCfgData);
 			CCClubItem ownClub;
 			cardNumLabel.text = UserInfo.uiClubDataDict.TryGetValue(clubCfgData.m_Id, out ownClub) ? ownClub.CardNum.ToString() : "0";
-			StoreClubCfgData storeClubCfgData = StoreClubCfgData.GetStoreClubCfgData(clubCfgData.m_Quality, clubState.BuyCnt);
+			StoreClubCfgData storeClubCfgData = ShopInfo.GetClubCardPrice(clubState, clubCfgData);
 			NGUITools.SetActive(sellOutContent, storeClubCfgData == null);
 			NGUITools.SetActive(priceLabel.gameObject, storeClubCfgData != null);
 			if (storeClubCfgData == null)

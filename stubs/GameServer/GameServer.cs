@@ -41,6 +41,7 @@ public class GameServer
         answers[(int)MessageCode.cs_unfavorite_replay_req] = (s, c) => FavoriteReplay(s, CCUnFavoriteReplayRequest.ParseFrom(c).CombIdsList, false);
         answers[(int)MessageCode.cs_change_replay_name_req] = RenameReplay;
         answers[(int)MessageCode.cs_get_replay_data_req] = ReplayData;
+        answers[(int)MessageCode.cs_get_robot_operate_req] = RobotOperate;
         answers[(int)MessageCode.cs_select_club_suit_in_game_req] = (s, c) => MatchRequest(s, CCSelectClubSuitInGameRequest.ParseFrom(c),
             CCSelectClubSuitInGameResponse.CreateBuilder().SetResult(ResultCode.ok).Build());
         answers[(int)MessageCode.cs_quit_game_req] = (s, c) => MatchRequest(s, CCQuitGameRequest.ParseFrom(c), null);
@@ -369,6 +370,10 @@ public class GameServer
                 {
                     account.AddItem(item);
                 }
+                if (mail.AttachmentList.Count > 0)
+                {
+                    account.Record(ServerAccount.behavior_mail, new CCItem[0], mail.AttachmentList);
+                }
                 account.mails[i] = mail.ToBuilder().SetState((int)MailItemState.RECVED).Build();
             }
             else if (req.HandleType == 0 && mail.State == (int)MailItemState.NOT_READ)
@@ -447,24 +452,26 @@ public class GameServer
         return null;
     }
 
-    // The replay of a recorded round: its stroke.
+    // The replay of a recorded round: its stroke and ball frames.
     IMessage ReplayData(ServerSession session, byte[] content)
     {
-        string combId = CCGetReplayDataRequest.ParseFrom(content).CombId;
-        foreach (List<CCUserReplayItem> rounds in session.account.contests)
+        CCOperateData stroke;
+        if (!session.account.strokes.TryGetValue(CCGetReplayDataRequest.ParseFrom(content).CombId, out stroke))
         {
-            foreach (CCUserReplayItem round in rounds)
-            {
-                if (round.CombId != combId) continue;
-                CCStrickRequest strick = CCStrickRequest.CreateBuilder().SetId(round.UserId).SetTime(round.Time)
-                    .SetStrickData(CCStrickData.DefaultInstance).Build();
-                CCOperateData data = CCOperateData.CreateBuilder().SetStrick(CCOperateDataStrick.CreateBuilder().SetStrick(strick).Build())
-                    .SetBallMoves(CCOperateDataBallMoves.CreateBuilder().SetState(1).Build())
-                    .SetBallMoveStop(CCOperateDataBallMoveStop.CreateBuilder().SetState(1).Build()).Build();
-                return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.ok).SetData(data).Build();
-            }
+            return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
         }
-        return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
+        return CCGetReplayDataResponse.CreateBuilder().SetResult(ResultCode.ok).SetData(stroke).Build();
+    }
+
+    // A robot plays the recorded strokes in turn.
+    IMessage RobotOperate(ServerSession session, byte[] content)
+    {
+        if (data.strokes.Count == 0)
+        {
+            return CCGetRobotOperateResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
+        }
+        CCOperateData stroke = data.strokes[data.robotTurn++ % data.strokes.Count];
+        return CCGetRobotOperateResponse.CreateBuilder().SetResult(ResultCode.ok).SetData(stroke).Build();
     }
 
     IMessage GetLeaderboard(ServerSession session, byte[] content)
@@ -478,7 +485,7 @@ public class GameServer
     IMessage GetHistoryRankStatus(ServerSession session, byte[] content)
     {
         return CCGetHistoryRankStatusResponse.CreateBuilder().SetResult(ResultCode.ok)
-            .SetBestStatus(session.account.bestHistoryRankStatus).SetStatus(session.account.historyRankStatus).Build();
+            .SetBestStatus(session.account.BestHistoryRankStatus()).SetStatus(session.account.historyRankStatus).Build();
     }
 
     // The seven-hole event starts again each day (UTC); a box earned stays owned until claimed.
@@ -494,7 +501,7 @@ public class GameServer
         return CCGetSevenHoleRewardStatusResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(session.account)).Build();
     }
 
-    // Gives the owned box of the player's league (type 20, the seven-hole boxes from id 100).
+    // Opens the owned box of the player's league (type 20, the seven-hole boxes from id 100).
     IMessage GetSevenHoleReward(ServerSession session, byte[] content)
     {
         ServerAccount account = session.account;
@@ -503,9 +510,13 @@ public class GameServer
             return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.err_not_own).SetStatus(SevenHoleStatus(account)).Build();
         }
         account.sevenHoleOwnCnt--;
-        CCItem box = CCItem.CreateBuilder().SetType(20).SetId(100 + account.leagueLv).SetNum(1).Build();
-        return CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(SevenHoleStatus(account))
-            .SetUserData(account.ToUserData()).AddRitems(CCRewardItem.CreateBuilder().SetItem(box).Build()).Build();
+        CCItem box = CCItem.CreateBuilder().SetType(20).SetId(BoxInfoUtil.GetRealBoxIdByOffset(account.leagueLv)).SetNum(1).Build();
+        List<CCRewardItem> rewards = new List<CCRewardItem>();
+        shop.OpenSevenHoleBox(account, box, rewards);
+        CCGetSevenHoleRewardResponse.Builder resp = CCGetSevenHoleRewardResponse.CreateBuilder().SetResult(ResultCode.ok)
+            .SetStatus(SevenHoleStatus(account)).SetUserData(account.ToUserData());
+        rewards.ForEach(r => resp.AddRitems(r));
+        return resp.Build();
     }
 
     // Email (type 1) and phone (type 2) accounts: a code is "sent" (printed) to the address, then

@@ -13,7 +13,7 @@ public class ServerShop
     const long hour = 3600000L;
 
     readonly ServerData data;
-    readonly ServerTable coins, dailyCfg, dailyItems, clubCards, clubs, storeBoxes, tierBoxes, bonuses, suitParts;
+    readonly ServerTable coins, dailyCfg, dailyItems, clubCards, clubs, storeBoxes, tierBoxes, sevenHoleBoxes, storeBalls, bonuses, leagues, suitParts;
     readonly Dictionary<int, ServerTable> gifts = new Dictionary<int, ServerTable>();
     readonly Random random = new Random();
 
@@ -28,7 +28,10 @@ public class ServerShop
         clubs = table("ClubCfg", "Id");
         storeBoxes = table("StoreBoxCfg", "Id");
         tierBoxes = table("TierBoxCfg", "Id");
+        sevenHoleBoxes = table("SevenHoleBoxCfg", "Id");
+        storeBalls = table("StoreBallCfg", "Id");
         bonuses = table("FreeBonusCfg", "Id");
+        leagues = table("LeagueCfg", "Id");
         suitParts = table("NewSuitPartsCfg", "Count");
         gifts[(int)EnumPmtItemType.TriggerGiftPackage] = table("TriggerGiftPkgCfg", "Id");
         gifts[(int)EnumPmtItemType.ComGiftPackage] = table("ComPmtGiftPkgCfg", "Id");
@@ -99,7 +102,11 @@ public class ServerShop
         int result;
         if (req.Type == ShopInfo.buy_type_coin && coins.Has(req.Id))
         {
-            result = Pay(a, coins.GetItems(req.Id, "Price")[0], coins.GetItems(req.Id, "Coin"), rewards);
+            result = Pay(a, coins.GetItems(req.Id, "Price")[0], coins.GetItems(req.Id, "Coin"), rewards, ServerAccount.behavior_buy_coins);
+        }
+        else if (req.Type == ShopInfo.buy_type_ball && storeBalls.Has(req.Id))
+        {
+            result = Pay(a, storeBalls.GetItems(req.Id, "Price")[0], storeBalls.GetItems(req.Id, "Ball"), rewards, ServerAccount.behavior_buy_item);
         }
         else if (req.Type == ShopInfo.buy_type_daily_special && a.dailySpecial != null && req.Id < a.dailySpecial.StatesCount)
         {
@@ -107,7 +114,7 @@ public class ServerShop
         }
         else if (gifts.ContainsKey(req.Type) && a.promotions.Exists(p => p.Type == req.Type && p.Id == req.Id && p.EndTime > Now()))
         {
-            result = Pay(a, gifts[req.Type].GetItems(req.Id, "Cost")[0], gifts[req.Type].GetItems(req.Id, "Rewards"), rewards);
+            result = Pay(a, gifts[req.Type].GetItems(req.Id, "Cost")[0], gifts[req.Type].GetItems(req.Id, "Rewards"), rewards, ServerAccount.behavior_buy_item);
             if (result == ResultCode.ok)
             {
                 a.promotions.RemoveAll(p => p.Type == req.Type && p.Id == req.Id);
@@ -166,7 +173,7 @@ public class ServerShop
                 goods.Add(item.ToBuilder().SetNum(num).Build());
             }
         }
-        int result = Pay(a, price, goods, rewards);
+        int result = Pay(a, price, goods, rewards, ServerAccount.behavior_buy_item);
         if (result == ResultCode.ok)
         {
             CCStoreDailySpecialStatus.Builder status = CCStoreDailySpecialStatus.CreateBuilder().SetRefreshTime(a.dailySpecial.RefreshTime);
@@ -189,14 +196,21 @@ public class ServerShop
         int result = ResultCode.err_invalid;
         if (req.Type == 203 && storeBoxes.Has(req.Id))
         {
-            result = Pay(a, storeBoxes.GetItems(req.Id, "Equivalent")[0], storeBoxes.GetItems(req.Id, "BaseItems"), rewards);
+            result = Pay(a, storeBoxes.GetItems(req.Id, "Equivalent")[0], storeBoxes.GetItems(req.Id, "BaseItems"), rewards, ServerAccount.behavior_open_box);
         }
         CCOpenBoxResponse.Builder resp = CCOpenBoxResponse.CreateBuilder().SetResult(result).SetUserData(a.ToUserData());
         rewards.ForEach(r => resp.AddRitems(r));
         return resp.Build();
     }
 
-    // The free coin once unlocked (then locked again for its CD), or a bonus that is showing.
+    // A seven-hole box won (type 20): its contents, as a shop box gives them.
+    public void OpenSevenHoleBox(ServerAccount a, CCItem box, List<CCRewardItem> rewards)
+    {
+        Give(a, ServerAccount.behavior_open_box, new List<CCItem> { box }, sevenHoleBoxes.GetItems(box.Id, "BaseItems"), rewards);
+    }
+
+    // The free coin once unlocked (then locked again for its CD) with the league's buff, or a bonus
+    // that is showing.
     public IMessage GetFreeBonus(ServerSession session, byte[] content)
     {
         int id = CCGetFreeBonusRequest.ParseFrom(content).Id;
@@ -210,41 +224,52 @@ public class ServerShop
             if (state.State == state_showing || unlocked)
             {
                 List<CCRewardItem> rewards = new List<CCRewardItem>();
-                Give(a, bonuses.GetItems(id, "Rewards"), rewards);
-                rewards.ForEach(r => resp.AddRitems(r));
+                List<CCItem> goods = bonuses.GetItems(id, "Rewards");
                 if (id == FreeBonusCfgData.free_coin_id)
                 {
+                    goods = goods.ConvertAll(item => WithLeagueBuff(a, item));
                     SetBonus(a, id, state_locked, Now() + bonuses.GetInt(id, "CD") * 1000L);
                 }
                 else
                 {
                     SetBonus(a, id, state_received, 0);
                 }
+                Give(a, ServerAccount.behavior_free_bonus, new List<CCItem>(), goods, rewards);
+                rewards.ForEach(r => resp.AddRitems(r));
                 result = ResultCode.ok;
             }
         }
         return resp.SetResult(result).SetUserData(a.ToUserData()).Build();
     }
 
-    // The rename card: a name of at most 12 characters.
+    // The coins with the league's free-coin buff added: (buff + 100) x coins / 100 (LeagueCfg's Buffs).
+    CCItem WithLeagueBuff(ServerAccount a, CCItem item)
+    {
+        CCItem buff = leagues.GetItems(a.leagueLv, "Buffs").Find(b => b.Id == ItemId.buff_free_coin_add_pcnt);
+        bool isCoin = item.Type == 0 && item.Id == ItemId.crcy_coin;
+        return isCoin && buff != null ? item.ToBuilder().SetNum((buff.Num + 100) * item.Num / 100).Build() : item;
+    }
+
+    // A rename card is used up by a name of at most 12 characters; without one nothing is renamed.
     public IMessage ChangeItem(ServerSession session, byte[] content)
     {
         CCChangeItemRequest req = CCChangeItemRequest.ParseFrom(content);
         ServerAccount a = session.account;
         int result = ResultCode.err_invalid;
-        if (req.ItemId == ItemId.change_item_name)
+        if (req.ItemId == ItemId.change_item_name && a.renameCards > 0)
         {
             result = req.Value.Length > ChangeUserNameWindow.name_max_length ? ResultCode.err_too_length : ResultCode.ok;
         }
         if (result == ResultCode.ok)
         {
             a.name = req.Value;
+            a.renameCards--;
         }
         return CCChangeItemResponse.CreateBuilder().SetResult(result).SetUserData(a.ToUserData())
             .SetItemId(req.ItemId).SetValue(req.Value).Build();
     }
 
-    int Pay(ServerAccount a, CCItem price, List<CCItem> goods, List<CCRewardItem> rewards)
+    int Pay(ServerAccount a, CCItem price, List<CCItem> goods, List<CCRewardItem> rewards, int behavior)
     {
         bool isCoin = price.Id == ItemId.crcy_coin;
         if ((isCoin ? a.coin : a.gem) < price.Num)
@@ -259,12 +284,13 @@ public class ServerShop
         {
             a.gem -= price.Num;
         }
-        Give(a, goods, rewards);
+        Give(a, behavior, new List<CCItem> { price }, goods, rewards);
         return ResultCode.ok;
     }
 
-    // A dress-up part the player already has comes as what it is worth (its Equivalent).
-    void Give(ServerAccount a, List<CCItem> goods, List<CCRewardItem> rewards)
+    // A dress-up part the player already has comes as what it is worth (its Equivalent); the
+    // change goes into the item history.
+    void Give(ServerAccount a, int behavior, List<CCItem> cost, List<CCItem> goods, List<CCRewardItem> rewards)
     {
         foreach (CCItem item in goods)
         {
@@ -279,17 +305,10 @@ public class ServerShop
                 a.parts.Add(part);
             }
             CCRewardItem r = reward.Build();
-            CCItem got = r.Item;
-            if (got.Type == 0 && got.Id == ItemId.crcy_coin)
-            {
-                a.coin += got.Num;
-            }
-            else if (got.Type == 0 && got.Id == ItemId.crcy_gem)
-            {
-                a.gem += got.Num;
-            }
+            a.AddItem(r.Item);
             rewards.Add(r);
         }
+        a.Record(behavior, cost, rewards.ConvertAll(r => r.Item));
     }
 
     int PartRow(CCItem item)

@@ -145,6 +145,7 @@ public class ServerTournament
             return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.err_not_enough).Build();
         }
         session.account.coin -= fee;
+        session.account.Record(ServerAccount.behavior_sign_up, new[] { CCItem.CreateBuilder().SetType(0).SetId(ItemId.crcy_coin).SetNum(fee).Build() }, new CCItem[0]);
         e.grade = grade;
         e.state = 1;
         return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.ok).SetGrade(grade)
@@ -168,7 +169,7 @@ public class ServerTournament
         return b.Build();
     }
 
-    // A finished round's reward (its coins) is given once.
+    // A finished round's reward (its items) is given once.
     public IMessage GetTournamentReward(ServerSession session, byte[] content)
     {
         Entry e = EntryOf(session.account);
@@ -186,14 +187,13 @@ public class ServerTournament
             {
                 continue;
             }
-            foreach (CCItem item in ServerTable.ParseItems(f[3]))
+            List<CCItem> items = ServerTable.ParseItems(f[3]);
+            foreach (CCItem item in items)
             {
-                if (item.Type == 0 && item.Id == 0)
-                {
-                    session.account.coin += item.Num;
-                }
+                session.account.AddItem(item);
                 b.AddRitems(CCRewardItem.CreateBuilder().SetItem(item).Build());
             }
+            session.account.Record(ServerAccount.behavior_match_reward, new CCItem[0], items);
         }
         return b.SetState(State(e, 0, 0, 0, 1)).SetUserData(session.account.ToUserData()).Build();
     }

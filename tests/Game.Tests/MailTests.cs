@@ -87,6 +87,10 @@ public class MailTests : EngineTest
         Assert.Equal(5100, UserInfo.baseData.Coin);
         Assert.Equal(5100, Ace.coin);
         Assert.Equal((int)MailItemState.RECVED, Ace.mails[0].State);
+        NetMgr.Instance().SendMsgHandle.GetItemChangeDetailRequest();
+        Assert.True(RunUntil(player, () => ItemsRecordInfo.GetItemDetailList().Count == 4, 10));
+        Assert.Equal(ServerAccount.behavior_mail, ItemsRecordInfo.GetItemDetailList()[0].Behavior);
+        Assert.Equal(100, ItemsRecordInfo.GetItemDetailList()[0].GetGetItems(0).Num);
         Assert.False(MSWM.mailContentWindow.receiveBtnGo.activeSelf);
         Assert.True(MailInfo.IsMailDelAble(welcome));
         Assert.False(MailInfo.HasMailRewardToReceive());

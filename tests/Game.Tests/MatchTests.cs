@@ -380,6 +380,23 @@ public class MatchTests : EngineTest
     }
 
     [Fact]
+    public void ReplayDataHoldsTheRoundsRecordedStrokeAndARobotPlaysOne()
+    {
+        SaveSeedAccount();
+        LoggedIn();
+        NetMgr.Instance().SendMsgHandle.GetReplayDataRequest("900001_1_2");
+        Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.game_scene, 10));
+        Assert.Equal(GolfStrickInfo.OperationType.putter, GolfStrickInfo.GetOperationType());
+        Assert.Equal(18, GolfMoveInfo.GetPVPBallStopMoveStatus().Status.FrameId);
+
+        // The first recorded stroke: a swing.
+        NetMgr.Instance().Request((int)MessageCode.cs_get_robot_operate_req, new byte[0], NetMgr.INVALID_MESSAGE_INDEX);
+        Assert.True(RunUntil(player, GolfAIInfo.HasGetRobotOperateResp, 10));
+        Assert.Equal(0, GolfAIInfo.GetStrickData().Type);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
     public void ReplayScreenListsMatchesFavouritesRenamesAndDeletesFavourites()
     {
         ServerAccount account = LoggedIn();

@@ -173,11 +173,12 @@ public class ProfileTests : EngineTest
     [Fact]
     public void WardrobeCellSelectsAPartAndPartsPutTheirTableMaterialsOnTheAvatar()
     {
-        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR, 0);
+        // No outfit is worn before the server sends one.
+        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR);
         player.Frame();
         DecoratePartItemSc[] cells = MainSceneWindowManager.instance.decorateWindow.GetComponentsInChildren<DecoratePartItemSc>();
         Assert.Equal(2, cells.Length);
-        Assert.True(cells[0].IsSelect());
+        Assert.False(cells[0].IsSelect() || cells[1].IsSelect());
         Assert.Equal("hair_icon_1", cells[1].iconSprite.spriteName);
         Assert.True(cells[1].womanFlagSprite.gameObject.activeSelf);
         UICamera.Notify(cells[1].gameObject, "OnClick", null);
@@ -380,19 +381,22 @@ public class ProfileServerTests : EngineTest
     }
 
     [Fact]
-    public void SevenHoleStatusArrivesAndClaimingAddsTheBoxOnce()
+    public void SevenHoleStatusArrivesAndClaimingOpensTheBoxOnce()
     {
-        account.sevenHoleProgress = 7;
-        account.sevenHoleOwnCnt = 1;
         NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardStatusRequest();
         Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
+        Assert.Equal(3, SevenHoleInfo.GetSevenHoleRewardStatus().Progress);
         Assert.Equal(7, SevenHoleInfo.GetSevenHoleRewardStatus().Target);
         Assert.Equal(1, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
 
+        // The gold league's box: its coins and balls are given.
         OpenBoxWindow openBox = MainSceneWindowManager.instance.openBoxWindow;
         MainSceneWindowManager.instance.waitingServerRespWindow.Show(172);
         NetMgr.Instance().SendMsgHandle.GetSevenHoleRewardRequest();
-        Assert.True(RunUntil(() => openBox.gameObject.activeSelf));
+        Assert.True(RunUntil(() => openBox.rewardLabel.text != ""));
+        Assert.Equal("Coins X400\nball_name_2 X3", openBox.rewardLabel.text);
+        Assert.Equal(5400, UserInfo.baseData.Coin);
+        Assert.Equal(3, account.balls[2]);
         Assert.Equal(0, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
         Assert.False(MainSceneWindowManager.instance.waitingServerRespWindow.IsInNormalDisplay());
         Assert.Equal(0, account.sevenHoleOwnCnt);
@@ -408,14 +412,26 @@ public class ProfileServerTests : EngineTest
     }
 
     [Fact]
+    public void WardrobeShowsTheSeededOutfitWorn()
+    {
+        Assert.False(DecorateInfo.IsAllDefaultSuit());
+        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR);
+        player.Frame();
+        DecoratePartItemSc[] cells = MainSceneWindowManager.instance.decorateWindow.GetComponentsInChildren<DecoratePartItemSc>();
+        // Long hair (id 3), the second cell.
+        Assert.False(cells[0].IsSelect());
+        Assert.True(cells[1].IsSelect());
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
     public void HistoryRankStatusOpensTheProfileAndLeaderboardStatusIsKept()
     {
-        account.bestHistoryRankStatus = CCBestHistoryRankStatus.CreateBuilder()
-            .AddTnmtItems(CCTnmtBestHistoryRankItem.CreateBuilder().SetLevel(2).AddGradeCnts(3).Build()).Build();
         NetMgr.Instance().SendMsgHandle.GetHistoryRankStatusRequest();
         UserInfoWindow profile = MainSceneWindowManager.instance.userInfoWindow;
         Assert.True(RunUntil(() => profile.IsInNormalDisplay()));
-        Assert.Contains("numLabel: 3", player.Command("ls"));
+        // The seeded trophy history: the top world cup twice.
+        Assert.Contains("numLabel: 2", player.Command("ls"));
         player.Command("wait 0.2");
         Assert.True(MainSceneWindowManager.instance.topTip_HonorCup.gameObject.activeSelf);
 

@@ -93,6 +93,12 @@ public class ShopTests : EngineTest
         Assert.Equal(90, UserInfo.baseData.Gem);
         Assert.Equal(6000, UserInfo.baseData.Coin);
         Assert.Equal(90, account.gem);
+        // First in the item history: 10 gems for 1,000 coins.
+        NetMgr.Instance().SendMsgHandle.GetItemChangeDetailRequest();
+        Assert.True(RunUntil(() => ItemsRecordInfo.GetItemDetailList().Count == 4, 10));
+        CCItemDetail bought = ItemsRecordInfo.GetItemDetailList()[0];
+        Assert.Equal("Buy coins", ItemsRecordInfoUtil.GetBehaviorName(ItemsDetailCfgData.GetDataByBehavior(bought.Behavior).m_DesId));
+        Assert.Equal(new long[] { 10, 1000 }, new[] { bought.GetCostItems(0).Num, bought.GetGetItems(0).Num });
         Click("rewardWindow/okBtnGo");
         player.Command("wait 1");
 
@@ -144,6 +150,48 @@ public class ShopTests : EngineTest
         Windows.shopWindow.OnClickClubItem(locked.gameObject);
         player.Command("wait 1");
         Assert.False(Windows.clubBuyInfoWindow.IsInNormalDisplay());
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void ClubCardCountsInTheShopAndTheSlotsDailyLimitHoldsOnBothSides()
+    {
+        OpenShopAtCoins();
+        ShopWindowClubItemSc slot0 = Windows.shopWindow.GetComponentsInChildren<ShopWindowClubItemSc>()[0];
+        Assert.Equal("0", slot0.cardNumLabel.text);
+        Click("shopWindow/dailyItemParentGo/clubItemPrefab(Clone)");
+        player.Command("wait 1");
+        Assert.Equal("0/1", Windows.clubBuyInfoWindow.buyCntLabel.text);
+        Click("clubBuyInfoWindow/buyBtnGo");
+        Assert.True(RunUntil(() => Windows.rewardWindow.IsFinishAppearing(), 10));
+        Assert.Equal(4950, account.coin);
+        Click("rewardWindow/okBtnGo");
+        Assert.True(RunUntil(() => slot0.cardNumLabel.text == "1", 5));
+        Assert.True(slot0.sellOutContent.activeSelf);
+        Click("shopWindow/dailyItemParentGo/clubItemPrefab(Clone)");
+        player.Command("wait 1");
+        Assert.Equal("1/1", Windows.clubBuyInfoWindow.buyCntLabel.text);
+        Assert.False(Windows.clubBuyInfoWindow.buyBtnGo.activeSelf);
+        NetMgr.Instance().SendMsgHandle.BuyItemRequest(ShopInfo.buy_type_daily_special, 0, null);
+        player.Command("wait 1");
+        Assert.Equal(4950, account.coin);
+        Assert.Equal(1, account.clubCards[0]);
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void BallPackIsBoughtAtItsPriceAndKept()
+    {
+        OpenShopAtCoins();
+        Click("shopWindow/ballItemParentGo/ballItemPrefab(Clone)");
+        player.Command("wait 1");
+        // Ball 1 comes in a coin pack and a gem pack; the first is bought.
+        Assert.Equal(2, Windows.buyGolfWindow.packItemContainer.transform.childCount);
+        Click("buyGolfWindow/packItemContainer/packItemPfb(Clone)");
+        Assert.True(RunUntil(() => Windows.rewardWindow.IsFinishAppearing(), 10));
+        Assert.Equal("ball_name_1 X5", Windows.rewardWindow.rewardLabel.text);
+        Assert.Equal(4700, UserInfo.baseData.Coin);
+        Assert.Equal(5, account.balls[1]);
         Assert.Empty(EngineLoop.Exceptions);
     }
 
@@ -205,15 +253,16 @@ public class ShopTests : EngineTest
         Assert.True(Windows.freeRewardWindow.freeCoinItemSc.collectBtnGo.activeSelf);
         Click("freeRewardWindow/freeCoinItemSc/collectBtnGo");
         Assert.True(RunUntil(() => Windows.rewardWindow.IsFinishAppearing(), 10));
-        Assert.Equal("Coins X50", Windows.rewardWindow.rewardLabel.text);
-        Assert.Equal(5050, UserInfo.baseData.Coin);
+        // 50 with the gold league's buff of 200%, as the slot offers it.
+        Assert.Equal("Coins X150", Windows.rewardWindow.rewardLabel.text);
+        Assert.Equal(5150, UserInfo.baseData.Coin);
         player.Command("wait 1");
         Assert.False(Windows.freeRewardWindow.freeCoinItemSc.collectBtnGo.activeSelf);
         Assert.StartsWith("Collect in 03:59:5", Windows.freeRewardWindow.freeCoinItemSc.cdTimeLabel.text);
         // Locked: the server gives nothing more.
         NetMgr.Instance().SendMsgHandle.GetFreeBonusRequest(FreeBonusCfgData.free_coin_id, null);
         player.Command("wait 1");
-        Assert.Equal(5050, account.coin);
+        Assert.Equal(5150, account.coin);
         Windows.rewardWindow.Back();
         Windows.freeRewardWindow.Back();
         player.Command("wait 1");
@@ -226,11 +275,11 @@ public class ShopTests : EngineTest
         Assert.False(days[1].collectBtnGo.activeSelf);
         NetMgr.Instance().SendMsgHandle.GetFreeBonusRequest(FreeBonusCfgData.dayly_bonus_ids[1], null);
         player.Command("wait 1");
-        Assert.Equal(5050, account.coin);
+        Assert.Equal(5150, account.coin);
         player.Command("click MainSceneWindowManager/dailyRewardWindow/dailyItemParent/dailyRewardItemPfb(Clone)/collectBtnGo");
         Assert.True(RunUntil(() => Windows.rewardWindow.IsFinishAppearing(), 10));
         Assert.Equal("Coins X100", Windows.rewardWindow.rewardLabel.text);
-        Assert.Equal(5150, UserInfo.baseData.Coin);
+        Assert.Equal(5250, UserInfo.baseData.Coin);
         Assert.False(days[0].collectBtnGo.activeSelf);
         Assert.True(days[0].receivedGo.activeSelf);
         Assert.Empty(EngineLoop.Exceptions);
@@ -255,8 +304,9 @@ public class ShopTests : EngineTest
     }
 
     [Fact]
-    public void RenameCardAndRatePromptBehaveAsWritten()
+    public void RenameTakesTheCardAndIsRefusedWithoutOneAndRatePromptBehavesAsWritten()
     {
+        Assert.Equal(1, UserInfo.assetData.ChangeName.Num);
         Windows.changeUserNameWindow.Show("Ace");
         player.Command("wait 1");
         player.Command("type MainSceneWindowManager/changeUserNameWindow/nameInput ThirteenChars");
@@ -267,7 +317,19 @@ public class ShopTests : EngineTest
         Assert.True(RunUntil(() => Windows.confirmWindow.IsFinishAppearing(), 10));
         Assert.Equal("Your name is now Birdie", Windows.confirmWindow.contentLabel.text);
         Assert.Equal("Birdie", UserInfo.baseData.Name);
+        Assert.Equal(0, UserInfo.assetData.ChangeName.Num);
         Assert.False(Windows.changeUserNameWindow.IsInNormalDisplay());
+        Click("confirmWindow/okBtnGo");
+        player.Command("wait 1");
+
+        // No card left: refused, the name stays.
+        Windows.changeUserNameWindow.Show("Birdie");
+        player.Command("wait 1");
+        player.Command("type MainSceneWindowManager/changeUserNameWindow/nameInput Eagle");
+        Click("changeUserNameWindow/okBtnGo");
+        Assert.True(RunUntil(() => Windows.confirmWindow.IsFinishAppearing(), 10));
+        Assert.Equal(I18NUtil.GetValue("change_name_fail_no_item"), Windows.confirmWindow.contentLabel.text);
+        Assert.Equal("Birdie", account.name);
 
         // The prompt shows once a day: the first time wins reach 5.
         SettingData settings = GameData.Instance().settingData;
