@@ -171,11 +171,12 @@ public class ProfileTests : EngineTest
     [Fact]
     public void WardrobeCellSelectsAPartAndPartsPutTheirTableMaterialsOnTheAvatar()
     {
-        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR, 0);
+        // No outfit is worn before the server sends one.
+        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR);
         player.Frame();
         DecoratePartItemSc[] cells = MainSceneWindowManager.instance.decorateWindow.GetComponentsInChildren<DecoratePartItemSc>();
         Assert.Equal(2, cells.Length);
-        Assert.True(cells[0].IsSelect());
+        Assert.False(cells[0].IsSelect() || cells[1].IsSelect());
         Assert.Equal("hair_icon_1", cells[1].iconSprite.spriteName);
         Assert.True(cells[1].womanFlagSprite.gameObject.activeSelf);
         UICamera.Notify(cells[1].gameObject, "OnClick", null);
@@ -377,12 +378,11 @@ public class ProfileServerTests : EngineTest
     }
 
     [Fact]
-    public void SevenHoleStatusArrivesAndClaimingAddsTheBoxOnce()
+    public void SevenHoleStatusArrivesAndClaimingOpensTheBoxOnce()
     {
-        account.sevenHoleProgress = 7;
-        account.sevenHoleOwnCnt = 1;
         // The main window asks for the status when the scene opens.
         Assert.True(RunUntil(SevenHoleInfo.HasSevenHoleRewardStatus));
+        Assert.Equal(3, SevenHoleInfo.GetSevenHoleRewardStatus().Progress);
         Assert.Equal(7, SevenHoleInfo.GetSevenHoleRewardStatus().Target);
         Assert.Equal(1, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
 
@@ -393,7 +393,11 @@ public class ProfileServerTests : EngineTest
         Assert.True(RunUntil(MainSceneWindowManager.instance.moreActivityWindow.IsFinishAppearing));
         player.Command("click MainSceneWindowManager/moreActivityWindow/sevenHoleRewardTf");
         Assert.True(waiting.IsWaitingMsg((int)MessageCode.cs_get_seven_hole_reward_req));
-        Assert.True(RunUntil(() => openBox.gameObject.activeSelf));
+        // The gold league's box: its coins and balls are given.
+        Assert.True(RunUntil(() => openBox.rewardLabel.text != ""));
+        Assert.Equal("Coins X400\nSpin ball X3", openBox.rewardLabel.text);
+        Assert.Equal(5400, UserInfo.baseData.Coin);
+        Assert.Equal(3, account.balls[2]);
         Assert.Equal(0, SevenHoleInfo.GetSevenHoleRewardStatus().OwnCnt);
         Assert.False(waiting.IsInNormalDisplay());
         Assert.Equal(0, account.sevenHoleOwnCnt);
@@ -408,15 +412,27 @@ public class ProfileServerTests : EngineTest
     }
 
     [Fact]
+    public void WardrobeShowsTheSeededOutfitWorn()
+    {
+        Assert.False(DecorateInfo.IsAllDefaultSuit());
+        MainSceneWindowManager.instance.decorateWindow.Show((int)BasicPartsTypeEnum.HAIR);
+        player.Frame();
+        DecoratePartItemSc[] cells = MainSceneWindowManager.instance.decorateWindow.GetComponentsInChildren<DecoratePartItemSc>();
+        // Long hair (id 3), the second cell.
+        Assert.False(cells[0].IsSelect());
+        Assert.True(cells[1].IsSelect());
+        Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
     public void HistoryRankStatusOpensTheProfileAndLeaderboardStatusIsKept()
     {
-        account.bestHistoryRankStatus = CCBestHistoryRankStatus.CreateBuilder()
-            .AddTnmtItems(CCTnmtBestHistoryRankItem.CreateBuilder().SetLevel(2).AddGradeCnts(3).Build()).Build();
         Assert.True(RunUntil(MainSceneWindowManager.instance.gameMainWindow.IsFinishAppearing));
         player.Command("click MainSceneWindowManager/gameMainWindow/userInfoBtnGo");
         UserInfoWindow profile = MainSceneWindowManager.instance.userInfoWindow;
         Assert.True(RunUntil(() => profile.IsInNormalDisplay()));
-        Assert.Contains("numLabel: 3", player.Command("ls"));
+        // The seeded trophy history: the top world cup twice.
+        Assert.Contains("numLabel: 2", player.Command("ls"));
         player.Command("wait 0.2");
         Assert.True(MainSceneWindowManager.instance.topTip_HonorCup.gameObject.activeSelf);
 
