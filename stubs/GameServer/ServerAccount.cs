@@ -35,6 +35,7 @@ public class ServerAccount
     public string phoneNo = "nil";
     public int sevenHoleProgress;
     public int sevenHoleOwnCnt;
+    public List<CCTimeBoxItem> timeBoxes = new List<CCTimeBoxItem>();
     public CCHistoryRankStatus historyRankStatus = CCHistoryRankStatus.DefaultInstance;
     // The shop's part (ServerShop): today's specials, the free bonuses, promotions, dress-up parts had.
     public CCStoreDailySpecialStatus dailySpecial;
@@ -139,6 +140,7 @@ public class ServerAccount
         {
             assetData.AddClubs(CCClubItem.CreateBuilder().SetId(card.Key).SetCardNum(card.Value).Build());
         }
+        timeBoxes.ForEach(b => assetData.AddTimeBoxes(b));
         CCUserData.Builder userData = CCUserData.CreateBuilder().SetBaseData(baseData).SetAssetData(assetData.Build())
             .SetSuitData(suitData).SetFreeBonus(bonus.Build()).SetPromotion(promotion.Build());
         if (dailySpecial != null)

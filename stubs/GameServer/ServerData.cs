@@ -56,6 +56,13 @@ public class ServerData
                 accounts[f[0]].sevenHoleProgress = int.Parse(f[1]);
                 accounts[f[0]].sevenHoleOwnCnt = int.Parse(f[2]);
             }
+            else if (key == "time_box")
+            {
+                // time_box=accountId,box id,state,seconds from now to the end of its unlocking
+                string[] f = value.Split(',');
+                accounts[f[0]].timeBoxes.Add(CCTimeBoxItem.CreateBuilder().SetId(int.Parse(f[1])).SetState(int.Parse(f[2]))
+                    .SetUnlockEndTime(Now() + long.Parse(f[3]) * 1000).Build());
+            }
             else if (key == "trophy")
             {
                 // trophy=accountId,type (0 world, 1 tournament),grade,rank,start,end,level

@@ -224,50 +224,6 @@ public class ProfileTests : EngineTest
         Assert.Empty(EngineLoop.Exceptions);
     }
 
-    static CCTimeBoxItem TimeBox(VSTimeBoxStatePBEnum state, long unlockEndTime)
-    {
-        return CCTimeBoxItem.CreateBuilder().SetId(0).SetState((int)state).SetUnlockEndTime(unlockEndTime).Build();
-    }
-
-    [Fact]
-    public void TimedBoxSlotsShowEmptyLockedUnlockingWithTimeLeftOrReady()
-    {
-        NetData.SetServerTime(1000000000);
-        long now = NetData.GetEstimateServerTime();
-        // The time boxes of the user data; the main window shows them when it shows again.
-        UserInfo.assetData = CCAssetData.CreateBuilder().AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.NONE, 0))
-            .AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.LOCKED, 0))
-            .AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.UNLOCKING, now + 5399000))
-            .AddTimeBoxes(TimeBox(VSTimeBoxStatePBEnum.UNLOCKING, now + 1500)).Build();
-        player.Command("call MainSceneWindowManager/gameMainWindow HideToMoreActivityWindow");
-        player.Command("wait 0.5");
-        player.Command("back");
-        player.Command("wait 0.5");
-        MainWindowTimeBoxItemSc[] slots = MainSceneWindowManager.instance.gameMainWindow.timeBoxContainerGo.GetComponentsInChildren<MainWindowTimeBoxItemSc>();
-        Assert.Equal(4, slots.Length);
-        Assert.True(slots[0].emptyContentGo.activeSelf);
-        Assert.Equal(BoxAnimationCtl.EMPTY, slots[0].boxAnimCtl.state);
-
-        Assert.True(slots[1].lockedContentGo.activeSelf);
-        Assert.False(slots[1].emptyContentGo.activeSelf);
-        Assert.Equal("03:00:00", slots[1].lockTimeLabel.text);
-        Assert.Equal("box_15", slots[1].bagIconSprite.spriteName);
-
-        // About half of the three hours left: half of the 30 gems to open now.
-        Assert.True(slots[2].unlockingContentGo.activeSelf);
-        Assert.StartsWith("01:29:5", slots[2].timeLabel.text);
-        Assert.Equal("15", slots[2].priceLabel.text);
-        Assert.Equal(BoxAnimationCtl.UNLOCKING, slots[2].boxAnimCtl.state);
-
-        Assert.True(slots[3].unlockingContentGo.activeSelf);
-        NetData.SetServerTime(now + 2000);
-        player.Command("wait 1.1");
-        Assert.True(slots[3].openContentGo.activeSelf);
-        Assert.False(slots[3].unlockingContentGo.activeSelf);
-        Assert.Equal(BoxAnimationCtl.FINISH, slots[3].boxAnimCtl.state);
-        Assert.Empty(EngineLoop.Exceptions);
-    }
-
     [Fact]
     public void ProfilePicturesAreCachedOnDiskAndInMemoryOldestLeavingFirst()
     {
@@ -375,6 +331,36 @@ public class ProfileServerTests : EngineTest
     bool RunUntil(Func<bool> done)
     {
         return RunUntil(player, done, 60);
+    }
+
+    [Fact]
+    public void TimedBoxSlotsShowEmptyLockedUnlockingWithTimeLeftOrReady()
+    {
+        // The seeded account's time boxes: empty, locked, unlocking for 90 minutes and for one more.
+        Assert.True(RunUntil(MainSceneWindowManager.instance.gameMainWindow.IsFinishAppearing));
+        MainWindowTimeBoxItemSc[] slots = MainSceneWindowManager.instance.gameMainWindow.timeBoxContainerGo.GetComponentsInChildren<MainWindowTimeBoxItemSc>();
+        Assert.Equal(4, slots.Length);
+        Assert.True(slots[0].emptyContentGo.activeSelf);
+        Assert.Equal(BoxAnimationCtl.EMPTY, slots[0].boxAnimCtl.state);
+
+        Assert.True(slots[1].lockedContentGo.activeSelf);
+        Assert.False(slots[1].emptyContentGo.activeSelf);
+        Assert.Equal("03:00:00", slots[1].lockTimeLabel.text);
+        Assert.Equal("box_15", slots[1].bagIconSprite.spriteName);
+
+        // About half of the three hours left: half of the 30 gems to open now.
+        Assert.True(slots[2].unlockingContentGo.activeSelf);
+        Assert.StartsWith("01:29:5", slots[2].timeLabel.text);
+        Assert.Equal("15", slots[2].priceLabel.text);
+        Assert.Equal(BoxAnimationCtl.UNLOCKING, slots[2].boxAnimCtl.state);
+
+        Assert.True(slots[3].unlockingContentGo.activeSelf);
+        NetData.SetServerTime(NetData.GetEstimateServerTime() + 61000);
+        player.Command("wait 1.1");
+        Assert.True(slots[3].openContentGo.activeSelf);
+        Assert.False(slots[3].unlockingContentGo.activeSelf);
+        Assert.Equal(BoxAnimationCtl.FINISH, slots[3].boxAnimCtl.state);
+        Assert.Empty(EngineLoop.Exceptions);
     }
 
     [Fact]
