@@ -372,7 +372,7 @@ public class GameServer
                 }
                 if (mail.AttachmentList.Count > 0)
                 {
-                    account.Record(ServerAccount.behavior_mail, new CCItem[0], mail.AttachmentList);
+                    account.Record(data.Now(), ServerAccount.behavior_mail, new CCItem[0], mail.AttachmentList);
                 }
                 account.mails[i] = mail.ToBuilder().SetState((int)MailItemState.RECVED).Build();
             }

@@ -71,10 +71,10 @@ public class ServerAccount
         }
     }
 
-    // An item history record, put first.
-    public void Record(int behavior, IEnumerable<CCItem> cost, IEnumerable<CCItem> got)
+    // An item history record at that server time, put first.
+    public void Record(long time, int behavior, IEnumerable<CCItem> cost, IEnumerable<CCItem> got)
     {
-        CCItemDetail.Builder detail = CCItemDetail.CreateBuilder().SetTime(MyTimeUtil.CurrentTimeMillis()).SetBehavior(behavior);
+        CCItemDetail.Builder detail = CCItemDetail.CreateBuilder().SetTime(time).SetBehavior(behavior);
         detail.CostItemsList.Add(cost);
         detail.GetItemsList.Add(got);
         itemDetails.Insert(0, detail.Build());

@@ -308,7 +308,7 @@ public class ServerShop
             a.AddItem(r.Item);
             rewards.Add(r);
         }
-        a.Record(behavior, cost, rewards.ConvertAll(r => r.Item));
+        a.Record(Now(), behavior, cost, rewards.ConvertAll(r => r.Item));
     }
 
     int PartRow(CCItem item)

@@ -146,7 +146,7 @@ public class ServerTournament
             return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.err_not_enough).Build();
         }
         session.account.coin -= fee;
-        session.account.Record(ServerAccount.behavior_sign_up, new[] { CCItem.CreateBuilder().SetType(0).SetId(ItemId.crcy_coin).SetNum(fee).Build() }, new CCItem[0]);
+        session.account.Record(data.Now(), ServerAccount.behavior_sign_up, new[] { CCItem.CreateBuilder().SetType(0).SetId(ItemId.crcy_coin).SetNum(fee).Build() }, new CCItem[0]);
         e.grade = grade;
         e.state = 1;
         return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.ok).SetGrade(grade)
@@ -194,7 +194,7 @@ public class ServerTournament
                 session.account.AddItem(item);
                 b.AddRitems(CCRewardItem.CreateBuilder().SetItem(item).Build());
             }
-            session.account.Record(ServerAccount.behavior_match_reward, new CCItem[0], items);
+            session.account.Record(data.Now(), ServerAccount.behavior_match_reward, new CCItem[0], items);
         }
         return b.SetState(State(e, 0, 0, 0, 1)).SetUserData(session.account.ToUserData()).Build();
     }
