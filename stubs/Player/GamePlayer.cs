@@ -46,17 +46,20 @@ public class GamePlayer
     {
         Type[] components;
         if (!Scenes.TryGetValue(name, out components)) return false;
-        foreach (Type type in components)
-        {
-            GameObject go = EngineLoop.CreatePlaceholder(type.Name);
-            // A scene's windows lie under its UI root's panel.
-            if (typeof(BaseWindowManager).IsAssignableFrom(type)) go.AddComponent<UIPanel>();
-            go.AddComponent(type);
-            roots.Add(go);
-        }
+        foreach (Type type in components) AddRoot(type);
         SetUpScene(name);
         sceneLoadFrame = frames + 1;
         return true;
+    }
+
+    // A root object of the current scene holding that script.
+    void AddRoot(Type type)
+    {
+        GameObject go = EngineLoop.CreatePlaceholder(type.Name);
+        // A scene's windows lie under its UI root's panel.
+        if (typeof(BaseWindowManager).IsAssignableFrom(type)) go.AddComponent<UIPanel>();
+        go.AddComponent(type);
+        roots.Add(go);
     }
 
     // What the scene holds that the code cannot infer, made once as it loads.
@@ -150,9 +153,7 @@ public class GamePlayer
             case "attach":
                 Type type = parts.Length > 1 ? typeof(GameData).Assembly.GetType(parts[1]) : null;
                 if (type == null || !type.IsSubclassOf(typeof(MonoBehaviour))) return "no script type " + (parts.Length > 1 ? parts[1] : "");
-                GameObject attached = EngineLoop.CreatePlaceholder(type.Name);
-                attached.AddComponent(type);
-                roots.Add(attached);
+                AddRoot(type);
                 return "";
             case "call":
                 return parts.Length > 2 ? Call(parts[1], parts[2]) : "usage: call <path> <method>";
