@@ -214,7 +214,7 @@ public class MailTests : EngineTest
         player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
         RunUntil(player, () => MSWM.confirmWindowEx.IsInNormalDisplay(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2);
         silent.Stop();
-        Assert.Equal(I18NUtil.GetValue("confirm_window_content_contact_us_error"), MSWM.confirmWindowEx.contentLabel.text);
+        Assert.Equal("Your message could not be sent. Please try again later.", MSWM.confirmWindowEx.contentLabel.text);
         Assert.True(MSWM.contactUsWindow.gameObject.activeSelf);
     }
 

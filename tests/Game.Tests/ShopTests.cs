@@ -335,7 +335,7 @@ public class ShopTests : EngineTest
         player.Command("type MainSceneWindowManager/changeUserNameWindow/nameInput Eagle");
         Click("changeUserNameWindow/okBtnGo");
         Assert.True(RunUntil(() => Windows.confirmWindow.IsFinishAppearing(), 10));
-        Assert.Equal(I18NUtil.GetValue("change_name_fail_no_item"), Windows.confirmWindow.contentLabel.text);
+        Assert.Equal("You need a rename card to change your name", Windows.confirmWindow.contentLabel.text);
         Assert.Equal("Birdie", account.name);
 
         // The prompt shows once a day: the first time wins reach 5.
