@@ -55,7 +55,9 @@ public class ShopTests : EngineTest
         OpenShopAtCoins();
         ShopWindow shop = Windows.shopWindow;
         string ls = player.Command("ls");
-        Assert.Matches("newClubRefreshTimeLabel: New offers in 23:59:[0-5][0-9]\n", ls);
+        // A day from the offer's creation, on the clock estimated at login, which lags the server's
+        // by the login's transit time: just under a day, or a whole day when the window is that quick.
+        Assert.Matches("newClubRefreshTimeLabel: New offers in (23:59:[0-5][0-9]|1d 00:00:00)\n", ls);
         Assert.Contains("clubItemPrefab(Clone)/clubNameLabel: Rare driver", ls);
         // Slot 3 wants the second match mode, which is still closed.
         Assert.Contains("clubItemPrefab(Clone)/lockedLabel:", ls);
