@@ -350,7 +350,8 @@ public class ProfileServerTests : EngineTest
 
         // About half of the three hours left: half of the 30 gems to open now.
         Assert.True(slots[2].unlockingContentGo.activeSelf);
-        Assert.StartsWith("01:29:5", slots[2].timeLabel.text);
+        // Counted from the server's start, which the login follows by some seconds.
+        Assert.StartsWith("01:29:", slots[2].timeLabel.text);
         Assert.Equal("15", slots[2].priceLabel.text);
         Assert.Equal(BoxAnimationCtl.UNLOCKING, slots[2].boxAnimCtl.state);
 
