@@ -87,13 +87,8 @@ public class IndividualMatchChooseWindow : BaseWindow
 	{
 		if (expectedRunnable == null && IsWindowTouchable())
 		{
-			expectedRunnable = ToGameMainWindow;
+			expectedRunnable = MainSceneWindowManager.instance.ToGameMainWindow;
 			Hide();
 		}
-	}
-
-	void ToGameMainWindow()
-	{
-		MainSceneWindowManager.instance.gameMainWindow.Show();
 	}
 }

@@ -39,17 +39,12 @@ public class MatchingWindow : BaseWindow
 		if (expectedRunnable == null && IsWindowTouchable())
 		{
 			startMatchTime = 0;
-			expectedRunnable = ToGameMainWindow;
+			expectedRunnable = MainSceneWindowManager.instance.ToGameMainWindow;
 			if (IsHideAble())
 			{
 				BaseHide();
 				DoTweenUtil.FrameHideTween(infoFrameGo.transform, OnFinishDisappearing);
 			}
 		}
-	}
-
-	void ToGameMainWindow()
-	{
-		MainSceneWindowManager.instance.gameMainWindow.Show();
 	}
 }

@@ -90,7 +90,7 @@ public class TnmtPreViewWindow : BaseWindow
 	{
 		if (expectedRunnable == null && IsWindowTouchable())
 		{
-			expectedRunnable = ToGameMainWindow;
+			expectedRunnable = MainSceneWindowManager.instance.ToGameMainWindow;
 			Hide();
 		}
 	}
@@ -120,11 +120,6 @@ public class TnmtPreViewWindow : BaseWindow
 	void ToRoundsInfoWindow()
 	{
 		MainSceneWindowManager.instance.tnmtRoundsInfoWindow.Show();
-	}
-
-	void ToGameMainWindow()
-	{
-		MainSceneWindowManager.instance.gameMainWindow.Show();
 	}
 
 	void ToShopCoinWindow()

@@ -108,14 +108,9 @@ public class TournamentResultWindow : BaseWindow
 	{
 		if (IsHideAble())
 		{
-			expectedRunnable = ToGameMainWindow;
+			expectedRunnable = MainSceneWindowManager.instance.ToGameMainWindow;
 			BaseHide();
 			OnFinishDisappearing();
 		}
-	}
-
-	void ToGameMainWindow()
-	{
-		MainSceneWindowManager.instance.gameMainWindow.Show();
 	}
 }
