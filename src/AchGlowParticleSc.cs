@@ -13,11 +13,7 @@ public class AchGlowParticleSc : MonoBehaviour
     public void Play()
     {
         gameObject.SetActive(true);
-        ParticleSystem[] psAry = GetComponentsInChildren<ParticleSystem>(true);
-        for (int i = 0; i < psAry.Length; i++)
-        {
-            psAry[i].Play();
-        }
+        SceneParticleUtil.PlayParticle(gameObject);
     }
 
     public void Hide()
