@@ -62,14 +62,14 @@ public class GameServer
         answers[(int)MessageCode.cs_get_third_token_req] = GetThirdToken;
         answers[(int)MessageCode.cs_link_third_account_req] = LinkThirdAccount;
         answers[(int)MessageCode.cs_restore_account_req] = RestoreAccount;
-        tournament = new ServerTournament(data, cfgPath);
+        shop = new ServerShop(data, cfgPath);
+        tournament = new ServerTournament(data, cfgPath, shop);
         answers[(int)MessageCode.cs_get_tournament_status_req] = tournament.GetTournamentStatus;
         answers[(int)MessageCode.cs_sign_up_tournament_req] = tournament.SignUpTournament;
         answers[(int)MessageCode.cs_get_tournament_room_user_items_req] = tournament.GetTournamentRoomUserItems;
         answers[(int)MessageCode.cs_get_tournament_reward_req] = tournament.GetTournamentReward;
         answers[(int)MessageCode.cs_get_vs_mode_status_req] = tournament.GetVsModeStatus;
         answers[(int)MessageCode.cs_get_vs_mode_room_status_req] = tournament.GetVsModeRoomStatus;
-        shop = new ServerShop(data, cfgPath);
         answers[(int)MessageCode.cs_get_store_daily_special_req] = shop.GetStoreDailySpecial;
         answers[(int)MessageCode.cs_buy_item_req] = shop.BuyItem;
         answers[(int)MessageCode.cs_open_box_req] = shop.OpenBox;

@@ -100,7 +100,7 @@ public class ServerData
                 string[] f = value.Split('|');
                 CCMailItem.Builder mail = CCMailItem.CreateBuilder().SetMailId(long.Parse(f[1])).SetState(int.Parse(f[2]))
                     .SetTitle(f[3]).SetContent(f[4]);
-                foreach (CCItem item in ParseItems(f[5]))
+                foreach (CCItem item in ServerTable.ParseItems(f[5]))
                 {
                     mail.AddAttachment(item);
                 }
@@ -111,11 +111,11 @@ public class ServerData
                 // accountId|time|behavior|cost items|got items
                 string[] f = value.Split('|');
                 CCItemDetail.Builder detail = CCItemDetail.CreateBuilder().SetTime(long.Parse(f[1])).SetBehavior(int.Parse(f[2]));
-                foreach (CCItem item in ParseItems(f[3]))
+                foreach (CCItem item in ServerTable.ParseItems(f[3]))
                 {
                     detail.AddCostItems(item);
                 }
-                foreach (CCItem item in ParseItems(f[4]))
+                foreach (CCItem item in ServerTable.ParseItems(f[4]))
                 {
                     detail.AddGetItems(item);
                 }
@@ -134,18 +134,6 @@ public class ServerData
         {
             ServerShop.Seed(a, this);
         }
-    }
-
-    // type:id:num;type:id:num
-    static List<CCItem> ParseItems(string text)
-    {
-        List<CCItem> items = new List<CCItem>();
-        foreach (string part in text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-        {
-            string[] f = part.Split(':');
-            items.Add(CCItem.CreateBuilder().SetType(int.Parse(f[0])).SetId(int.Parse(f[1])).SetNum(long.Parse(f[2])).Build());
-        }
-        return items;
     }
 
     // A round's stroke and the ball's frames ("frameId:x:y:z" joined by ';', in 1/10000 units), the

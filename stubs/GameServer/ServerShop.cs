@@ -176,12 +176,8 @@ public class ServerShop
         int result = Pay(a, price, goods, rewards, ServerAccount.behavior_buy_item);
         if (result == ResultCode.ok)
         {
-            CCStoreDailySpecialStatus.Builder status = CCStoreDailySpecialStatus.CreateBuilder().SetRefreshTime(a.dailySpecial.RefreshTime);
-            for (int i = 0; i < a.dailySpecial.StatesCount; i++)
-            {
-                CCStoreDailySpcecialState s = a.dailySpecial.GetStates(i);
-                status.AddStates(i == slot ? s.ToBuilder().SetBuyCnt(s.BuyCnt + 1).Build() : s);
-            }
+            CCStoreDailySpecialStatus.Builder status = a.dailySpecial.ToBuilder();
+            status.StatesList[slot] = state.ToBuilder().SetBuyCnt(state.BuyCnt + 1).Build();
             a.dailySpecial = status.Build();
         }
         return result;
@@ -269,7 +265,7 @@ public class ServerShop
             .SetItemId(req.ItemId).SetValue(req.Value).Build();
     }
 
-    int Pay(ServerAccount a, CCItem price, List<CCItem> goods, List<CCRewardItem> rewards, int behavior)
+    internal int Pay(ServerAccount a, CCItem price, List<CCItem> goods, List<CCRewardItem> rewards, int behavior)
     {
         bool isCoin = price.Id == ItemId.crcy_coin;
         if ((isCoin ? a.coin : a.gem) < price.Num)
@@ -290,7 +286,7 @@ public class ServerShop
 
     // A dress-up part the player already has comes as what it is worth (its Equivalent); the
     // change goes into the item history.
-    void Give(ServerAccount a, int behavior, List<CCItem> cost, List<CCItem> goods, List<CCRewardItem> rewards)
+    internal void Give(ServerAccount a, int behavior, List<CCItem> cost, List<CCItem> goods, List<CCRewardItem> rewards)
     {
         foreach (CCItem item in goods)
         {

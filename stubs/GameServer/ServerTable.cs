@@ -44,15 +44,9 @@ public class ServerTable
         return ParseItems(Get(key, column));
     }
 
-    // "type_id_num" items joined by "__"; a '#' ends an item's own part.
+    // "type_id_num" items joined by "__", as the game reads them.
     public static List<CCItem> ParseItems(string cell)
     {
-        List<CCItem> items = new List<CCItem>();
-        foreach (string s in cell.Split(new[] { "__" }, System.StringSplitOptions.RemoveEmptyEntries))
-        {
-            string[] t = s.Split('#')[0].Split('_');
-            items.Add(CCItem.CreateBuilder().SetType(int.Parse(t[0])).SetId(int.Parse(t[1])).SetNum(long.Parse(t[2])).Build());
-        }
-        return items;
+        return CSVParseUtil.GetItemList(cell).ConvertAll(d => CCItem.CreateBuilder().SetType(d.type).SetId(d.id).SetNum(d.num).Build());
     }
 }

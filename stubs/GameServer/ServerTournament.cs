@@ -24,15 +24,21 @@ public class ServerTournament
     }
 
     readonly ServerData data;
-    readonly string cfgPath;
+    readonly ServerShop shop;
+    readonly ServerTable types, grades, vsModes, rewardCfg;
     readonly long periodStart;
     public readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
 
     // tnmt_room: the other players of the period, "id:name:grade:holes:strokes:score" joined by ';'.
-    public ServerTournament(ServerData data, string cfgPath)
+    public ServerTournament(ServerData data, string cfgPath, ServerShop shop)
     {
         this.data = data;
-        this.cfgPath = cfgPath;
+        this.shop = shop;
+        Func<string, ServerTable> table = name => new ServerTable(Path.Combine(cfgPath, name + ".csv"), "Id");
+        types = table("TnmtTypeCfg");
+        grades = table("TnmtGradeCfg");
+        vsModes = table("VsModeCfg");
+        rewardCfg = table("TnmtRewardCfg");
         periodStart = data.Now() - hour;
         foreach (string s in data.Get("tnmt_room").Split(';'))
         {
@@ -53,26 +59,6 @@ public class ServerTournament
         return e;
     }
 
-    // The cells of a table row whose first cells are the keys given.
-    string[] Row(string table, params int[] keys)
-    {
-        string[] lines = File.ReadAllLines(Path.Combine(cfgPath, table + ".csv"));
-        for (int i = 2; i < lines.Length; i++)
-        {
-            string[] f = lines[i].Split(',');
-            bool same = true;
-            for (int k = 0; k < keys.Length; k++)
-            {
-                same &= f[k] == keys[k].ToString();
-            }
-            if (same)
-            {
-                return f;
-            }
-        }
-        return null;
-    }
-
     // Q1 to Q3, the knockout, the final and the rest, a day apart; only Q1 carries the player's part.
     CCTournamentState State(Entry e, int type, int nth, int day, int days)
     {
@@ -80,7 +66,7 @@ public class ServerTournament
             .SetStartTime(periodStart + day * 24 * hour).SetEndTime(periodStart + (day + days) * 24 * hour);
         if (type == 0 && nth == 0)
         {
-            int promoteRank = int.Parse(Row("TnmtTypeCfg", 0)[3]);
+            int promoteRank = types.GetInt(0, "PromoteRank");
             b.SetState(e.state).SetAllCnt(e.holeCnt).SetNeedShow(e.state == 5 && !e.rewarded)
                 .SetIsPromoted(e.state == 5 && Rank(e) <= promoteRank);
         }
@@ -135,18 +121,16 @@ public class ServerTournament
     {
         int grade = CCSignUpTournamentRequest.ParseFrom(content).Grade;
         Entry e = EntryOf(session.account);
-        string[] gradeRow = Row("TnmtGradeCfg", grade);
-        if (gradeRow == null || e.state != 0)
+        if (!grades.Has(grade) || e.state != 0)
         {
             return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
         }
-        long fee = long.Parse(gradeRow[2]);
-        if (session.account.coin < fee)
+        CCItem fee = CCItem.CreateBuilder().SetType(0).SetId(ItemId.crcy_coin).SetNum(grades.GetInt(grade, "SignUpCoin")).Build();
+        int result = shop.Pay(session.account, fee, new List<CCItem>(), new List<CCRewardItem>(), ServerAccount.behavior_sign_up);
+        if (result != ResultCode.ok)
         {
-            return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.err_not_enough).Build();
+            return CCSignUpTournamentResponse.CreateBuilder().SetResult(result).Build();
         }
-        session.account.coin -= fee;
-        session.account.Record(data.Now(), ServerAccount.behavior_sign_up, new[] { CCItem.CreateBuilder().SetType(0).SetId(ItemId.crcy_coin).SetNum(fee).Build() }, new CCItem[0]);
         e.grade = grade;
         e.state = 1;
         return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.ok).SetGrade(grade)
@@ -180,21 +164,15 @@ public class ServerTournament
         }
         e.rewarded = true;
         CCGetTournamentRewardResponse.Builder b = CCGetTournamentRewardResponse.CreateBuilder().SetResult(ResultCode.ok);
-        string[] lines = File.ReadAllLines(Path.Combine(cfgPath, "TnmtRewardCfg.csv"));
-        for (int i = 2; i < lines.Length; i++)
+        int rank = Rank(e) - 1;
+        for (int i = 0; rewardCfg.Has(i); i++)
         {
-            string[] f = lines[i].Split(',');
-            if (f[1] != e.grade.ToString() || f[2] != (Rank(e) - 1).ToString())
+            if (rewardCfg.GetInt(i, "Grade") == e.grade && rewardCfg.GetInt(i, "Rank") == rank)
             {
-                continue;
+                List<CCRewardItem> rewards = new List<CCRewardItem>();
+                shop.Give(session.account, ServerAccount.behavior_match_reward, new List<CCItem>(), rewardCfg.GetItems(i, "Rewards"), rewards);
+                rewards.ForEach(r => b.AddRitems(r));
             }
-            List<CCItem> items = ServerTable.ParseItems(f[3]);
-            foreach (CCItem item in items)
-            {
-                session.account.AddItem(item);
-                b.AddRitems(CCRewardItem.CreateBuilder().SetItem(item).Build());
-            }
-            session.account.Record(data.Now(), ServerAccount.behavior_match_reward, new CCItem[0], items);
         }
         return b.SetState(State(e, 0, 0, 0, 1)).SetUserData(session.account.ToUserData()).Build();
     }
@@ -206,7 +184,7 @@ public class ServerTournament
         foreach (int id in VsModeCfgData.idvd_ids)
         {
             b.MstatesList.Add(CCVsModeState.CreateBuilder().SetModeId(id).SetCup((int)session.account.cup)
-                .SetUlck(session.account.cup >= long.Parse(Row("VsModeCfg", id)[13])).Build());
+                .SetUlck(session.account.cup >= vsModes.GetInt(id, "UnlockCup")).Build());
         }
         return CCGetVsModeStatusResponse.CreateBuilder().SetResult(ResultCode.ok).SetStatus(b.Build()).Build();
     }
