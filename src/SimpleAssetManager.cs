@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -7,13 +6,11 @@ using Object = UnityEngine.Object;
 /// <summary>
 /// Loads assets from the downloaded asset bundles. No bundle format is read on this host: a
 /// bundle that is there gives the asset from Resources (a blank placeholder when missing).
-/// Local (hot-fix) assets come from Resources under their path, grouped by tag; both kinds are
-/// kept until unloaded.
+/// Local (hot-fix) assets come from Resources under their path. Resources keeps every asset it
+/// loaded, so unloading leaves nothing to release here.
 /// </summary>
 public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 {
-    private Dictionary<string, Dictionary<string, Object>> localAssetDict = new Dictionary<string, Dictionary<string, Object>>();
-    private Dictionary<string, Object> abAssetDict = new Dictionary<string, Object>();
 
     public T GetLocalAsset<T>(string tag, string path, string name) where T : Object
     {
@@ -27,28 +24,11 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 
     private Object GetLocalAsset(string tag, string path, string name, Type type)
     {
-        Dictionary<string, Object> tagDict;
-        if (!localAssetDict.TryGetValue(tag, out tagDict))
-        {
-            tagDict = new Dictionary<string, Object>();
-            localAssetDict.Add(tag, tagDict);
-        }
-        Object asset;
-        if (!tagDict.TryGetValue(path + name, out asset) || asset == null)
-        {
-            asset = Resources.Load(path + name, type);
-            tagDict[path + name] = asset;
-        }
-        return asset;
+        return Resources.Load(path + name, type);
     }
 
     public void UnLoadLocalAsset(string tag, string path, string name)
     {
-        Dictionary<string, Object> tagDict;
-        if (localAssetDict.TryGetValue(tag, out tagDict))
-        {
-            tagDict.Remove(path + name);
-        }
     }
 
     // null when the bundle was never downloaded.
@@ -63,17 +43,7 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 
     private Object LoadAB(string path, string name, Type type)
     {
-        if (!File.Exists(path))
-        {
-            return null;
-        }
-        Object asset;
-        if (!abAssetDict.TryGetValue(name, out asset) || asset == null)
-        {
-            asset = Resources.Load(name, type);
-            abAssetDict[name] = asset;
-        }
-        return asset;
+        return File.Exists(path) ? Resources.Load(name, type) : null;
     }
 
     public GameObject LoadABPfb(string path, string name)
@@ -84,7 +54,6 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 
     public void UnloadABPfb(string name)
     {
-        abAssetDict.Remove(name);
     }
 
     public Material LoadABMaterial(string path, string name)
@@ -94,7 +63,6 @@ public class SimpleAssetManager : SingletonDontDestoryUnity<SimpleAssetManager>
 
     public void UnloadABMaterial(string name, bool unloadAllLoadedObjects)
     {
-        abAssetDict.Remove(name);
     }
 
     public RuntimeAnimatorController LoadAB_AnimatorController(string path, string name)
