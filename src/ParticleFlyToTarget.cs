@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Flies the particles of the system on this object to a target: each one arrives flyTime seconds
-/// after the system starts playing, and the single-particle callback runs once per particle.
+/// after the system starts playing, and the single-particle callback runs once per particle. The
+/// particles' life and fade times are the system's own; nothing here draws them.
 /// </summary>
 public class ParticleFlyToTarget : MonoBehaviour
 {
@@ -10,9 +11,7 @@ public class ParticleFlyToTarget : MonoBehaviour
 	private Transform targetTransform;
 	private System.Action singleParticleFinishFlyCallBack;
 	private int maxCnt = 1;
-	private float lifeTime;
 	private float flyTime;
-	private float alphaTime;
 	private float playTime = -1f;
 
 	void Awake()
@@ -33,9 +32,7 @@ public class ParticleFlyToTarget : MonoBehaviour
 
 	public void SetParticleInfo(float lifeTime, float flyTime, float alphaTime)
 	{
-		this.lifeTime = lifeTime;
 		this.flyTime = flyTime;
-		this.alphaTime = alphaTime;
 	}
 
 	public void UpdateTargetTransform(Transform targetTransform)
