@@ -20,9 +20,6 @@ public class GameMainWindow : BaseWindow
 
 	private BetterList<MainWindowTimeBoxItemSc> timeBoxItemScList = new BetterList<MainWindowTimeBoxItemSc>();
 
-	private bool isNeedReCheckAdsReady = true;
-	private bool isAdsReady;
-
 	public override void Start()
 	{
 		base.Start();
@@ -72,12 +69,6 @@ public class GameMainWindow : BaseWindow
 
 	private void Update()
 	{
-		// Whether a reward video can be shown is asked again after the free-reward window closes.
-		if (isNeedReCheckAdsReady)
-		{
-			isNeedReCheckAdsReady = false;
-			isAdsReady = Platform.Instance().IsUnityAdsReady();
-		}
 		TournamentInfo.CheckToUpdate();
 	}
 
@@ -98,9 +89,10 @@ public class GameMainWindow : BaseWindow
 		}
 	}
 
+	// The free-reward window asks this after it closes; nothing on the main window shows whether a
+	// reward video is ready.
 	public void SetNeedReCheckAdsReady()
 	{
-		isNeedReCheckAdsReady = true;
 	}
 
 	public void OnReceiveVsModeStatusResp()
