@@ -36,8 +36,13 @@ public class DownLoadSceneHelper
 
 	public static long GetScenesNeedDownloadSize(IList<int> sceneIdList)
 	{
+		return SizeOf(GetScenesToDownload(sceneIdList));
+	}
+
+	private static long SizeOf(List<ConfigFileInfo> files)
+	{
 		long size = 0;
-		foreach (ConfigFileInfo file in GetScenesToDownload(sceneIdList))
+		foreach (ConfigFileInfo file in files)
 		{
 			size += file.Size;
 		}
@@ -53,7 +58,7 @@ public class DownLoadSceneHelper
 		List<ConfigFileInfo> files = GetScenesToDownload(sceneIdList);
 		downloadingVsModeId = vsModeCfgData.m_Id;
 		alreadyDlSize = 0;
-		totalSizeToBeDl = GetScenesNeedDownloadSize(sceneIdList);
+		totalSizeToBeDl = SizeOf(files);
 		AssetUpdateManager.Run(DownloadCo(files, dlOverCallBack));
 	}
 
@@ -62,25 +67,22 @@ public class DownLoadSceneHelper
 		List<ConfigFileInfo> files = new List<ConfigFileInfo>();
 		RsInfoCfgFileInfo rsInfo = new RsInfoCfgFileInfo();
 		rsInfo.Name = ResourcesCtr.rs_info_cfg_name;
-		string[] lines = AssetUpdate.Util.FileUtil.ReadLocalFile(rsInfo.LocalPath).Split('\n');
+		Dictionary<string, ConfigFileInfo> listed = new Dictionary<string, ConfigFileInfo>();
+		foreach (string line in AssetUpdate.Util.FileUtil.ReadLocalFile(rsInfo.LocalPath).Split('\n'))
+		{
+			ConfigFileInfo file = ResourcesCtr.ParseRsLine(line);
+			if (file != null && !listed.ContainsKey(file.Name))
+			{
+				listed[file.Name] = file;
+			}
+		}
 		for (int i = 0; i < sceneIdList.Count; i++)
 		{
-			string sceneName = LevelCfgData.GetDataById(sceneIdList[i]).m_ScenesName;
-			foreach (string line in lines)
+			ConfigFileInfo file;
+			if (listed.TryGetValue(LevelCfgData.GetDataById(sceneIdList[i]).m_ScenesName, out file)
+				&& !files.Contains(file) && !File.Exists(file.LocalPath))
 			{
-				string[] fields = line.Split(',');
-				if (fields.Length < 3 || fields[0] != sceneName || files.Exists(f => f.Name == sceneName))
-				{
-					continue;
-				}
-				ConfigFileInfo file = new ConfigFileInfo();
-				file.Name = sceneName;
-				file.Size = long.Parse(fields[1]);
-				file.RemoteUrl = ResourcesCtr.rsUrl + sceneName;
-				if (!File.Exists(file.LocalPath))
-				{
-					files.Add(file);
-				}
+				files.Add(file);
 			}
 		}
 		return files;

@@ -42,16 +42,8 @@ namespace AssetUpdate
             HashSet<string> oldLines = new HashSet<string>(Util.FileUtil.ReadLocalFile(rsInfo.LocalPath).Split('\n'));
             foreach (string line in newRsInfo.Split('\n'))
             {
-                string[] fields = line.Split(',');
-                if (fields.Length < 3)
-                {
-                    continue;
-                }
-                ConfigFileInfo file = new ConfigFileInfo();
-                file.Name = fields[0];
-                file.Size = long.Parse(fields[1]);
-                file.RemoteUrl = rsUrl + file.Name;
-                if (oldLines.Contains(line) && File.Exists(file.LocalPath))
+                ConfigFileInfo file = ParseRsLine(line);
+                if (file == null || oldLines.Contains(line) && File.Exists(file.LocalPath))
                 {
                     continue;
                 }
@@ -61,11 +53,11 @@ namespace AssetUpdate
                     NetSM.dlFileState.state = _State.FAILED;
                     yield break;
                 }
-                Save(file.LocalPath, downloaded);
+                Util.FileUtil.WriteLocalFile(downloaded, file.LocalPath);
                 file.Updated = true;
             }
             // Saved last, so an interrupted download is fetched again next time.
-            Save(rsInfo.LocalPath, Encoding.UTF8.GetBytes(newRsInfo));
+            Util.FileUtil.WriteLocalFile(Encoding.UTF8.GetBytes(newRsInfo), rsInfo.LocalPath);
             I18NUtil.Init();
             CfgDataLoader.LoadAll();
             NetSM.dlFileState.state = _State.SUCCESS;
@@ -97,10 +89,19 @@ namespace AssetUpdate
             }
         }
 
-        private static void Save(string path, byte[] bytes)
+        // A "name,size,md5" line of the resource list as the file to fetch; null for a short line.
+        public static ConfigFileInfo ParseRsLine(string line)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllBytes(path, bytes);
+            string[] fields = line.Split(',');
+            if (fields.Length < 3)
+            {
+                return null;
+            }
+            ConfigFileInfo file = new ConfigFileInfo();
+            file.Name = fields[0];
+            file.Size = long.Parse(fields[1]);
+            file.RemoteUrl = rsUrl + file.Name;
+            return file;
         }
     }
 }
