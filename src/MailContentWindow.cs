@@ -44,7 +44,7 @@ public class MailContentWindow : BaseWindow
 
 	private void UpdateReceiveBtn()
 	{
-		NGUITools.SetActive(receiveBtnGo, exMailItem.Item.AttachmentList.Count > 0 && exMailItem.Item.State != (int) MailItemState.RECVED);
+		NGUITools.SetActive(receiveBtnGo, MailInfo.HasRewardToReceive(exMailItem));
 	}
 
 	public void OnReceiveMailRewardResp(CCHandleMailsResponse resp)

@@ -272,14 +272,19 @@ public class MailInfo
         for (int i = 0; i < exMailItemList.Count; i++)
         {
             ExMailItemLocal mailItem = exMailItemList[i];
-            // Any attached mail not yet RECVED counts, whether read or not.
-            if (mailItem.Item.AttachmentList.Count > 0 && mailItem.Item.State != (int) MailItemState.RECVED)
+            if (HasRewardToReceive(mailItem))
             {
                 return true;
             }
         }
 
         return false;
+    }
+
+    // Any attached mail not yet RECVED counts, whether read or not.
+    public static bool HasRewardToReceive(ExMailItemLocal mailItem)
+    {
+        return mailItem.Item.AttachmentList.Count > 0 && mailItem.Item.State != (int) MailItemState.RECVED;
     }
 }
 

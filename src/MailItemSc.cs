@@ -25,7 +25,7 @@ public class MailItemSc : MonoBehaviour
 		titleLabel.text = item.Item.Title;
 		senderLabel.text = item.SUserData.Name;
 		NGUITools.SetActive(unReadFlagGo, item.Item.State == (int) MailItemState.NOT_READ);
-		NGUITools.SetActive(rewardFlagGo, item.Item.AttachmentList.Count > 0 && item.Item.State != (int) MailItemState.RECVED);
+		NGUITools.SetActive(rewardFlagGo, MailInfo.HasRewardToReceive(item));
 	}
 
 	void OnClickItem(GameObject go)
