@@ -60,13 +60,12 @@ public class GamePlayer
         if (typeof(BaseWindowManager).IsAssignableFrom(type)) go.AddComponent<UIPanel>();
         go.AddComponent(type);
         roots.Add(go);
+        foreach (MonoBehaviour script in go.GetComponentsInChildren<MonoBehaviour>(true)) PutLabelsInButtons(script);
     }
 
     // What the scene holds that the code cannot infer, made once as it loads.
     void SetUpScene(string name)
     {
-        foreach (GameObject root in roots)
-            if (root != null) foreach (MonoBehaviour script in root.GetComponentsInChildren<MonoBehaviour>(true)) PutLabelsInButtons(script);
         if (name != SceneNameUtil.main_scene) return;
         MainSceneWindowManager windows = MainSceneWindowManager.instance;
         // The value label sits in the UIInput, which shows the text typed in it.
@@ -195,8 +194,7 @@ public class GamePlayer
             }
             catch (TargetInvocationException ex)
             {
-                EngineLoop.Exceptions.Add(ex.InnerException);
-                UnityEngine.Debug.LogException(ex.InnerException);
+                EngineLoop.ReportException(ex.InnerException);
             }
         }
         return called ? "" : "no public method " + method + " at " + path;

@@ -149,7 +149,7 @@ namespace UnityEngine
             s_Coroutines.RemoveAll(c => c.m_Done);
         }
 
-        internal static void ReportException(Exception ex)
+        public static void ReportException(Exception ex)
         {
             Exceptions.Add(ex);
             Debug.LogException(ex);
