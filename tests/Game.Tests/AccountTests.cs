@@ -9,26 +9,12 @@ public class AccountTests : EngineTest
 {
     const string Wm = "MainSceneWindowManager/";
 
-    readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server;
-
     public AccountTests()
     {
-        server = StartServer(0);
+        StartServer(0);
         player.Start();
         Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
         player.Frame();
-    }
-
-    public override void Dispose()
-    {
-        server.Stop();
-        base.Dispose();
-    }
-
-    bool RunUntil(Func<bool> done, float seconds)
-    {
-        return RunUntil(player, done, seconds);
     }
 
     static MainSceneWindowManager Msw { get { return MainSceneWindowManager.instance; } }

@@ -61,7 +61,7 @@ public abstract class EngineTest : IDisposable
     {
         string cfgDir = Path.Combine(EngineLoop.DataPath, "Cfg");
         Directory.CreateDirectory(cfgDir);
-        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Cfg")))
+        foreach (string file in Directory.GetFiles(Path.Combine(Application.streamingAssetsPath, "Cfg")))
         {
             File.Copy(file, Path.Combine(cfgDir, Path.GetFileName(file)));
         }
@@ -73,10 +73,14 @@ public abstract class EngineTest : IDisposable
         return EngineLoop.CreatePlaceholder(name).AddComponent<T>();
     }
 
-    // The server stand-in on a loopback port (0: a free one), and the game pointed at it.
-    protected static GameServer StartServer(int port)
+    protected readonly GamePlayer player = new GamePlayer();
+    protected GameServer server;
+
+    // The server stand-in on a loopback port (0: a free one), and the game pointed at it; stopped
+    // after the test.
+    protected GameServer StartServer(int port)
     {
-        GameServer server = GameServer.FromOutputFolder();
+        server = GameServer.FromOutputFolder();
         server.Start(port, 0);
         UseServerPort(server.Port);
         return server;
@@ -99,7 +103,7 @@ public abstract class EngineTest : IDisposable
     }
 
     // Frames run ahead of the clock (about ten times as fast); a server answers in real time between them.
-    protected static bool RunUntil(GamePlayer player, Func<bool> done, float seconds)
+    protected bool RunUntil(Func<bool> done, float seconds = 60)
     {
         for (float t = 0; t < seconds && !done(); t += GamePlayer.FrameTime)
         {
@@ -111,6 +115,7 @@ public abstract class EngineTest : IDisposable
 
     public virtual void Dispose()
     {
+        if (server != null) server.Stop();
         Console.SetOut(console);
         EngineLoop.Reset();
     }

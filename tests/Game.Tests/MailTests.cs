@@ -9,29 +9,15 @@ using Xunit;
 // on the server stand-in (in-process, free loopback port).
 public class MailTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-    GameServer server;
-
     public MailTests()
     {
         SaveSeedAccount();
     }
 
-    public override void Dispose()
-    {
-        if (server != null) server.Stop();
-        base.Dispose();
-    }
-
-    void StartServer()
-    {
-        server = StartServer(0);
-    }
-
     void LogIn()
     {
         player.Start();
-        Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 300));
         player.Command("wait 0.5");
     }
 
@@ -42,10 +28,10 @@ public class MailTests : EngineTest
     [Fact]
     public void MailListAsksForMailAndDeleteAllRemovesReadAndClaimedMailHereAndOnTheServer()
     {
-        StartServer();
+        StartServer(0);
         LogIn();
         MSWM.mailListWindow.Show();
-        Assert.True(RunUntil(player, () => MailInfo.GetMailCount() == 3, 10));
+        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3, 10));
         player.Command("wait 0.5");
         string ls = player.Command("ls");
         // Newest (highest id) first, one row per mail, the other pooled rows hidden.
@@ -59,7 +45,7 @@ public class MailTests : EngineTest
         player.Command("click MainSceneWindowManager/yesNoConfirmWindow/okBtnGo");
         Assert.Equal(1, MailInfo.GetMailCount());
         Assert.Equal(3, MailInfo.GetExMailItem(0).Item.MailId);
-        Assert.True(RunUntil(player, () => Ace.mails.Count == 1, 10));
+        Assert.True(RunUntil(() => Ace.mails.Count == 1, 10));
         Assert.Equal(3, Ace.mails[0].MailId);
         Assert.Empty(EngineLoop.Exceptions);
     }
@@ -67,10 +53,10 @@ public class MailTests : EngineTest
     [Fact]
     public void ClaimingAnAttachmentAddsItToTheAccountAndMarksTheMailClaimed()
     {
-        StartServer();
+        StartServer(0);
         LogIn();
         MSWM.mailListWindow.Show();
-        Assert.True(RunUntil(player, () => MailInfo.GetMailCount() == 3, 10));
+        Assert.True(RunUntil(() => MailInfo.GetMailCount() == 3, 10));
         player.Command("wait 0.5");
         ExMailItemLocal welcome = MailInfo.GetExMailItem(0);
         Assert.False(MailInfo.IsMailDelAble(welcome));
@@ -83,12 +69,12 @@ public class MailTests : EngineTest
         Assert.Contains("contentLabel: Thank you for playing! Here are 100 coins.", player.Command("ls"));
 
         player.Command("click MainSceneWindowManager/mailContentWindow/receiveBtnGo");
-        Assert.True(RunUntil(player, () => welcome.Item.State == (int)MailItemState.RECVED, 10));
+        Assert.True(RunUntil(() => welcome.Item.State == (int)MailItemState.RECVED, 10));
         Assert.Equal(5100, UserInfo.baseData.Coin);
         Assert.Equal(5100, Ace.coin);
         Assert.Equal((int)MailItemState.RECVED, Ace.mails[0].State);
         NetMgr.Instance().SendMsgHandle.GetItemChangeDetailRequest();
-        Assert.True(RunUntil(player, () => ItemsRecordInfo.GetItemDetailList().Count == 4, 10));
+        Assert.True(RunUntil(() => ItemsRecordInfo.GetItemDetailList().Count == 4, 10));
         Assert.Equal(ServerAccount.behavior_mail, ItemsRecordInfo.GetItemDetailList()[0].Behavior);
         Assert.Equal(100, ItemsRecordInfo.GetItemDetailList()[0].GetGetItems(0).Num);
         Assert.False(MSWM.mailContentWindow.receiveBtnGo.activeSelf);
@@ -101,7 +87,7 @@ public class MailTests : EngineTest
     [Fact]
     public void PushedNoticesShowByTypeWithLocalTimesAndEndAsTheirDoneTypeSays()
     {
-        StartServer();
+        StartServer(0);
         // The server's clock is two hours ahead of the device's: the countdowns run on the server's.
         server.data.Set("clock_offset_seconds", "7200");
         server.data.notices.Add("0|1|2|5|Update|Please update by [time]{end}[-]|Closing in [end_time]{end}[-]");
@@ -127,7 +113,7 @@ public class MailTests : EngineTest
     [Fact]
     public void ItemHistoryListsTheServerRecordsNewestFirstAndRecyclesRowsWhileScrolling()
     {
-        StartServer();
+        StartServer(0);
         LogIn();
         // The window's prefab: a 100 high clipped panel with the rows under its scroll view.
         PlayerItemsRecordWindow window = MSWM.playerItemRecordWindow;
@@ -143,7 +129,7 @@ public class MailTests : EngineTest
         window.transform.Find("AllItemRect").parent = window.scrollView.transform;
 
         window.Show();
-        Assert.True(RunUntil(player, () => ActiveRows(window).Count > 0, 10));
+        Assert.True(RunUntil(() => ActiveRows(window).Count > 0, 10));
         // Newest first as the server wrote them; only the first (110 high) is in the panel.
         IList<com.golf.proto.CCItemDetail> list = ItemsRecordInfo.GetItemDetailList();
         Assert.Equal(new[] { 12, 11, 10 }, new[] { list[0].Behavior, list[1].Behavior, list[2].Behavior });
@@ -182,13 +168,13 @@ public class MailTests : EngineTest
     [Fact]
     public void ContactRequestShowsTheReplyAndClosesTheContactWindow()
     {
-        StartServer();
+        StartServer(0);
         LogIn();
         MSWM.contactUsWindow.Show();
         player.Command("wait 0.5");
         player.Command("type MainSceneWindowManager/contactUsWindow/contentInput The ball flies too far");
         player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
-        Assert.True(RunUntil(player, () => MSWM.confirmWindowEx.IsFinishAppearing(), 10));
+        Assert.True(RunUntil(() => MSWM.confirmWindowEx.IsFinishAppearing(), 10));
         Assert.Contains("contentLabel: Your message was sent. Thank you!", player.Command("ls"));
         Assert.Contains("support message from 900001: The ball flies too far", Log);
         Assert.True(GameData.Instance().settingData.lastContactUsTime > 0);
@@ -212,7 +198,7 @@ public class MailTests : EngineTest
         player.Command("wait 0.5");
         player.Command("type MainSceneWindowManager/contactUsWindow/contentInput Hello");
         player.Command("click MainSceneWindowManager/contactUsWindow/sendBtnGo");
-        RunUntil(player, () => MSWM.confirmWindowEx.IsInNormalDisplay(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2);
+        RunUntil(() => MSWM.confirmWindowEx.IsInNormalDisplay(), RenvoRa.WaittingResponseMessage.TIME_OUT + 2);
         silent.Stop();
         Assert.Equal("Your message could not be sent. Please try again later.", MSWM.confirmWindowEx.contentLabel.text);
         Assert.True(MSWM.contactUsWindow.gameObject.activeSelf);
@@ -221,12 +207,12 @@ public class MailTests : EngineTest
     [Fact]
     public void TutorialFlagsReachTheServerAndComeBackOnTheNextLogin()
     {
-        StartServer();
+        StartServer(0);
         LogIn();
         Assert.False(SettingInfo.IsFinishTutorialStrick());
         SettingInfo.SetFinishTutorialStrick();
         SettingInfo.SetFinishTutorialMatching();
-        Assert.True(RunUntil(player, () => Ace.settingStatus.TutorialMatch, 10));
+        Assert.True(RunUntil(() => Ace.settingStatus.TutorialMatch, 10));
         Assert.True(Ace.settingStatus.TutorialStrick);
         Assert.True(Ace.settingStatus.Sound);
 

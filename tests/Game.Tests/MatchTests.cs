@@ -13,29 +13,19 @@ using Xunit;
 // the putt path, the club-suit picker, surrender and the replay screen.
 public class MatchTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-    GameServer server;
-
     public MatchTests()
     {
         LoadShippedTables();
     }
 
-    public override void Dispose()
-    {
-        if (server != null) server.Stop();
-        base.Dispose();
-    }
-
     // The game started against the server stand-in, logged in and in the main scene.
     ServerAccount LoggedIn()
     {
-        server = StartServer(0);
+        StartServer(0);
         player.Start();
-        Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene, 60));
         return server.data.accounts[GameData.Instance().playerData.account.id];
     }
-
 
     void ToMatchScene(ScenePlayType playType)
     {
@@ -352,7 +342,7 @@ public class MatchTests : EngineTest
         Assert.Equal(ClubInfoUtil.GetColorByQuality(0), driver.color);
         Assert.True(picker.clubSuitTabs[0].selectedGo.activeSelf);
         player.Command("click GameInWindowManager/selectClubSuitInGameWindow/clubSuitTabs1");
-        Assert.True(RunUntil(player, () => picker.clubSuitTabs[1].selectedGo.activeSelf, 10));
+        Assert.True(RunUntil(() => picker.clubSuitTabs[1].selectedGo.activeSelf, 10));
         Assert.Equal(2, ((CCSelectClubSuitInGameRequest)account.matchRequests[0]).SuitId);
         Assert.Equal(2, GolfPVPInfo.GetStrickerRoomUserData().clubSuitInGameState.ClubSuitData.CurId);
         Assert.Equal(ClubInfoUtil.GetColorByQuality(1), driver.color);
@@ -365,7 +355,7 @@ public class MatchTests : EngineTest
         Assert.Contains("coinNumLabel: 150", ls);
         Assert.Contains("cupNumLabel: 20", ls);
         player.Command("click GameInWindowManager/surrenderConfirmWindow/surrenderBtnGo");
-        Assert.True(RunUntil(player, () => account.matchRequests.Count == 2, 10));
+        Assert.True(RunUntil(() => account.matchRequests.Count == 2, 10));
         Assert.IsType<CCQuitGameRequest>(account.matchRequests[1]);
     }
 
@@ -385,13 +375,13 @@ public class MatchTests : EngineTest
         SaveSeedAccount();
         LoggedIn();
         NetMgr.Instance().SendMsgHandle.GetReplayDataRequest("900001_1_2");
-        Assert.True(RunUntil(player, () => Application.loadedLevelName == SceneNameUtil.game_scene, 10));
+        Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.game_scene, 10));
         Assert.Equal(GolfStrickInfo.OperationType.putter, GolfStrickInfo.GetOperationType());
         Assert.Equal(18, GolfMoveInfo.GetPVPBallStopMoveStatus().Status.FrameId);
 
         // The first recorded stroke: a swing.
         NetMgr.Instance().Request((int)MessageCode.cs_get_robot_operate_req, new byte[0], NetMgr.INVALID_MESSAGE_INDEX);
-        Assert.True(RunUntil(player, GolfAIInfo.HasGetRobotOperateResp, 10));
+        Assert.True(RunUntil(GolfAIInfo.HasGetRobotOperateResp, 10));
         Assert.Equal(0, GolfAIInfo.GetStrickData().Type);
         Assert.Empty(EngineLoop.Exceptions);
     }
@@ -407,7 +397,7 @@ public class MatchTests : EngineTest
 
         ReplayInfoWindow window = MainSceneWindowManager.instance.replayInfoWindow;
         window.Show();
-        Assert.True(RunUntil(player, () => window.recentMatchContainerGo.transform.childCount == 2, 10));
+        Assert.True(RunUntil(() => window.recentMatchContainerGo.transform.childCount == 2, 10));
         Assert.Equal("1/100", window.collectTabLabel.text);
 
         // The first match opens to its rounds; the first round becomes a favourite.
@@ -421,7 +411,7 @@ public class MatchTests : EngineTest
         Click(a1.collectBtnGo);
         Assert.Equal("2/100", window.collectTabLabel.text);
         Assert.True(a1.collectedFlagSprite.gameObject.activeSelf);
-        Assert.True(RunUntil(player, () => account.contests[0][0].Faved, 10));
+        Assert.True(RunUntil(() => account.contests[0][0].Faved, 10));
 
         // Renamed through the keyboard: trimmed and cut to 30 characters.
         Click(a1.editBtnGo);
@@ -432,7 +422,7 @@ public class MatchTests : EngineTest
         player.Command("wait 0.6");
         Click(rename.okBtnGo);
         Assert.Equal("My best putt of the whole seas", a1.roundDescLabel.text);
-        Assert.True(RunUntil(player, () => account.contests[0][0].Name == "My best putt of the whole seas", 10));
+        Assert.True(RunUntil(() => account.contests[0][0].Name == "My best putt of the whole seas", 10));
 
         // Favourites: select all, delete, confirm.
         player.Command("wait 0.5");
@@ -445,7 +435,7 @@ public class MatchTests : EngineTest
         player.Command("click MainSceneWindowManager/yesNoConfirmWindow/okBtnGo");
         Assert.Equal("0/100", window.collectTabLabel.text);
         Assert.Equal(0, window.collectRoundContainerGo.transform.childCount);
-        Assert.True(RunUntil(player, () => !account.contests[0][0].Faved && !account.contests[0][1].Faved, 10));
+        Assert.True(RunUntil(() => !account.contests[0][0].Faved && !account.contests[0][1].Faved, 10));
         Assert.Empty(EngineLoop.Exceptions);
     }
 }

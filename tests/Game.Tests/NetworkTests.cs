@@ -8,20 +8,6 @@ using Xunit;
 // The startup flow against the server stand-in, started in-process on a free loopback port.
 public class NetworkTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-    GameServer server;
-
-    public override void Dispose()
-    {
-        if (server != null) server.Stop();
-        base.Dispose();
-    }
-
-    void StartServer(int port)
-    {
-        server = EngineTest.StartServer(port);
-    }
-
     static int FreePort()
     {
         TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -29,11 +15,6 @@ public class NetworkTests : EngineTest
         int port = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
         return port;
-    }
-
-    bool RunUntil(Func<bool> done, float seconds)
-    {
-        return RunUntil(player, done, seconds);
     }
 
     static bool InMainScene()

@@ -9,8 +9,6 @@ using Xunit;
 // box slot and the picture caches, in the main scene as the player runs it.
 public class ProfileTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-
     public ProfileTests()
     {
         LoadShippedTables();
@@ -309,28 +307,15 @@ public class ProfileTests : EngineTest
 // The profile's requests answered by the server stand-in, started in-process on a free loopback port.
 public class ProfileServerTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server;
     ServerAccount account;
 
     public ProfileServerTests()
     {
-        server = StartServer(0);
+        StartServer(0);
         SaveSeedAccount();
         account = server.data.accounts["900001"];
         player.Start();
         Assert.True(RunUntil(() => Application.loadedLevelName == SceneNameUtil.main_scene));
-    }
-
-    public override void Dispose()
-    {
-        server.Stop();
-        base.Dispose();
-    }
-
-    bool RunUntil(Func<bool> done)
-    {
-        return RunUntil(player, done, 60);
     }
 
     [Fact]

@@ -8,13 +8,11 @@ using Xunit;
 // (started in-process on a free loopback port) as its seeded account (5000 coins, 100 gems).
 public class ShopTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server;
     readonly ServerAccount account;
 
     public ShopTests()
     {
-        server = StartServer(0);
+        StartServer(0);
         account = server.data.accounts["900001"];
         SaveSeedAccount();
         player.Start();
@@ -23,18 +21,7 @@ public class ShopTests : EngineTest
         Assert.True(RunUntil(VsModeInfo.HasReceiveVsModeStatus, 300));
     }
 
-    public override void Dispose()
-    {
-        server.Stop();
-        base.Dispose();
-    }
-
     static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
-
-    bool RunUntil(Func<bool> done, float seconds)
-    {
-        return RunUntil(player, done, seconds);
-    }
 
     void Click(string path)
     {

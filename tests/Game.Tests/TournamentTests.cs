@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using com.golf.proto;
 using UnityEngine;
 using Xunit;
@@ -8,22 +7,15 @@ using Xunit;
 public class TournamentTests : EngineTest
 {
     const long Hour = 3600000;
-    readonly GamePlayer player = new GamePlayer();
     readonly long now = MyTimeUtil.CurrentTimeMillis();
 
     public TournamentTests()
     {
-        // The tables and texts as the download stage leaves them in the data folder.
-        string cfgDir = Path.Combine(EngineLoop.DataPath, "Cfg");
-        Directory.CreateDirectory(cfgDir);
-        foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Cfg"), "*.csv"))
-            File.Copy(file, Path.Combine(cfgDir, Path.GetFileName(file)));
+        LoadShippedTables();
         player.Start();
-        CfgDataLoader.LoadAll();
         ConfigInfo.SyncConfig(CCConfig.CreateBuilder().SetTnmtConfig(CCTnmtConfig.CreateBuilder()
             .SetSignUpMustPlayCnt(3).SetReserveTimeScale(1f).SetPromoteRankScale(1f).Build()).Build());
         NetData.SetServerTime(now);
-        TournamentInfo.Init();
         LoadingSceneLogic.LoadToMainScene();
         player.Frame();
         player.Frame();
@@ -158,33 +150,19 @@ public class TournamentTests : EngineTest
 // The same jobs with the server stand-in's answers, logged in as the seeded account.
 public class TournamentServerTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-    readonly GameServer server;
     readonly ServerAccount account;
 
     public TournamentServerTests()
     {
-        server = StartServer(0);
+        StartServer(0);
         SaveSeedAccount();
         account = server.data.accounts["900001"];
-        TournamentInfo.Init();
         player.Start();
         // The main window asks for the tournament status.
         Assert.True(RunUntil(() => TournamentInfo.GetTournamentStatus() != null));
     }
 
-    public override void Dispose()
-    {
-        server.Stop();
-        base.Dispose();
-    }
-
     static MainSceneWindowManager Windows { get { return MainSceneWindowManager.instance; } }
-
-    bool RunUntil(Func<bool> done)
-    {
-        return RunUntil(player, done, 60);
-    }
 
     void Click(string path)
     {

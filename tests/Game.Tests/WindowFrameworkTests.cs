@@ -7,8 +7,6 @@ using Xunit;
 // The player's start, its scenes and the window framework, driven as the player drives them.
 public class WindowFrameworkTests : EngineTest
 {
-    readonly GamePlayer player = new GamePlayer();
-
     public WindowFrameworkTests()
     {
         LoadShippedTables();
