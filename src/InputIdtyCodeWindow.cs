@@ -298,7 +298,7 @@ public class InputIdtyCodeWindow : BaseWindow
     bool CheckCodeLocal()
     {
         // Only an empty code is rejected; a code shorter than 8 digits is still sent.
-        if (string.IsNullOrEmpty(idtyCodeValueLabel.text))
+        if (string.IsNullOrEmpty(uiInput.value))
         {
             String title = I18NUtil.GetValue("idty_code_error_title");
             String content = I18NUtil.GetValue("idty_code_len_error_content");
@@ -412,11 +412,11 @@ public class InputIdtyCodeWindow : BaseWindow
                 // 发送 Code 请求
                 if (isBindThirdAccount)
                 {
-                    NetMgr.Instance().SendMsgHandle.LinkThirdAccountRequest(ccThirdAccountItem.Type, ccThirdAccountItem.SubType, ccThirdAccountItem.Id, idtyCodeValueLabel.text);
+                    NetMgr.Instance().SendMsgHandle.LinkThirdAccountRequest(ccThirdAccountItem.Type, ccThirdAccountItem.SubType, ccThirdAccountItem.Id, uiInput.value);
                 }
                 else
                 {
-                    NetMgr.Instance().SendMsgHandle.RestoreAccountRequest(ccThirdAccountItem.Type, ccThirdAccountItem.SubType, ccThirdAccountItem.Id, idtyCodeValueLabel.text);
+                    NetMgr.Instance().SendMsgHandle.RestoreAccountRequest(ccThirdAccountItem.Type, ccThirdAccountItem.SubType, ccThirdAccountItem.Id, uiInput.value);
                 }
 
                 SetSending();

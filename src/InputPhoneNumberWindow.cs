@@ -406,7 +406,7 @@ public class InputPhoneNumberWindow : BaseWindow
 
             if (LocalCheckPhoneNumRight())        //检查正确性
             {
-                string iddNo = iddCfgData.GetRealIDD() + phoneCodeValueLabel.text;
+                string iddNo = iddCfgData.GetRealIDD() + phoneCodeInput.value;
                 // The full number is the country's IDD followed by the digits typed, with no
                 // separator.
                 NetMgr.Instance().SendMsgHandle.GetThirdTokenRequest(isBindThirdAccount, 2, 0, iddNo, string.Empty);   //发送请求第三方平台Token请求
@@ -449,7 +449,7 @@ public class InputPhoneNumberWindow : BaseWindow
     {
         // Accepted lengths are 7 to 15 digits inclusive; a shorter or longer number opens a retry
         // dialog and sends nothing.
-        if (phoneCodeValueLabel.text.Length < 7 || phoneCodeValueLabel.text.Length > phone_no_max_num)  //手机号长度不对
+        if (phoneCodeInput.value.Length < 7 || phoneCodeInput.value.Length > phone_no_max_num)  //手机号长度不对
         {
             string title = I18NUtil.GetValue("phone_no_error_title");
             string content = I18NUtil.GetValue("phone_no_len_error_content");
@@ -460,7 +460,7 @@ public class InputPhoneNumberWindow : BaseWindow
 
         // A number equal to the player's own linked phone, compared with the same IDD, is refused
         // before any request goes out.
-        if (GameData.Instance().playerData.account.IsSamePhone(iddCfgData.GetRealIDD(),phoneCodeValueLabel.text)) //电话相同
+        if (GameData.Instance().playerData.account.IsSamePhone(iddCfgData.GetRealIDD(),phoneCodeInput.value)) //电话相同
         {
             string title = I18NUtil.GetValue("no_recover_same_account_title");
             string content = I18NUtil.GetValue("no_recover_same_account_content");

@@ -72,7 +72,8 @@ public class GamePlayer
         windows.inputEmailWindow.uiInput.label = windows.inputEmailWindow.emailValueLabel;
         windows.inputIdtyCodeWindow.uiInput.label = windows.inputIdtyCodeWindow.idtyCodeValueLabel;
         windows.inputPhoneNumberWindow.phoneCodeInput.label = windows.inputPhoneNumberWindow.phoneCodeValueLabel;
-        // The country list: one row per IDDCfg row.
+        // The country list (in its pop-up): one row per IDDCfg row.
+        windows.inputPhoneNumberWindow.itemContainer.transform.SetParent(windows.inputPhoneNumberWindow.popContentGo.transform, false);
         for (int i = 0; IDDCfgData.datas != null && i < IDDCfgData.GetCount(); i++)
             AddChild(windows.inputPhoneNumberWindow.itemContainer, "row" + i).AddComponent<PhoneRegionItemSc>();
         // The seven hole markers.

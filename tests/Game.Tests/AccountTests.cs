@@ -45,6 +45,17 @@ public class AccountTests : EngineTest
         player.Command("click " + Wm + "inputIdtyCodeWindow/secureBtnGo");
     }
 
+    // Clicks a window's button, which is refused with a dialog; the dialog's text, once dismissed.
+    string RefusedWith(string button)
+    {
+        player.Command("click " + Wm + button);
+        Assert.True(Shows(Msw.confirmWindow));
+        string content = Msw.confirmWindow.contentLabel.text;
+        player.Command("click " + Wm + "confirmWindow/okBtnGo");
+        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+        return content;
+    }
+
     [Fact]
     public void LinkAnEmailWithItsCode()
     {
@@ -70,12 +81,8 @@ public class AccountTests : EngineTest
         Msw.inputEmailWindow.Show(true);
         Assert.True(Shows(Msw.inputEmailWindow));
         player.Command("type " + Wm + "inputEmailWindow/uiInput me.example.com");
-        player.Command("click " + Wm + "inputEmailWindow/sendBtnGo");
-        Assert.True(Shows(Msw.confirmWindow));
-        Assert.Equal("Please enter a valid email address", Msw.confirmWindow.contentLabel.text);
+        Assert.Equal("Please enter a valid email address", RefusedWith("inputEmailWindow/sendBtnGo"));
         Assert.DoesNotContain("verification code for", Log);
-        player.Command("click " + Wm + "confirmWindow/okBtnGo");
-        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
 
         Assert.True(SendEmail("me@example.com"));
         EnterCode(server.data.codes["me@example.com"] == "999999" ? "999998" : "999999");
@@ -110,19 +117,16 @@ public class AccountTests : EngineTest
         string window = Wm + "inputPhoneNumberWindow/";
         // The new account's country first, then a row per country.
         Assert.Equal("China (CN)", Msw.inputPhoneNumberWindow.regionCodeValueLabel.text);
+        Assert.DoesNotContain("row2", player.Command("ls"));
         player.Command("click " + window + "popBtnGo");
         string ls = player.Command("ls");
         Assert.Contains("row2/desLabel: United Kingdom", ls);
         Assert.Contains("row4/desLabel: China (CN)", ls);
-        Assert.Equal("", player.Command("click " + window + "itemContainer/row2"));
+        Assert.Equal("", player.Command("click " + window + "popContentGo/itemContainer/row2"));
         Assert.Equal("United Kingdom", Msw.inputPhoneNumberWindow.regionCodeValueLabel.text);
 
         player.Command("type " + window + "phoneCodeInput 7700");
-        player.Command("click " + window + "sendBtnGo");
-        Assert.True(Shows(Msw.confirmWindow));
-        Assert.Equal("A phone number has 7 to 15 digits", Msw.confirmWindow.contentLabel.text);
-        player.Command("click " + Wm + "confirmWindow/okBtnGo");
-        RunUntil(() => !Msw.confirmWindow.gameObject.activeSelf, 2);
+        Assert.Equal("A phone number has 7 to 15 digits", RefusedWith("inputPhoneNumberWindow/sendBtnGo"));
 
         player.Command("type " + window + "phoneCodeInput 7700900123");
         player.Command("click " + window + "sendBtnGo");
@@ -133,6 +137,23 @@ public class AccountTests : EngineTest
         Assert.Equal("+447700900123", Me.phoneNo);
         Assert.Equal("+447700900123", SavedAccount().phone_no);
         Assert.Empty(EngineLoop.Exceptions);
+    }
+
+    [Fact]
+    public void AnEmptyPhoneNumberOrCodeIsRefusedHereNotItsPlaceholderSent()
+    {
+        Msw.inputPhoneNumberWindow.Show(true);
+        Assert.True(Shows(Msw.inputPhoneNumberWindow));
+        Assert.Equal("A phone number has 7 to 15 digits", RefusedWith("inputPhoneNumberWindow/sendBtnGo"));
+        Assert.DoesNotContain("verification code for", Log);
+
+        player.Command("type " + Wm + "inputPhoneNumberWindow/phoneCodeInput 5550001");
+        player.Command("click " + Wm + "inputPhoneNumberWindow/sendBtnGo");
+        Assert.True(Shows(Msw.inputIdtyCodeWindow));
+        player.Command("click " + Wm + "inputIdtyCodeWindow/secureBtnGo");
+        Assert.True(Shows(Msw.confirmWindow));
+        Assert.Equal("Verification code", Msw.confirmWindow.titleLabel.text);
+        Assert.True(Msw.inputIdtyCodeWindow.gameObject.activeSelf);
     }
 
     bool InMainSceneAgain()
