@@ -88,9 +88,9 @@ public class AsyncTaskWorker : SingletonDontDestoryUnity<AsyncTaskWorker>
     /// <param name="task"></param>
     public bool ExeAsyncTask(ITask task,OnTaskStart onTaskStart, OnTaskProgressChanged onTaskProgressChanged, OnTaskFinish onTaskFinish, OnTaskError onTaskError, OnTaskCancel onTaskCancel)
     {
-        // Only one task is held at a time; a call made while busy is rejected, returns false and
-        // leaves the stored task and listeners unchanged.
-        if(mIsDoingTask)
+        // Only one task is held at a time; a call made while a task waits to start or runs is
+        // rejected, returns false and leaves the stored task and listeners unchanged.
+        if(mIsDoingTask || targetTask != null)
         {
             Debug.LogError("AsyncTaskWorker Is Busy!");
             return false;
