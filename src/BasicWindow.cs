@@ -73,6 +73,8 @@ public class BasicWindow :  MonoBehaviour
 			
 			if (windowContentShowPlayTween != null) {
 				windowContentShowPlayTween.Play(true);
+			} else {
+				onFinishAppearing();
 			}
 			
 			if (isShowingBlackBg) {
