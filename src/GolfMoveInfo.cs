@@ -36,16 +36,19 @@ public class GolfMoveInfo
 		{
 			GolfMoveInfo.ballStatusList.Add(list[i]);
 		}
-		// Reads list[0], so an empty replay list throws here after nothing was added.
-		global::UnityEngine.Debug.LogError(string.Concat(new object[]
+		// Reads list[0], so the log is skipped for an empty replay list.
+		if (list.Count > 0)
 		{
-			"count = ",
-			list.Count,
-			",  ",
-			global::SendMsgHandle.GetFloatVector3(list[0].Position),
-			" , ",
-			global::SendMsgHandle.GetFloatVector3(list[list.Count - 1].Position)
-		}));
+			global::UnityEngine.Debug.LogError(string.Concat(new object[]
+			{
+				"count = ",
+				list.Count,
+				",  ",
+				global::SendMsgHandle.GetFloatVector3(list[0].Position),
+				" , ",
+				global::SendMsgHandle.GetFloatVector3(list[list.Count - 1].Position)
+			}));
+		}
 	}
 
 	public static void SyncPVPBallStopMoveResponse(com.golf.proto.CCPVPBallStopMoveResponse resp)
