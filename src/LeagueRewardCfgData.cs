@@ -107,8 +107,8 @@ public class LeagueRewardCfgData
 	//暴露接口，判断是否有奖励.
 	public static bool HasReward(int league, int rank)
 	{
-		// Only the rank is checked here, so an unknown league still throws.
-		return dict[league].ContainsKey(rank);
+		// Both the league and the rank are checked, so a missing league returns false.
+		return dict.ContainsKey(league) && dict[league].ContainsKey(rank);
 	}
 
 	//Enhance: 改成二分查找
