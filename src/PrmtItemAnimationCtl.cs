@@ -43,6 +43,19 @@ public class PrmtItemAnimationCtl : MonoBehaviour
 	{
 	}
 
+	private void OnDestroy()
+	{
+		if (sequenceIn != null)
+		{
+			sequenceIn.Kill();
+		}
+		if (sequenceOut != null)
+		{
+			sequenceOut.Kill();
+		}
+		DOTween.Kill(this);
+	}
+
 	public void StartAnimation()
 	{
 		if (!animing)
@@ -77,12 +90,12 @@ public class PrmtItemAnimationCtl : MonoBehaviour
 		{
 			OnInOver();
 		}
-		// The in/out cycle loops forever through delayed calls, and animing is never cleared, so
-		// StartAnimation starts the loop at most once.
+		// The in/out cycle loops through delayed calls until the component is destroyed, and
+		// animing is never cleared, so StartAnimation starts the loop at most once.
 		DOVirtual.DelayedCall(inStayTime, delegate
 		{
 			OutAnimation();
-		});
+		}).SetTarget(this);
 	}
 
 	public void OutAnimation()
@@ -111,7 +124,7 @@ public class PrmtItemAnimationCtl : MonoBehaviour
 		DOVirtual.DelayedCall(outStayTime, delegate
 		{
 			InAnimation();
-		});
+		}).SetTarget(this);
 	}
 
 	private Tween Move01()

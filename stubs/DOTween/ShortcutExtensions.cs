@@ -66,12 +66,6 @@ namespace DG.Tweening
             DOTween.Kill(target, complete);
         }
 
-        private static T SetTarget<T>(this T t, object target) where T : Tween
-        {
-            t.target = target;
-            return t;
-        }
-
         // Each angle takes the shortest way round.
         private static Tweener Euler(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration)
         {

@@ -22,6 +22,8 @@ namespace DG.Tweening
 
         public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
 
+        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
+
         public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.isIndependentUpdate = isIndependentUpdate; return t; }
 
         public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion) where T : Tween { t.autoKill = autoKillOnCompletion; return t; }
