@@ -98,7 +98,7 @@ public class SelectClubSuitInGameWindow : BaseWindow
 
 	private void InitWindowText()
 	{
-		titleLabel.text = I18NUtil.GetValue(I18NUtil.GetValue("slct_club_suit_in_game_wd_title"));
+		titleLabel.text = I18NUtil.GetValue("slct_club_suit_in_game_wd_title");
 
 		for (int i = 0; i < clubSuitTabs.Length; ++i)
 		{
