@@ -96,7 +96,7 @@ public class TournamentFeeWindow : BaseWindow
 
     void InitWindowTexts()
     {
-        singleMatchLabel.text = I18NUtil.GetValue(I18NUtil.GetValue("tnmt_single_match_coin"));
+        singleMatchLabel.text = I18NUtil.GetValue("tnmt_single_match_coin");
 
         feePerGameKeyLabel.text = I18NUtil.GetValue("tnmt_fee_window_fee_per_game");
         winPerGameKeyLabel.text = I18NUtil.GetValue("tnmt_fee_window_win_per_game");
