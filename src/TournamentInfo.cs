@@ -1291,7 +1291,7 @@ public class TournamentInfo {
 		int beforeMatchZone = GetZone(rankListInNormal[beforeMatchTnmtRankIndex], promoteRank);
 		int afterMatchZone = GetZone(rankListInNormal[afterMatchTnmtRankIndex], promoteRank);
 
-		return true;
+		return beforeMatchZone == no_qlf_zone && afterMatchZone == qlf_zone;
 	}
 
 

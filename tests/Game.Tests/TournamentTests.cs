@@ -306,6 +306,18 @@ public class TournamentServerTests : EngineTest
         Assert.Equal(1, TournamentInfo.afterMatchTnmtRankIndex);
 
         TournamentInfo.SetMatchVsModeId(VsModeCfgData.GetData(1, 0).m_Id);
+        // Ranks 4 and 2 both lie in Q1's promotion zone (the top 50): no upgrade.
+        Assert.False(TournamentInfo.IsShowTnmtRankUpgradeWindow());
+        // Fifty more players above drop the player out of the zone; a score of 200 brings it to rank 1.
+        for (int i = 0; i < 50; i++)
+        {
+            server.tournament.entries["p" + i] = new ServerTournament.Entry { id = "p" + i, name = "P" + i, grade = 0, state = 1, curScore = 100 + i };
+        }
+        TournamentInfo.InitAndSendGetBeforeMatchRankIndex();
+        Assert.True(RunUntil(() => TournamentInfo.beforeMatchTnmtRankIndex != -1));
+        server.tournament.EntryOf(account).curScore = 200;
+        TournamentInfo.InitAndSendGetAfterMatchRankIndex();
+        Assert.True(RunUntil(() => TournamentInfo.afterMatchTnmtRankIndex != -1));
         Assert.True(TournamentInfo.IsShowTnmtRankUpgradeWindow());
         // Only a tournament mode's match counts.
         TournamentInfo.SetMatchVsModeId(VsModeCfgData.idvd_ids[0]);
