@@ -94,7 +94,14 @@ public class TutorialStrickTipItemSc : MonoBehaviour
             transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
             normalShowTween = transform.DOScale(1F, 0.5F).SetEase(Ease.OutBack).SetAutoKill(false).OnComplete(finishCallBack);          
         }
-        normalShowTween.PlayForward();
+        if (normalShowTween.IsComplete())
+        {
+            normalShowTween.Restart();
+        }
+        else
+        {
+            normalShowTween.PlayForward();
+        }
     }
 
     public void NormalHide()
@@ -106,7 +113,14 @@ public class TutorialStrickTipItemSc : MonoBehaviour
                 NGUITools.SetActive(gameObject, false);
             });
         }
-        normalHideTween.PlayForward();
+        if (normalHideTween.IsComplete())
+        {
+            normalHideTween.Restart();
+        }
+        else
+        {
+            normalHideTween.PlayForward();
+        }
     }
 
     /// <summary>

@@ -115,6 +115,8 @@ namespace DG.Tweening
 
         public static bool IsPlaying(this Tween t) { return t != null && t.active && t.playing; }
 
+        public static bool IsComplete(this Tween t) { return t != null && t.active && t.complete; }
+
         public static bool IsBackwards(this Tween t) { return t != null && t.backwards; }
     }
 }
