@@ -19,6 +19,11 @@ public class GameInQuickTutorialSc : MonoBehaviour
     {
     }
 
+    void OnDestroy()
+    {
+        DOTween.Kill(alphaTweenId);
+    }
+
     /// <summary>
     /// Fades alpha to 0 and back to 1 every 0.6 seconds, looping without end until the tween id is
     /// killed.

@@ -34,6 +34,12 @@ public class PullBallTipItem : MonoBehaviour
 
     }
 
+    void OnDestroy()
+    {
+        DOTween.Kill(arrowDelayTweenId);
+        DOTween.Kill(handLoopTweenId);
+    }
+
     //uiWorldP 引导箭头指向的世界位置
     public void Show(Vector3 uiWorldP)
     {

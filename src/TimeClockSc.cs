@@ -18,6 +18,11 @@ public class TimeClockSc : MonoBehaviour {
 		seq.Append(DOTween.To(()=> timeCircleSprite.fillAmount, x=> timeCircleSprite.fillAmount = x, 0,3).SetEase(Ease.Linear).OnComplete(TimeSpriteCallBack));
 		// Loops forever, so one full cycle is 6 seconds and the ring never stops on its own.
 		seq.SetLoops(-1,LoopType.Restart);
+		seq.SetTarget(this);
+	}
+
+	void OnDestroy () {
+		DOTween.Kill(this);
 	}
 	private void TimeSpriteCallBack (){
 		timeCircleSprite.invert=!timeCircleSprite.invert;
