@@ -227,7 +227,7 @@ public class BindAccountMenuWindow : BaseWindow {
         else {
             // The waiting window is shown before the link request is sent. Clearing it depends on
             // the server response handling.
-            MainSceneWindowManager.instance.waitingServerRespWindow.Show(5);
+            MainSceneWindowManager.instance.waitingServerRespWindow.Show((int)MessageCode.cs_link_third_account_req);
 
             NetMgr.Instance().SendMsgHandle.LinkThirdAccountRequest(0, 0, fbId, fbToken);
         }

@@ -7,7 +7,7 @@ public class BoxInfo {
     /// Result 0 means success; the user data is synced before the window shows the reward items.
     /// </summary>
     public static void SyncOpenBoxResp(com.golf.proto.CCOpenBoxResponse resp) {
-        if (resp.Result == 0) {
+        if (resp.Result == ResultCode.ok) {
             UserInfo.SyncCCUserData(resp.UserData);
 
             // The reply is dropped if the box window is not fully shown, for example after it was

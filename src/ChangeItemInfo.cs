@@ -15,7 +15,7 @@ public class ChangeItemInfo {
     /// screen.
     /// </summary>
     public static void SyncChangeItemResponse(com.golf.proto.CCChangeItemResponse resp) {
-        if (resp.Result == 0) {
+        if (resp.Result == ResultCode.ok) {
             BaseWindowManager.HideWaitingServerRespWindow((int) MessageCode.cs_change_item_req);
             UserInfo.SyncCCUserData(resp.UserData);
 

@@ -23,7 +23,7 @@ public class ContactUsInfo {
         // alike.
         BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_support_req);
 
-        if(resp.Result==0){
+        if(resp.Result==ResultCode.ok){
             
             if (MainSceneWindowManager.instance != null) {
                 ConfirmWindowEx confirmWindow = MainSceneWindowManager.instance.confirmWindowEx;

@@ -38,7 +38,7 @@ public class GolfAIInfo
     static public void SyncGetRobotOperateResp(CCGetRobotOperateResponse resp)
     {
         // Only a zero Result is kept. A failed response leaves the previous state untouched.
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             robotOperateResp = resp;
             CalculateAIReplayOperateData();

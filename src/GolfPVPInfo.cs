@@ -49,7 +49,7 @@ public class GolfPVPInfo
 	/// </summary>
 	public static void SyncSelectClubSuitInGameResp(CCSelectClubSuitInGameRequest req, CCSelectClubSuitInGameResponse resp)
 	{
-		if (resp.Result == 0)
+		if (resp.Result == ResultCode.ok)
 		{
 			CCClubSuitInGameState state = strickerRoomUserData.clubSuitInGameState;
 			CCClubSuitData data = state.ClubSuitData.ToBuilder().SetCurId(req.SuitId).Build();

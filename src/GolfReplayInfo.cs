@@ -12,7 +12,7 @@ public class GolfReplayInfo
 
 	public static void SyncGetContestRecordResp(CCGetContestRecordResponse resp)
 	{
-		if (resp.Result != 0)
+		if (resp.Result != ResultCode.ok)
 		{
 			return;
 		}
@@ -35,7 +35,7 @@ public class GolfReplayInfo
 	/// </summary>
 	public static void SyncGetReplayDataResp(CCGetReplayDataResponse resp)
 	{
-		if (resp.Result != 0)
+		if (resp.Result != ResultCode.ok)
 		{
 			return;
 		}

@@ -12,7 +12,7 @@ public class ItemsRecordInfo
 	public static void SyncGetItemChangeDetailsResp(CCGetItemChangeDetailsResponse pResp)
 	{
 		// A failed result keeps the previous response and leaves the window untouched.
-		if (pResp.Result == 0)
+		if (pResp.Result == ResultCode.ok)
 		{
 			resp = pResp ;
 

@@ -9,7 +9,7 @@ public class LeaderboardInfo
 
     public static void SyncGetLeaderboardResponse(CCGetLeaderboardResponse resp)
     {
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             leaderboardStatus = resp.Status;
         }

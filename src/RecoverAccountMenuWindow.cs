@@ -180,7 +180,7 @@ public class RecoverAccountMenuWindow : BaseWindow
         {
             // The waiting window is shown before sending, so the player cannot act while the
             // server reply is pending.
-            MainSceneWindowManager.instance.waitingServerRespWindow.Show(6);
+            MainSceneWindowManager.instance.waitingServerRespWindow.Show((int)MessageCode.cs_restore_account_req);
 
             // The zero arguments go with the Facebook id and token in the restore request; their
             // meaning depends on RestoreAccountRequest.

@@ -163,7 +163,7 @@ public class SelectClubSuitInGameWindow : BaseWindow
 	public void OnReceiveSelectClubResp(CCSelectClubSuitInGameResponse resp)
 	{
 		// Only a zero result redraws. The tab highlight changes here, not on click.
-		if (resp.Result == 0)
+		if (resp.Result == ResultCode.ok)
 		{
 			UpdateInfo();
 			PlayClubItemShakeAnim();

@@ -7,7 +7,7 @@ public class SevenHoleInfo
 
     public static void SyncGetSevenHoleRewardStatusResponse(CCGetSevenHoleRewardStatusResponse resp)
     {
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             UpdateSevenHoleRewardStatus(resp.Status);
         }
@@ -17,8 +17,8 @@ public class SevenHoleInfo
     {
         // The waiting window is hidden before the result check, so it closes even when the request
         // failed.
-        BaseWindowManager.HideWaitingServerRespWindow(1172);
-        if (resp.Result == 0)
+        BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_get_seven_hole_reward_resp);
+        if (resp.Result == ResultCode.ok)
         {
             {
                 UpdateSevenHoleRewardStatus(resp.Status);

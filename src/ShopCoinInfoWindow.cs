@@ -156,7 +156,7 @@ public class ShopCoinInfoWindow : BaseWindow
     public static void BuyCoinActionStatic(object respObject)
     {
         CCBuyItemResponse resp = (CCBuyItemResponse)respObject;
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             //成功以后 弹出界面
             if (MainSceneWindowManager.instance != null && MainSceneWindowManager.instance.shopCoinInfoWindow.IsInNormalDisplay())

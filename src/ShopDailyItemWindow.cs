@@ -218,7 +218,7 @@ public class ShopDailyItemWindow : BaseWindow
     private void BuyCallBack(object respObject)
     {
         CCBuyItemResponse resp = (CCBuyItemResponse)respObject;
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             rewardList = resp.RitemsList;
             // This overwrites any queued action, so the reward window always follows a successful

@@ -117,7 +117,7 @@ public class ShopDiamondInfoWindow : BaseWindow
     public static void BuyDiamondActionStatic(object respObject)
     {
         CCBuyItemResponse resp = (CCBuyItemResponse)respObject;
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             //成功以后 弹出界面
             if (MainSceneWindowManager.instance != null)

@@ -21,7 +21,7 @@ public class ThirdAccountInfo
 
 	public static void SyncGetThirdTokenResponse(CCGetThirdTokenResponse resp)
 	{
-		if (resp.Result == 0)
+		if (resp.Result == ResultCode.ok)
 		{
 			// IsLink separates linking the current account from restoring an earlier one. The only
 			// difference downstream is the first argument to HideToInputIdtyWindow.
@@ -34,7 +34,7 @@ public class ThirdAccountInfo
 				ThirdAccountInfo.SyncRestoreAccountGetTokenOK(resp);
 			}
 		}
-		else if (resp.Result == 4003)
+		else if (resp.Result == ResultCode.err_third_account_linked_to_another)
 		{
 			// If neither input window is in normal display, the reply is dropped without any
 			// feedback.
@@ -139,7 +139,7 @@ public class ThirdAccountInfo
 			Msg = I18NUtil.GetValue("err_get_idty_code");
 			break;
 		// int.MaxValue is treated as a timeout code.
-		case 2147483647:
+		case ResultCode.local_time_out:
 			Msg = I18NUtil.GetValue("error_timeout");
 			break;
 		default:
@@ -147,10 +147,10 @@ public class ThirdAccountInfo
 			// code gets the generic message.
 			switch (ThirdAccountInfo.getThirdTokenErrCode)
 			{
-			case 4001:
+			case ResultCode.err_third_account:
 				Msg = I18NUtil.GetValue("err_third_account");
 				break;
-			case 4002:
+			case ResultCode.err_third_account_invalid_type:
 				Msg = I18NUtil.GetValue("err_third_account_invalid_type");
 				break;
 			default:
@@ -164,9 +164,9 @@ public class ThirdAccountInfo
 
 	public static void SyncLinkThirdAccountResp(CCLinkThirdAccountResponse resp)
 	{
-		if (resp.Result == 0)
+		if (resp.Result == ResultCode.ok)
 		{
-			BaseWindowManager.HideWaitingServerRespWindow(1005);
+			BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_link_third_account_resp);
 			if (MainSceneWindowManager.instance != null)
 			{
 				PlayerData playerData = GameData.Instance().playerData;
@@ -236,7 +236,7 @@ public class ThirdAccountInfo
 	{
 		// The waiting window is hidden before the null check, so it is dismissed even without a
 		// main scene.
-		BaseWindowManager.HideWaitingServerRespWindow(1005);
+		BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_link_third_account_resp);
 		if (MainSceneWindowManager.instance != null)
 		{
 			ThirdAccountInfo.errLinkAccountCode = resultCode;
@@ -262,22 +262,22 @@ public class ThirdAccountInfo
 		case 1:
 			Msg = I18NUtil.GetValue("err_link_third_account");
 			break;
-		case 4005:
+		case ResultCode.err_cur_account_has_linked:
 			Msg = I18NUtil.GetValue("err_cur_account_has_linked");
 			break;
-		case 2147483647:
+		case ResultCode.local_time_out:
 			Msg = I18NUtil.GetValue("error_timeout");
 			break;
 		default:
 			switch (ThirdAccountInfo.errLinkAccountCode)
 			{
-			case 4001:
+			case ResultCode.err_third_account:
 				Msg = I18NUtil.GetValue("err_third_account");
 				break;
-			case 4003:
+			case ResultCode.err_third_account_linked_to_another:
 				Msg = I18NUtil.GetValue("err_third_account_linked_to_another");
 				break;
-			case 4004:
+			case ResultCode.err_third_account_token_invalid:
 				Msg = I18NUtil.GetValue("err_third_account_token_invalid");
 				break;
 			default:
@@ -291,9 +291,9 @@ public class ThirdAccountInfo
 
 	public static void SyncRestoreAccountResponse(CCRestoreAccountResponse resp)
 	{
-		if (resp.Result == 0)
+		if (resp.Result == ResultCode.ok)
 		{
-			BaseWindowManager.HideWaitingServerRespWindow(1006);
+			BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_restore_account_resp);
 			if (MainSceneWindowManager.instance != null)
 			{
 				// Account and user data are kept in static fields so ToRecoverAccountSucWindow can
@@ -324,7 +324,7 @@ public class ThirdAccountInfo
 
 	public static void Handle_RestoreAccountNotOK(int resultCode)
 	{
-		BaseWindowManager.HideWaitingServerRespWindow(1006);
+		BaseWindowManager.HideWaitingServerRespWindow((int)MessageCode.cs_restore_account_resp);
 		if (MainSceneWindowManager.instance != null)
 		{
 			ThirdAccountInfo.recoverActErrCode = resultCode;
@@ -352,16 +352,16 @@ public class ThirdAccountInfo
 		case 1:
 			Msg = I18NUtil.GetValue("err_restore_account");
 			break;
-		case 2147483647:
+		case ResultCode.local_time_out:
 			Msg = I18NUtil.GetValue("error_timeout");
 			break;
 		default:
 			switch (ThirdAccountInfo.recoverActErrCode)
 			{
-			case 4001:
+			case ResultCode.err_third_account:
 				Msg = I18NUtil.GetValue("err_third_account");
 				break;
-			case 4004:
+			case ResultCode.err_third_account_token_invalid:
 				Msg = I18NUtil.GetValue("err_third_account_token_invalid");
 				break;
 			default:

@@ -549,7 +549,7 @@ public class TournamentLevelTabContent : MonoBehaviour
     {
         Debug.LogError("OnReceiveTnmtRoomUsersItemResp");
         CCGetTournamentRoomUserItemsResponse resp = (CCGetTournamentRoomUserItemsResponse)respObj;
-        if (resp.Result == 0)
+        if (resp.Result == ResultCode.ok)
         {
             // Responses are ignored unless the info window is in normal display and this tab is
             // active. Reopening the tab sends a new request.

@@ -31,7 +31,7 @@ public class VsModeInfo {
     /// is cached silently.
     /// </summary>
     public static void SyncGetVsModeStatusResp(com.golf.proto.CCGetVsModeStatusResponse resp) {
-        if (resp.Result == 0) {
+        if (resp.Result == ResultCode.ok) {
             UpdateCCVsModeStatus(resp.Status);
             if (MainSceneWindowManager.instance != null && MainSceneWindowManager.instance.gameMainWindow.IsInNormalDisplay()) {
                 MainSceneWindowManager.instance.gameMainWindow.OnReceiveVsModeStatusResp();
@@ -87,7 +87,7 @@ public class VsModeInfo {
     /// A failed reply leaves the previous room status in place rather than clearing it.
     /// </summary>
     public static void SyncVsModeRoomStatusResp(com.golf.proto.CCGetVsModeRoomStatusResponse resp) {
-        if (resp.Result == 0) {
+        if (resp.Result == ResultCode.ok) {
             vsModeRoomStatusResp = resp;
         }
     }
