@@ -168,7 +168,7 @@ public class BaseBoxData
 	{
 		for (int i = 0; i < this.baseItemList.Count; i++)
 		{
-			if (this.baseItemList[i].type == 0 && this.baseItemList[i].id == 0)
+			if (this.baseItemList[i].type == 0 && this.baseItemList[i].id == ItemId.crcy_coin)
 			{
 				return this.baseItemList[i].num;
 			}

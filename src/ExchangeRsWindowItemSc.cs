@@ -53,12 +53,12 @@ public class ExchangeRsWindowItemSc : MonoBehaviour
         // other type or id keeps the previous icon state.
         if (ccRewardItem.Item.Type == 0)
         {
-            if (ccRewardItem.Item.Id == 0)
+            if (ccRewardItem.Item.Id == ItemId.crcy_coin)
             {
                 NGUITools.SetActive(coinSprite.gameObject, true);
                 NGUITools.SetActive(diamondSprite.gameObject, false);
             }
-            else if (ccRewardItem.Item.Id == 1)
+            else if (ccRewardItem.Item.Id == ItemId.crcy_gem)
             {
                 NGUITools.SetActive(coinSprite.gameObject, false);
                 NGUITools.SetActive(diamondSprite.gameObject, true);

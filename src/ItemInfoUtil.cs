@@ -9,7 +9,7 @@ public class ItemInfoUtil
 		for (int i = 0; i < list.Count; i++)
 		{
 			CCRewardItem cCRewardItem = list[i];
-			if (cCRewardItem.Item.Type == 0 && cCRewardItem.Item.Id == 0)
+			if (cCRewardItem.Item.Type == 0 && cCRewardItem.Item.Id == ItemId.crcy_coin)
 			{
 				return cCRewardItem.Item.Num;
 			}

@@ -78,17 +78,17 @@ public class ItemRecordNameAndNum : MonoBehaviour
                         // of one left from a pooled row.
                         itemIcon.spriteName = string.Empty;
 
-                        if (ccItem.Id == 0)
+                        if (ccItem.Id == ItemId.crcy_coin)
                         {
                             name = I18NUtil.GetValue("item_record_coin");
                             itemIcon.spriteName = "gold_1";
                         }
-                        else if (ccItem.Id == 1)
+                        else if (ccItem.Id == ItemId.crcy_gem)
                         {
                             name = I18NUtil.GetValue("item_record_diamond");
                             itemIcon.spriteName = "diamond_1";
                         }
-                        else if (ccItem.Id == 2)
+                        else if (ccItem.Id == ItemId.crcy_cup)
                         {
                             name = I18NUtil.GetValue("item_record_cup");
                             itemIcon.spriteName = "ui_prize";

@@ -88,7 +88,7 @@ public class ShopDailyItemWindow : BaseWindow
         }
 
         //设置价格类型
-        if (dailyRandomData.priceItemData.id == 0)
+        if (dailyRandomData.priceItemData.id == ItemId.crcy_coin)
         {
             NGUITools.SetActive(coinSprite.gameObject, true);//金币
             NGUITools.SetActive(diamondSprite.gameObject, false);
@@ -187,7 +187,7 @@ public class ShopDailyItemWindow : BaseWindow
                 else 
                 {
                     //需要转到商城界面的 详情购买界面页面
-                    if(dailyRandomData.priceItemData.id == 0)
+                    if(dailyRandomData.priceItemData.id == ItemId.crcy_coin)
                     {
                         ShopInfo.payReasonToConfirm = (int)PayReason.PayReasonBuyItemCoinNotEnough;
                     }
@@ -261,7 +261,7 @@ public class ShopDailyItemWindow : BaseWindow
     private void ToShopConfirmWindow()
     {
         //需要转到的不同类型的界面
-        if(dailyRandomData.priceItemData.id == 0)
+        if(dailyRandomData.priceItemData.id == ItemId.crcy_coin)
         {
             String titleContent = I18NUtil.GetValue("confirm_window_title_to_buy_coin");
             String content = I18NUtil.GetValue("confirm_window_content_to_buy_coin");
@@ -283,7 +283,7 @@ public class ShopDailyItemWindow : BaseWindow
         // The pending reason is committed only after confirmation, then the shop opens on the coin
         // or diamond tab to match the price currency.
         ShopInfo.payReason = ShopInfo.payReasonToConfirm;
-        if (dailyRandomData.priceItemData.id == 0)
+        if (dailyRandomData.priceItemData.id == ItemId.crcy_coin)
         {
             MainSceneWindowManager.instance.shopWindow.ShowToCoin();
         }

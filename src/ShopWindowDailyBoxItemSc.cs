@@ -72,7 +72,7 @@ public class ShopWindowDailyBoxItemSc : MonoBehaviour
                 priceLabel.text = StringUtil.GetNumberWithComma(itemCfgData.priceItemData.num).ToString();
 
                 // Price id 0 shows the coin icon, any other id the diamond icon.
-                if (itemCfgData.priceItemData.id == 0)
+                if (itemCfgData.priceItemData.id == ItemId.crcy_coin)
                 {
                     NGUITools.SetActive(coinSprite.gameObject, true);
                     NGUITools.SetActive(diamondSprite.gameObject, false);

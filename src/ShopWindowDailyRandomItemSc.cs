@@ -61,7 +61,7 @@ public class ShopWindowDailyRandomItemSc : MonoBehaviour
             else if (itemCfgData.goodsItem.type == 0)   //道具 金币 钻石
             {
                 // Goods id 0 is coins; every other id falls to the diamond branch.
-                if (itemCfgData.goodsItem.id == 0)  //0 金币  1 钻石
+                if (itemCfgData.goodsItem.id == ItemId.crcy_coin)  //0 金币  1 钻石
                 {
                     itemNameLabel.text = I18NUtil.GetValue("daily_coin_name");
 
@@ -100,7 +100,7 @@ public class ShopWindowDailyRandomItemSc : MonoBehaviour
                 priceLabel.text = StringUtil.GetNumberWithComma(itemCfgData.priceItemData.num).ToString();
 
                 // Price id 0 means coins, anything else diamonds.
-                if (itemCfgData.priceItemData.id == 0)
+                if (itemCfgData.priceItemData.id == ItemId.crcy_coin)
                 {
                     NGUITools.SetActive(coinSprite.gameObject, true);
                     NGUITools.SetActive(diamondSprite.gameObject, false);

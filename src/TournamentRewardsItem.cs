@@ -18,7 +18,7 @@ public class TournamentRewardsItem : MonoBehaviour
 		IList<BaseItemData> items = rewardCfgData == null ? new List<BaseItemData>() : CSVParseUtil.GetItemList(rewardCfgData.m_Rewards);
 		clubCardNumLabel.text = GetNumOfType(items, 104).ToString();
 		ballNumLabel.text = GetNumOfType(items, 2).ToString();
-		coinNumLabel.text = StringUtil.GetNumberWithComma(ItemInfoUtil.GetNum(items, 0, 0)).ToString();
+		coinNumLabel.text = StringUtil.GetNumberWithComma(ItemInfoUtil.GetNum(items, 0, ItemId.crcy_coin)).ToString();
 	}
 
 	private static long GetNumOfType(IList<BaseItemData> items, int type)

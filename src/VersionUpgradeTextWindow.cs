@@ -88,7 +88,7 @@ public class VersionUpgradeTextWindow : BaseWindow
 
         // Item id 0 shows the coin icon; every other id shows the diamond icon. rewardItem must
         // not be null.
-        if (rewardItem.Item.Id == 0)
+        if (rewardItem.Item.Id == ItemId.crcy_coin)
         {
             NGUITools.SetActive(coinSprite.gameObject, true);
             NGUITools.SetActive(diamondSprite.gameObject, false);

@@ -53,9 +53,9 @@ public class ServerAccount
     {
         if (item.Type == 0)
         {
-            if (item.Id == 0) coin += item.Num;
-            else if (item.Id == 1) gem += item.Num;
-            else if (item.Id == 2) cup += item.Num;
+            if (item.Id == ItemId.crcy_coin) coin += item.Num;
+            else if (item.Id == ItemId.crcy_gem) gem += item.Num;
+            else if (item.Id == ItemId.crcy_cup) cup += item.Num;
         }
         else if (item.Type == 2)
         {
