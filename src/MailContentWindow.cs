@@ -63,7 +63,7 @@ public class MailContentWindow : BaseWindow
 			List<long> ids = new List<long>();
 			ids.Add(exMailItem.Item.MailId);
 			MainSceneWindowManager.instance.waitingServerRespWindow.Show(RalvilorConfigure.MsgType.GET_USER_HANDLE_MAIL);
-			NetMgr.Instance().SendMsgHandle.HandleMailRequest(1, exMailItem.Item.MailId, ids);
+			NetMgr.Instance().SendMsgHandle.HandleMailRequest(Var.HANDLE_MAILS_TYPE_GET_ATTACHMENT, exMailItem.Item.MailId, ids);
 		}
 	}
 

@@ -113,7 +113,7 @@ public class MailInfo
             // The waiting window is closed on success and also in the failure path, so every reply
             // dismisses it.
             BaseWindowManager.HideWaitingServerRespWindow(RalvilorConfigure.MsgType.GET_USER_HANDLE_MAIL);
-            if (resp.HandleType == 1)
+            if (resp.HandleType == Var.HANDLE_MAILS_TYPE_GET_ATTACHMENT)
             {
                 //将金币的奖励  同步更新上来
                 UserInfo.SyncCCUserData(resp.UserData);

@@ -35,7 +35,7 @@ public class MailItemSc : MonoBehaviour
 			List<long> ids = new List<long>();
 			ids.Add(exMailItem.Item.MailId);
 			MailInfo.ReadMail(ids);
-			NetMgr.Instance().SendMsgHandle.HandleMailRequest(0, exMailItem.Item.MailId, ids);
+			NetMgr.Instance().SendMsgHandle.HandleMailRequest(Var.HANDLE_MAILS_TYPE_READ, exMailItem.Item.MailId, ids);
 			UpdateInfo(exMailItem);
 		}
 		MainSceneWindowManager.instance.mailContentWindow.Show(exMailItem);

@@ -245,7 +245,7 @@ public class MailListWindow : BaseWindow
 			// The local store is updated before UpdateMailList so the list redraws without the
 			// deleted mail.
 			MailInfo.DelMail(allDelAbleMails);
-			NetMgr.Instance().SendMsgHandle.HandleMailRequest(2, 0, allDelAbleMails);
+			NetMgr.Instance().SendMsgHandle.HandleMailRequest(Var.HANDLE_MAILS_TYPE_DELETE, 0, allDelAbleMails);
 			this.UpdateMailList();
 		}
 	}

@@ -360,11 +360,11 @@ public class GameServer
                 continue;
             }
             CCMailItem mail = account.mails[i];
-            if (req.HandleType == 2)
+            if (req.HandleType == Var.HANDLE_MAILS_TYPE_DELETE)
             {
                 account.mails.RemoveAt(i);
             }
-            else if (req.HandleType == 1 && mail.State != (int)MailItemState.RECVED)
+            else if (req.HandleType == Var.HANDLE_MAILS_TYPE_GET_ATTACHMENT && mail.State != (int)MailItemState.RECVED)
             {
                 foreach (CCItem item in mail.AttachmentList)
                 {
@@ -376,7 +376,7 @@ public class GameServer
                 }
                 account.mails[i] = mail.ToBuilder().SetState((int)MailItemState.RECVED).Build();
             }
-            else if (req.HandleType == 0 && mail.State == (int)MailItemState.NOT_READ)
+            else if (req.HandleType == Var.HANDLE_MAILS_TYPE_READ && mail.State == (int)MailItemState.NOT_READ)
             {
                 account.mails[i] = mail.ToBuilder().SetState((int)MailItemState.READ).Build();
             }
