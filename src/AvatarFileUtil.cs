@@ -16,7 +16,7 @@ public class AvatarFileUtil
     {
         max_save_avatar_num = 100;
         localLoadedCache = new Dictionary<string, LocalTexFileInfo>();
-        LRLUList = new List<LocalTexFileInfo>(15);
+        LRLUList = new List<LocalTexFileInfo>(MaxCacheNum);
     }
 
     /// <summary>

@@ -68,7 +68,7 @@ public class ChangeItemInfo {
                     break;
                 case Error.change_name_too_lenth:
                     // 12 fills the length placeholder of the too-long name message.
-                    contentText = I18NUtil.GetValue("change_name_fail_too_length_Plen", 12);
+                    contentText = I18NUtil.GetValue("change_name_fail_too_length_Plen", ChangeUserNameWindow.name_max_length);
                     break;
                 default:
                     break;

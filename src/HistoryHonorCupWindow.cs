@@ -112,7 +112,7 @@ public class HistoryHonorCupWindow : BaseWindow
 		RecycleAllHistoryItems();
 		// Type id 0 takes rows from the world leaderboard history. Every other type id uses
 		// tournament history, and each source has its own empty tip key.
-		if (targetHonorCubCfgData.m_TypeId == 0)
+		if (targetHonorCubCfgData.m_TypeId == HonorCupCfgData.type_world)
 		{
 			if (worldHistoryRankItemList.size > 0)
 			{

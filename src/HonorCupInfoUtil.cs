@@ -89,7 +89,7 @@ public class HonorCupInfoUtil
 	/// </summary>
 	public static int GetHonorCupCnt(CCBestHistoryRankStatus bestHistoryRankStatus, HonorCupCfgData honorCupCfgData)
 	{
-		if (honorCupCfgData.m_TypeId == 0)
+		if (honorCupCfgData.m_TypeId == HonorCupCfgData.type_world)
 		{
 			return HonorCupInfoUtil.GetWorldRankItemCnt(bestHistoryRankStatus, honorCupCfgData.m_Level);
 		}

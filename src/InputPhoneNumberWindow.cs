@@ -409,7 +409,7 @@ public class InputPhoneNumberWindow : BaseWindow
                 string iddNo = iddCfgData.GetRealIDD() + phoneCodeInput.value;
                 // The full number is the country's IDD followed by the digits typed, with no
                 // separator.
-                NetMgr.Instance().SendMsgHandle.GetThirdTokenRequest(isBindThirdAccount, 2, 0, iddNo, string.Empty);   //发送请求第三方平台Token请求
+                NetMgr.Instance().SendMsgHandle.GetThirdTokenRequest(isBindThirdAccount, (int)CCThirdAccountType.__TypePhone, 0, iddNo, string.Empty);   //发送请求第三方平台Token请求
                 // The sending state is set only after the request is issued; the button stays grey
                 // and locked until OnReceiveResp calls SetSendEnable.
                 SetSendingState();

@@ -104,7 +104,7 @@ public class LeagueCfgData
 		// the result is 0 when absent.
 		for (int i = 0; i < buffList.size; ++i)
 		{
-			if (buffList[i].id == 0)
+			if (buffList[i].id == ItemId.buff_box_club_card_add_pcnt)
 			{
 				return buffList[i].num;
 			}
@@ -118,7 +118,7 @@ public class LeagueCfgData
 	{
 		for (int i = 0; i < buffList.size; ++i)
 		{
-			if (buffList[i].id == 1)
+			if (buffList[i].id == ItemId.buff_free_coin_add_pcnt)
 			{
 				return buffList[i].num;
 			}

@@ -2,7 +2,7 @@ using MStateMachine;
 
 /// <summary>
 /// Drives the network layer through connect, resource check, download, account creation and login;
-/// each transition skips any stage whose state field is 0.
+/// each transition skips any stage whose state field is SUCCESS.
 /// </summary>
 public class NetSM:StateMachine<NetMgr>{
 	NetMgr netMgr;
@@ -35,8 +35,8 @@ public class NetSM:StateMachine<NetMgr>{
 	}
 	public void dlFile_to_cAccount ()
 	{
-		// A state of 0 means no account is needed, so the flow goes straight to login.
-		if (NetSM.cAccountState.state == 0) {
+		// A SUCCESS state means no account is needed, so the flow goes straight to login.
+		if (NetSM.cAccountState.state == _State.SUCCESS) {
 			cAccount_to_login ();
 		} else {
 			ChangeState (NetSM.cAccountState);
@@ -44,8 +44,8 @@ public class NetSM:StateMachine<NetMgr>{
 	}
 	public void checkRs_to_dlFile ()
 	{
-		// A dlFileState.state of 0 skips the download stage and goes on to the account check.
-		if (NetSM.dlFileState.state == 0) {
+		// A dlFileState.state of SUCCESS skips the download stage and goes on to the account check.
+		if (NetSM.dlFileState.state == _State.SUCCESS) {
 			dlFile_to_cAccount ();
 		} else {
 			ChangeState (NetSM.dlFileState);
@@ -55,7 +55,7 @@ public class NetSM:StateMachine<NetMgr>{
 	{
 		// Skipping chains through the later checks, so several stages can be passed over in one
 		// call.
-		if (NetSM.checkRsState.state == 0) {
+		if (NetSM.checkRsState.state == _State.SUCCESS) {
 			checkRs_to_dlFile ();
 		} else {
 			ChangeState (NetSM.checkRsState);

@@ -123,10 +123,10 @@ public class PkgCfgData
 		PrmtBaseData prmtBaseData = null;
 		switch (ccPrmtItem.Type)
 		{
-			case 12:
+			case (int)EnumPmtItemType.TriggerGiftPackage:
 				prmtBaseData = TriggerGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 				break;
-			case 13:
+			case (int)EnumPmtItemType.ComGiftPackage:
 				prmtBaseData = ComPmtGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 				break;
 		}

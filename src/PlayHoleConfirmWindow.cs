@@ -72,7 +72,7 @@ public class PlayHoleConfirmWindow : BaseWindow
 	private void SetFee()
 	{
 		int grade = TournamentInfo.GetTournamentStatus().Grade;
-		VsModeCfgData data = VsModeCfgData.GetData(1, grade);
+		VsModeCfgData data = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, grade);
 		long fee = data.GetEntryFeeCoin();
 		feePerGameValueLabel.text = StringUtil.GetNumberWithKMB(fee);
 		long winValue = data.GetPrizeCoin();
@@ -134,7 +134,7 @@ public class PlayHoleConfirmWindow : BaseWindow
 			if(TournamentInfo.IsPlayHoleAble(ccTnmtState))
 			{
 				int grade = TournamentInfo.GetTournamentStatus().Grade;
-				VsModeCfgData entryMatchItem = VsModeCfgData.GetData(1, grade);
+				VsModeCfgData entryMatchItem = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, grade);
 				long fee = entryMatchItem.GetEntryFeeCoin();
 				// The fee is read again from the current tournament grade at click time rather
 				// than from the label, so the coin check uses the same config lookup as SetFee.
@@ -143,7 +143,7 @@ public class PlayHoleConfirmWindow : BaseWindow
 					if (expectedRunnable == null) {
 						// The pay reason is staged here and copied to ShopInfo.payReason only if
 						// the player accepts the buy-coin confirm.
-						ShopInfo.payReasonToConfirm = 14;
+						ShopInfo.payReasonToConfirm = PayReasonType.payhole;
 						expectedRunnable = ToShopConfirmWindow;
 						Hide();
 					}

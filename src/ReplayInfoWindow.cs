@@ -477,7 +477,7 @@ public class ReplayInfoWindow : BaseWindow {
 		// 判断是否战绩列表有展开的项 -- 有多于一个的情况下则不能点击战绩列表里面的项
 		for(int i = 0; i < rootRecentMatchItemCount; i++) {
 			RecentReplayOneMatchItemSc item = recentMatchContainerGo.transform.GetChild(i).GetComponent<RecentReplayOneMatchItemSc>();
-			if(item.childRoundState != 0) {
+			if(item.childRoundState != RecentReplayOneMatchItemSc.NO_ROUND_ITEM) {
 				showedMatchItemSc = item;
 
 				haveShowItem++;

@@ -103,7 +103,7 @@ public class ShopWindow : BaseWindow
 		diamondContentOriginLp = diamondContentTf.localPosition;
 		goldContentOriginLp = goldContentTf.localPosition;
 		
-        TopBottomNodeUtil.InitTopBottomNode(topNodeWd, bottomNodeWd, 2, 100);
+        TopBottomNodeUtil.InitTopBottomNode(topNodeWd, bottomNodeWd, 2, TopBottomNodeUtil.bottom_node_height);
 	}
 	
 	private void GenerateDailyItems()

@@ -81,10 +81,10 @@ public class SinglePrmtWidnow : BaseWindow
 		// from the previous show.
 		switch (ccPrmtItem.Type)
 		{
-		case 12:
+		case (int)EnumPmtItemType.TriggerGiftPackage:
 			prmtBaseData = TriggerGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 			break;
-		case 13:
+		case (int)EnumPmtItemType.ComGiftPackage:
 			prmtBaseData = ComPmtGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 			break;
 		case 14:

@@ -12,7 +12,7 @@ public class SpringContenSc : MonoBehaviour
     /// <summary>
     /// Children reaching this height, one item above the origin, are wrapped to the bottom.
     /// </summary>
-    private float topLocalY = 128;
+    private float topLocalY = item_height;
     private float moveSpeed = 600;
 
     private const float max_speed = 600;

@@ -159,7 +159,7 @@ public class TnmtGradeInfoWindow : BaseWindow
 
 	private void ToTournamentRuleWindow()
 	{
-		MainSceneWindowManager.instance.tournamentRulesWindow.Show(5);
+		MainSceneWindowManager.instance.tournamentRulesWindow.Show(TournamentRulesWindow.show_from_tnmt_grade_window);
 	}
 
     public void UpdateCoinNum()
@@ -181,7 +181,7 @@ public class TnmtGradeInfoWindow : BaseWindow
         // Matchmaking uses the grade from the current tournament status, not the tab last picked
         // in the prizes window.
         int tnmtGrade = TournamentInfo.GetTournamentStatus().Grade;
-        var vsModeData = VsModeCfgData.GetData(1, tnmtGrade);
+        var vsModeData = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, tnmtGrade);
         MainSceneWindowManager.instance.matchingWindow.Show(vsModeData.m_Id);
     }
 

@@ -139,6 +139,6 @@ public class TnmtRoundsInfoWindow : BaseWindow
 
 	private void ToTournamentRuleWindow()
 	{
-		MainSceneWindowManager.instance.tournamentRulesWindow.Show(3);
+		MainSceneWindowManager.instance.tournamentRulesWindow.Show(TournamentRulesWindow.show_from_tnmt_rounds_window);
 	}
 }

@@ -178,7 +178,7 @@ public class TournamentInfo {
 		for (int i = 0; i < stateList.Count; i++) 
 		{
 			CCTournamentState state = stateList[i];
-			if(state.State == 5 && startTime < state.StartTime) 
+			if(state.State == TournamentState.OVER && startTime < state.StartTime) 
 			{
 				tnmtState = state;
 				startTime = tnmtState.StartTime;
@@ -1261,7 +1261,7 @@ public class TournamentInfo {
 		//检测是否锦标赛比赛
 		VsModeCfgData vsModeData = VsModeCfgData.GetDataById(matchVsModIdInGameResult);
 		// Only room type 1 counts as a tournament match here.
-		if(vsModeData == null || vsModeData.m_RoomType != 1)
+		if(vsModeData == null || vsModeData.m_RoomType != UnlockType.enum_golf_round_unlock_9_holes)
 		{
 			return false;
 		}
@@ -1344,7 +1344,7 @@ public class TournamentInfo {
 				// A signed-up state is waiting when its reserve boundary has passed but it has not
 				// yet reached State 5.
 				if(serverTime >= state.EndTime - typeCfgData.m_ReserveTime
-				   && state.State != 5)
+				   && state.State != TournamentState.OVER)
 				{
 					return true;
 				}

@@ -201,7 +201,7 @@ public class TournamentLevelTabContent : MonoBehaviour
     VsModeCfgData GetTnmtVsModeCfgData()
     {
         int grade = TournamentInfo.GetTournamentStatus().Grade;
-        VsModeCfgData md = VsModeCfgData.GetData(1, grade);
+        VsModeCfgData md = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, grade);
         return md;
     }
 

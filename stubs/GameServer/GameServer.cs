@@ -526,7 +526,7 @@ public class GameServer
         CCGetThirdTokenRequest req = CCGetThirdTokenRequest.ParseFrom(content);
         CCGetThirdTokenResponse.Builder resp = CCGetThirdTokenResponse.CreateBuilder().SetIsLink(req.IsLink);
         ServerAccount owner = data.LinkedTo(req.Type, req.Id);
-        if (req.Type != 1 && req.Type != 2)
+        if (req.Type != (int)CCThirdAccountType.__TypeEmail && req.Type != (int)CCThirdAccountType.__TypePhone)
         {
             return resp.SetResult(ResultCode.err_third_account_invalid_type).Build();
         }
@@ -547,7 +547,7 @@ public class GameServer
     int CheckCode(int type, string id, string code)
     {
         string sent;
-        if (type != 1 && type != 2)
+        if (type != (int)CCThirdAccountType.__TypeEmail && type != (int)CCThirdAccountType.__TypePhone)
         {
             return ResultCode.err_third_account_invalid_type;
         }
@@ -570,7 +570,7 @@ public class GameServer
         {
             result = ResultCode.err_third_account_linked_to_another;
         }
-        else if (result == ResultCode.ok && (req.Type == 1 ? account.mailAddr : account.phoneNo) != "nil")
+        else if (result == ResultCode.ok && (req.Type == (int)CCThirdAccountType.__TypeEmail ? account.mailAddr : account.phoneNo) != "nil")
         {
             result = ResultCode.err_cur_account_has_linked;
         }
@@ -579,7 +579,7 @@ public class GameServer
             return resp.SetResult(result).Build();
         }
         data.codes.Remove(req.Id);
-        if (req.Type == 1)
+        if (req.Type == (int)CCThirdAccountType.__TypeEmail)
         {
             account.mailAddr = req.Id;
         }

@@ -197,7 +197,7 @@ public class ServerData
     {
         foreach (ServerAccount a in accounts.Values)
         {
-            if ((type == 1 ? a.mailAddr : a.phoneNo) == id)
+            if ((type == (int)CCThirdAccountType.__TypeEmail ? a.mailAddr : a.phoneNo) == id)
             {
                 return a;
             }

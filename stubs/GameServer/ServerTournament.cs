@@ -43,7 +43,7 @@ public class ServerTournament
         foreach (string s in data.Get("tnmt_room").Split(';'))
         {
             string[] f = s.Split(':');
-            entries[f[0]] = new Entry { id = f[0], name = f[1], grade = int.Parse(f[2]), state = 1,
+            entries[f[0]] = new Entry { id = f[0], name = f[1], grade = int.Parse(f[2]), state = TnmtState.play_signup,
                 holeCnt = int.Parse(f[3]), clubCnt = int.Parse(f[4]), curScore = int.Parse(f[5]) };
         }
     }
@@ -67,8 +67,8 @@ public class ServerTournament
         if (type == 0 && nth == 0)
         {
             int promoteRank = types.GetInt(0, "PromoteRank");
-            b.SetState(e.state).SetAllCnt(e.holeCnt).SetNeedShow(e.state == 5 && !e.rewarded)
-                .SetIsPromoted(e.state == 5 && Rank(e) <= promoteRank);
+            b.SetState(e.state).SetAllCnt(e.holeCnt).SetNeedShow(e.state == TnmtState.play_over && !e.rewarded)
+                .SetIsPromoted(e.state == TnmtState.play_over && Rank(e) <= promoteRank);
         }
         return b.Build();
     }
@@ -90,7 +90,7 @@ public class ServerTournament
         List<Entry> room = new List<Entry>();
         foreach (Entry e in entries.Values)
         {
-            if (e.grade == grade && e.state != 0)
+            if (e.grade == grade && e.state != TnmtState.play_unsignup)
             {
                 room.Add(e);
             }
@@ -121,7 +121,7 @@ public class ServerTournament
     {
         int grade = CCSignUpTournamentRequest.ParseFrom(content).Grade;
         Entry e = EntryOf(session.account);
-        if (!grades.Has(grade) || e.state != 0)
+        if (!grades.Has(grade) || e.state != TnmtState.play_unsignup)
         {
             return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.err_invalid).Build();
         }
@@ -132,7 +132,7 @@ public class ServerTournament
             return CCSignUpTournamentResponse.CreateBuilder().SetResult(result).Build();
         }
         e.grade = grade;
-        e.state = 1;
+        e.state = TnmtState.play_signup;
         return CCSignUpTournamentResponse.CreateBuilder().SetResult(ResultCode.ok).SetGrade(grade)
             .SetTnmtState(State(e, 0, 0, 0, 1)).SetBaseData(session.account.ToUserData().BaseData).Build();
     }
@@ -158,7 +158,7 @@ public class ServerTournament
     public IMessage GetTournamentReward(ServerSession session, byte[] content)
     {
         Entry e = EntryOf(session.account);
-        if (e.state != 5 || e.rewarded)
+        if (e.state != TnmtState.play_over || e.rewarded)
         {
             return CCGetTournamentRewardResponse.CreateBuilder().SetResult(ResultCode.err_rewarded).Build();
         }
