@@ -90,23 +90,23 @@ public class CCSuitItemLocal
             var partId = part.Id;
             switch (part.Type)
             {
-                case 500:
+                case (int)BasicPartsTypeEnum.HEAD:
                     if (partId != 0)
                         return false;
                     break;
-                case 501:
+                case (int)BasicPartsTypeEnum.HAIR:
                     if (partId != 0)
                         return false;
                     break;
-                case 502:
+                case (int)BasicPartsTypeEnum.TOP:
                     if (partId != 0)
                         return false;
                     break;
-                case 503:
+                case (int)BasicPartsTypeEnum.PANTS:
                     if (partId != 0)
                         return false;
                     break;
-                case 504:
+                case (int)BasicPartsTypeEnum.SHOES:
                     if (partId != 0)
                         return false;
                     break;
@@ -128,23 +128,23 @@ public class CCSuitItemLocal
             var partId = part.Id;
             switch (part.Type)
             {
-                case 500:
+                case (int)BasicPartsTypeEnum.HEAD:
                     if (partId != 2)
                         return false;
                     break;
-                case 501:
+                case (int)BasicPartsTypeEnum.HAIR:
                     if (partId != 3)
                         return false;
                     break;
-                case 502:
+                case (int)BasicPartsTypeEnum.TOP:
                     if (partId != 4)
                         return false;
                     break;
-                case 503:
+                case (int)BasicPartsTypeEnum.PANTS:
                     if (partId != 4)
                         return false;
                     break;
-                case 504:
+                case (int)BasicPartsTypeEnum.SHOES:
                     if (partId != 4)
                         return false;
                     break;

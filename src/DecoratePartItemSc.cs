@@ -68,7 +68,7 @@ public class DecoratePartItemSc : MonoBehaviour {
     public void UpdateSexFlag() {
 
         // Type 500 never shows a gender marker, whatever its m_SexIconId says.
-        if (this.partCfgData.m_Type != 500) {
+        if (this.partCfgData.m_Type != (int)BasicPartsTypeEnum.HEAD) {
             // A m_SexIconId other than 0, 1 or 2 hits no case and leaves both markers as they were
             // from earlier data.
             switch (this.partCfgData.m_SexIconId) {

@@ -243,7 +243,7 @@ public class DecoratePartSc : MonoBehaviour
 	public bool IsPantsAndMustHideSock()
 	{
 		// Part type 503 is pants; true only when that pants id is configured not to show socks.
-		if (suitPartItemLocal.Type == 503
+		if (suitPartItemLocal.Type == (int)BasicPartsTypeEnum.PANTS
 			&& (!PantsCfgData.IsPantsShowSocks(suitPartItemLocal.Id)))
 		{
 			return true;
@@ -260,7 +260,7 @@ public class DecoratePartSc : MonoBehaviour
 	public bool IsHairHat()
 	{
 		// Part type 501 is the hair and hat slot set through SetHairHatInfo.
-		if (suitPartItemLocal.Type == 501)
+		if (suitPartItemLocal.Type == (int)BasicPartsTypeEnum.HAIR)
 		{
 			return true;
 		}

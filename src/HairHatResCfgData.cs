@@ -411,7 +411,7 @@ public class HairHatResCfgData
 			// in NewSuitPartsCfgData under key 501. Row order decides which default is chosen.
 			if (itemData.hatId == -1
 				&& itemData.IsSuitForModelId(headModelId)
-				&& NewSuitPartsCfgData.GetData(501, itemData.hairId).m_Own == 1)
+				&& NewSuitPartsCfgData.GetData((int)BasicPartsTypeEnum.HAIR, itemData.hairId).m_Own == 1)
 			{
 				return itemData;
 			}

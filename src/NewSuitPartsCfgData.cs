@@ -389,49 +389,49 @@ public class NewSuitPartsCfgData
 			int iconId = data.m_IconId;
 			switch (data.m_Type)
 			{
-				case 500:
+				case (int)BasicPartsTypeEnum.HEAD:
 					if (headMaxIconId < iconId)
 					{
 						headMaxIconId = iconId;
 					}
 					break;
-				case 502:
+				case (int)BasicPartsTypeEnum.TOP:
 					if (topMaxIconId < iconId)
 					{
 						topMaxIconId = iconId;
 					}
 					break;
-				case 503:
+				case (int)BasicPartsTypeEnum.PANTS:
 					if (pantsMaxIconId < iconId)
 					{
 						pantsMaxIconId = iconId;
 					}
 					break;
-				case 505:
+				case (int)BasicPartsTypeEnum.HAT:
 					if (hatMaxIconId < iconId)
 					{
 						hatMaxIconId = iconId;
 					}
 					break;
-				case 501:
+				case (int)BasicPartsTypeEnum.HAIR:
 					if (hairMaxIconId < iconId)
 					{
 						hairMaxIconId = iconId;
 					}
 					break;
-				case 506:
+				case (int)BasicPartsTypeEnum.GLASSES:
 					if (glassesMaxIconId < iconId)
 					{
 						glassesMaxIconId = iconId;
 					}
 					break;
-				case 507:
+				case (int)BasicPartsTypeEnum.SOCKS:
 					if (socksMaxIconId < iconId)
 					{
 						socksMaxIconId = iconId;
 					}
 					break;
-				case 504:
+				case (int)BasicPartsTypeEnum.SHOES:
 					if (shoesMaxIconId < iconId)
 					{
 						shoesMaxIconId = iconId;
