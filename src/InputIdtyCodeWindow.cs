@@ -217,13 +217,13 @@ public class InputIdtyCodeWindow : BaseWindow
                 switch (sendingTextState)
                 {
                     case one_dot:
-                        SetSendingText((int)two_dot);
+                        SetSendingText(two_dot);
                         break;
                     case two_dot:
-                        SetSendingText((int)three_dot);
+                        SetSendingText(three_dot);
                         break;
                     case three_dot:
-                        SetSendingText((int)one_dot);
+                        SetSendingText(one_dot);
                         break;
                 }
             }

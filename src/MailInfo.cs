@@ -24,7 +24,7 @@ public class MailInfo
     /// </summary>
     public static void SyncGetMailResp(com.golf.proto.CCGetMailsResponse resp)
     {
-        if (resp.Result == (int) ClientConst.EC_SUCCESS)
+        if (resp.Result == ClientConst.EC_SUCCESS)
         {
             if (resp.ServerPush) //如果服务器是主动push
             {
@@ -108,7 +108,7 @@ public class MailInfo
     //玩家操作邮件  1 领取奖励 2 删除邮件
     public static void SyncHandleMailResp(com.golf.proto.CCHandleMailsResponse resp)
     {
-        if (resp.Result == (int) ClientConst.EC_SUCCESS)
+        if (resp.Result == ClientConst.EC_SUCCESS)
         {
             // The waiting window is closed on success and also in the failure path, so every reply
             // dismisses it.

@@ -8,7 +8,7 @@ public class NoticeInfo {
 	
 	public static void SyncNoticeResp(com.golf.proto.CCNoticeResponse resp)
 	{
-		if (resp.Result == (int) ClientConst.EC_SUCCESS)
+		if (resp.Result == ClientConst.EC_SUCCESS)
 		{
             UnityEngine.Debug.LogError("SyncNoticeResp ShowType = " + resp.Item.ShowType);
             UnityEngine.Debug.LogError("SyncNoticeResp DoneType = " + resp.Item.DoneType);

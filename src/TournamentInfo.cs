@@ -310,7 +310,7 @@ public class TournamentInfo {
 					NetMgr.Instance().SendMsgHandle.GetTournamentStatusRequest();
 				}
 			}
-			else if(lastRcvRespDetailState != (int)detailState )
+			else if(lastRcvRespDetailState != detailState )
 			{
 				if(NetData.GetEstimateServerTime() - lastAutoSendTnmtStatusReqTime >= 3000)
 				{
