@@ -20,10 +20,10 @@ public class BaseVisibleSc :MonoBehaviour
 	protected WindowState windowState;
 	protected bool hasInitForOnce;	// init, set false after destory.
 
-	protected bool exit;			// for displaying check.
+	protected bool exists;			// for displaying check.
 	protected virtual void Awake()
 	{
-		exit = true;
+		exists = true;
 	}
 	public virtual void Start()
 	{
@@ -32,7 +32,7 @@ public class BaseVisibleSc :MonoBehaviour
 	
 	private void OnDestroy()
 	{
-		exit = false;
+		exists = false;
 		hasInitForOnce = false;
 	}
 	
@@ -122,7 +122,7 @@ public class BaseVisibleSc :MonoBehaviour
 	public bool IsInNormalDisplay()
 	{
 		// Needs the object active in the hierarchy and the window appearing or fully shown.
-		if(exit && gameObject.activeInHierarchy)
+		if(exists && gameObject.activeInHierarchy)
 		{
 			if(windowState == WindowState.finish_appearing || windowState == WindowState.appearing)
 			{

@@ -38,7 +38,7 @@ public class BaseWindow : MonoBehaviour {
 	/// Set true in Awake and false in OnDestroy. IsInNormalDisplay checks it so a destroyed window
 	/// never reports itself as displayed.
 	/// </summary>
-	protected bool exit; // 代表物体还存在
+	protected bool exists; // 代表物体还存在
 	
 	// 有些窗口是永久存在的，但不大显示，不需要每次都去Load prefab instance. 减少创建销毁带来的开销
 	// 在这些窗口中，addtochild 之后，设置localposition=0; 默认情况下得整体隐藏. 
@@ -53,7 +53,7 @@ public class BaseWindow : MonoBehaviour {
 	
 	// Use this for initialization
 	protected virtual void Awake() {
-		exit = true;
+		exists = true;
 		originLp = transform.localPosition;
 	}
 	
@@ -63,7 +63,7 @@ public class BaseWindow : MonoBehaviour {
 	} 
 	
 	private void OnDestroy() {
-        exit = false;
+        exists = false;
 		hasInitForOnce = false;
 	}
 	
@@ -270,7 +270,7 @@ public class BaseWindow : MonoBehaviour {
 
 
 	public bool IsInNormalDisplay() {
-		if (exit 
+		if (exists 
 			&& gameObject.activeInHierarchy
 		    && (windowState == WindowState.finish_appearing
 			|| windowState == WindowState.appearing)) {

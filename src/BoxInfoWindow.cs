@@ -89,7 +89,7 @@ public class BoxInfoWindow : BaseWindow
 		}
 		else if (go == buyBtnGo && expectedRunnable == null)
 		{
-			if (!UserInfo.IsCoinOrGemSuit(priceItemData))
+			if (!UserInfo.IsCoinOrGemEnough(priceItemData))
 			{
 				expectedRunnable = ToShopConfirmWindow;
 			}

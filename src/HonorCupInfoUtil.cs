@@ -13,7 +13,7 @@ public class HonorCupInfoUtil
 	/// 0, then four for each of grades 1 to 3 whose VS mode entry has m_IsValid equal to 1. Any
 	/// previous contents are discarded.
 	/// </summary>
-	public static void GetHonorCupTotalCnt(BetterList<HonorCupCfgData> honorCupCfgDataList)
+	public static void FillHonorCupCfgDataList(BetterList<HonorCupCfgData> honorCupCfgDataList)
 	{
 		honorCupCfgDataList.Clear();
 		VsModeCfgData data = VsModeCfgData.GetData(1, 1);
@@ -169,7 +169,7 @@ public class HonorCupInfoUtil
 	/// </summary>
 	public static void CheckHonorTopTip(CCBestHistoryRankStatus bestHistoryRankStatus)
 	{
-		HonorCupInfoUtil.GetHonorCupTotalCnt(HonorCupInfoUtil.allHonorCupCfgDataList);
+		HonorCupInfoUtil.FillHonorCupCfgDataList(HonorCupInfoUtil.allHonorCupCfgDataList);
 		for (int i = 0; i < HonorCupInfoUtil.allHonorCupCfgDataList.size; i++)
 		{
 			HonorCupCfgData honorCupCfgData = HonorCupInfoUtil.allHonorCupCfgDataList[i];

@@ -180,7 +180,7 @@ public class ShopDailyItemWindow : BaseWindow
             if (IsBuyAble())
             {
                 //调用道具购买
-                if (UserInfo.IsCoinOrGemSuit(dailyRandomData.priceItemData))
+                if (UserInfo.IsCoinOrGemEnough(dailyRandomData.priceItemData))
                 {
                     ShopInfo.BuyDailyRandomItem(dailyRanomdItemState.Id, BuyCallBackStatic);
                 }

@@ -72,7 +72,7 @@ public class UserInfo
     }
 
     // item: a price (type_id_num) whose id is the currency, 0 coin, 1 gem
-    public static bool IsCoinOrGemSuit(BaseItemData item)
+    public static bool IsCoinOrGemEnough(BaseItemData item)
     {
         long have = item.id == ItemId.crcy_coin ? baseData.Coin : baseData.Gem;
         return have >= item.num;

@@ -34,7 +34,7 @@ public class UserInfoWindow : BaseWindow
             honorCupScList[i].Recycle();
         }
         honorCupScList.Clear();
-        HonorCupInfoUtil.GetHonorCupTotalCnt(honorCupCfgDataList);
+        HonorCupInfoUtil.FillHonorCupCfgDataList(honorCupCfgDataList);
         for (int i = 0; i < honorCupCfgDataList.size; i++)
         {
             GameObject go = SimpleObjectPool.Spawn(honorCupPfb, honorCupScrollView.transform);

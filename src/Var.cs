@@ -299,14 +299,14 @@ public class Var
     public const int CUE_NUM = 87;                          //球杆数量
 
     /// <summary>
-    /// s scales all three sensitivities once, when the class is initialised. The results are 0.3,
-    /// 0.5 and 0.6. Changing s at runtime does not update CUE_SENSITIVE_LOW, CUE_SENSITIVE_NORMAL
-    /// or CUE_SENSITIVE_HIGH.
+    /// CUE_SENSITIVE_SCALE scales all three sensitivities once, when the class is initialised. The
+    /// results are 0.3, 0.5 and 0.6. Changing it at runtime does not update CUE_SENSITIVE_LOW,
+    /// CUE_SENSITIVE_NORMAL or CUE_SENSITIVE_HIGH.
     /// </summary>
-    public static float s = 0.5f;
-    public static float CUE_SENSITIVE_LOW = 0.6f * s;                //灵敏度低
-    public static float CUE_SENSITIVE_NORMAL = 1.0f * s;             //灵敏度中
-    public static float CUE_SENSITIVE_HIGH = 1.2f * s;               //灵敏度高 
+    public static float CUE_SENSITIVE_SCALE = 0.5f;
+    public static float CUE_SENSITIVE_LOW = 0.6f * CUE_SENSITIVE_SCALE;                //灵敏度低
+    public static float CUE_SENSITIVE_NORMAL = 1.0f * CUE_SENSITIVE_SCALE;             //灵敏度中
+    public static float CUE_SENSITIVE_HIGH = 1.2f * CUE_SENSITIVE_SCALE;               //灵敏度高 
 
     public const int CUE_SENSITIVE_LEVEL_LOW = 0;                 //球杆灵敏度级别
     public const int CUE_SENSITIVE_LEVEL_NORMAL = 1;               //球杆灵敏度级别
@@ -784,7 +784,7 @@ public class Var
                 return CUE_SENSITIVE_HIGH;
             default:
                 // Any other level gets 1f. This is larger than every defined level, which range
-                // from 0.3 to 0.6 with s at 0.5.
+                // from 0.3 to 0.6 with CUE_SENSITIVE_SCALE at 0.5.
                 return 1f;
         }
     }
