@@ -17,13 +17,13 @@ public class DailyRewardWindow : BaseWindow
 	{
 		base.Awake ();
 		// layout
-		float baseX1 = -155;
-		float offsetX1 = 103;
-		float baseX2 = 66;
+		float row1StartX = -155;
+		float row1StepX = 103;
+		float row1Y = 66;
 
-		float baseY1 = -110;
-		float offsetY1 =  103;
-		float baseY2 = -93;
+		float row2StartX = -110;
+		float row2StepX =  103;
+		float row2Y = -93;
 
 		dailyRewardItemScList.Clear();
 		for (int i = 1; i <= 7; i++) {
@@ -31,9 +31,9 @@ public class DailyRewardWindow : BaseWindow
 			DailyRewardsItemSc scp = clone.GetComponent<DailyRewardsItemSc>();
 			dailyRewardItemScList.Add (scp);
 			if (i >= 1 && i <= 4)
-				dailyRewardItemScList [i - 1].transform.localPosition = new Vector3 (baseX1 + offsetX1 * (i - 1), baseX2, 0);
+				dailyRewardItemScList [i - 1].transform.localPosition = new Vector3 (row1StartX + row1StepX * (i - 1), row1Y, 0);
 			else
-				dailyRewardItemScList [i - 1].transform.localPosition = new Vector3 (baseY1 + offsetY1 * (i - 5), baseY2, 0);
+				dailyRewardItemScList [i - 1].transform.localPosition = new Vector3 (row2StartX + row2StepX * (i - 5), row2Y, 0);
 		}
 	
 	} 

@@ -195,14 +195,14 @@ public class DoubleCurveLine : MonoBehaviour
         // the other.
         for (int i = 0; i < numberOfPoints - 1; i++)
         {
-            int ttt = i * 2;
-            triangles.Add(ttt);
-            triangles.Add(ttt + 1);
-            triangles.Add(ttt + 2);
+            int pairStart = i * 2;
+            triangles.Add(pairStart);
+            triangles.Add(pairStart + 1);
+            triangles.Add(pairStart + 2);
 
-            triangles.Add(ttt + 1);
-            triangles.Add(ttt + 3);
-            triangles.Add(ttt + 2);
+            triangles.Add(pairStart + 1);
+            triangles.Add(pairStart + 3);
+            triangles.Add(pairStart + 2);
         }
 
         mesh.triangles = triangles.ToArray();
@@ -285,14 +285,14 @@ public class DoubleCurveLine : MonoBehaviour
         triangles.Clear();
         for (int i = 0; i < numberOfPoints - 1; i++)
         {
-            int ttt = i * 2;
-            triangles.Add(ttt);
-            triangles.Add(ttt + 1);
-            triangles.Add(ttt + 2);
+            int pairStart = i * 2;
+            triangles.Add(pairStart);
+            triangles.Add(pairStart + 1);
+            triangles.Add(pairStart + 2);
 
-            triangles.Add(ttt + 1);
-            triangles.Add(ttt + 3);
-            triangles.Add(ttt + 2);
+            triangles.Add(pairStart + 1);
+            triangles.Add(pairStart + 3);
+            triangles.Add(pairStart + 2);
         }
 
         mesh.triangles = triangles.ToArray();

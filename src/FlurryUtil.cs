@@ -509,21 +509,21 @@ public class FlurryUtil
 
 	//------------------------------------------------------------------- Play Time
 
-	public static void PlayTime_FirstPlay(long timeInMisc)
+	public static void PlayTime_FirstPlay(long timeInMillis)
 	{
-		string desc = GetTimeDescIn10Sec(timeInMisc);
+		string desc = GetTimeDescIn10Sec(timeInMillis);
 		LogEventMap(event_play_time, sub_event_first_play_time, desc);
 	}
 
-	public static void PlayTime_NormalMatchPlayTime(int levelId, long timeInMisc)
+	public static void PlayTime_NormalMatchPlayTime(int levelId, long timeInMillis)
 	{
-		string desc = GetTimeDescIn10Sec(timeInMisc);
+		string desc = GetTimeDescIn10Sec(timeInMillis);
 		LogEventMap(event_play_time, sub_event_normal_match_time, levelId + "_" + desc);
 	}
 
-	public static void PlayTime_ExtraMatchPlayTime(int levelId, long timeInMisc)
+	public static void PlayTime_ExtraMatchPlayTime(int levelId, long timeInMillis)
 	{
-		string desc = GetTimeDescIn10Sec(timeInMisc);
+		string desc = GetTimeDescIn10Sec(timeInMillis);
 		LogEventMap(event_play_time, sub_event_extra_match_time, levelId + "_" + desc);
 	}
 
@@ -531,9 +531,9 @@ public class FlurryUtil
 	/// Converts milliseconds to seconds, rounding down, and then rounds up to a multiple of 10. For
 	/// example, 25400 ms gives 25 s and then "30"; 20999 ms gives 20 s and then "20"; 0 gives "0".
 	/// </summary>
-	public static string GetTimeDescIn10Sec(long timeInMisc)
+	public static string GetTimeDescIn10Sec(long timeInMillis)
 	{
-		long sec = timeInMisc / 1000;
+		long sec = timeInMillis / 1000;
 		return (((sec + 9)/10) * 10).ToString();
 	}
 

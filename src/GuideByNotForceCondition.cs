@@ -39,13 +39,13 @@ public class GuideByNotForceCondition
         for (int i = 0, len = UserInfo.assetData.ClubsCount; i < len; i++)
         {
             CCClubItem item = UserInfo.assetData.GetClubs(i);
-            ClubCfgData lv1 = ClubCfgData.GetDataById(item.Id);
-            if (lv1.canUpgrade)
+            ClubCfgData clubCfgData = ClubCfgData.GetDataById(item.Id);
+            if (clubCfgData.canUpgrade)
             {
                 // Read before the level-cap check, so the list must have an entry at the capped
                 // level too.
-                BaseItemData upd = lv1.upgradeClubCardList[item.Lv];
-                if (item.Lv >= lv1.m_LvToplimit) continue;
+                BaseItemData upd = clubCfgData.upgradeClubCardList[item.Lv];
+                if (item.Lv >= clubCfgData.m_LvToplimit) continue;
                 // Not enough cards for the next level; try another club.
                 if (item.CardNum < upd.num) continue;
                 return item;

@@ -56,8 +56,8 @@ public class HistoryHonorCupWindow : BaseWindow
 		base.Awake();
 		// The pool is created with 20 prefab instances before any Show call spawns rows from it.
 		SimpleObjectPool.CreatePool(historyHonorCupItemPfb, 20);
-		GameObject gameObject = NGUITools.AddChild(honorCupItemMountPoint, honorCupPfb);
-		honorCupSc = gameObject.GetComponent<HonorCupSc>();
+		GameObject honorCupGo = NGUITools.AddChild(honorCupItemMountPoint, honorCupPfb);
+		honorCupSc = honorCupGo.GetComponent<HonorCupSc>();
 		// The cup display is static in this window, so auto scaling and the rank node are turned
 		// off.
 		honorCupSc.SetAutoUpdateScale(false);
@@ -117,19 +117,19 @@ public class HistoryHonorCupWindow : BaseWindow
 			if (worldHistoryRankItemList.size > 0)
 			{
 				NGUITools.SetActive(historyItemContainer, true);
-				float num = 0f;
+				float itemY = 0f;
 				for (int i = 0; i < worldHistoryRankItemList.size; i++)
 				{
 					CCWorldLdbdHistoryRankItem item = worldHistoryRankItemList[i];
-					Vector3 localPosition = new Vector3(historyItemX, num, 0f);
+					Vector3 localPosition = new Vector3(historyItemX, itemY, 0f);
 					// Rows stack downward from Y 0, one itemYSpan apart, in the sorted order, so
 					// the newest row is on top.
-					num -= itemYSpan;
-					GameObject gameObject = SimpleObjectPool.Spawn(historyHonorCupItemPfb, historyItemContainer.transform, localPosition);
-					HistoryHonorItemSc component = gameObject.GetComponent<HistoryHonorItemSc>();
+					itemY -= itemYSpan;
+					GameObject itemGo = SimpleObjectPool.Spawn(historyHonorCupItemPfb, historyItemContainer.transform, localPosition);
+					HistoryHonorItemSc component = itemGo.GetComponent<HistoryHonorItemSc>();
 					component.UpdateInfo(item, targetHonorCubCfgData.m_Id);
 					historyHonorItemScList.Add(component);
-					updateVisibleItemTfList.Add(gameObject.transform);
+					updateVisibleItemTfList.Add(itemGo.transform);
 				}
 				SetLineHeight(worldHistoryRankItemList.size);
 				NGUITools.SetActive(noneTipLabel.gameObject, false);
@@ -144,17 +144,17 @@ public class HistoryHonorCupWindow : BaseWindow
 		else if (tnmtHistoryRankItemList.size > 0)
 		{
 			NGUITools.SetActive(historyItemContainer, true);
-			float num2 = 0f;
+			float itemY = 0f;
 			for (int j = 0; j < tnmtHistoryRankItemList.size; j++)
 			{
-				CCTnmtHistoryRankItem item2 = tnmtHistoryRankItemList[j];
-				Vector3 localPosition2 = new Vector3(historyItemX, num2, 0f);
-				num2 -= itemYSpan;
-				GameObject gameObject2 = SimpleObjectPool.Spawn(historyHonorCupItemPfb, historyItemContainer.transform, localPosition2);
-				HistoryHonorItemSc component2 = gameObject2.GetComponent<HistoryHonorItemSc>();
-				component2.UpdateInfo(item2, targetHonorCubCfgData.m_Id);
-				historyHonorItemScList.Add(component2);
-				updateVisibleItemTfList.Add(gameObject2.transform);
+				CCTnmtHistoryRankItem item = tnmtHistoryRankItemList[j];
+				Vector3 localPosition = new Vector3(historyItemX, itemY, 0f);
+				itemY -= itemYSpan;
+				GameObject itemGo = SimpleObjectPool.Spawn(historyHonorCupItemPfb, historyItemContainer.transform, localPosition);
+				HistoryHonorItemSc component = itemGo.GetComponent<HistoryHonorItemSc>();
+				component.UpdateInfo(item, targetHonorCubCfgData.m_Id);
+				historyHonorItemScList.Add(component);
+				updateVisibleItemTfList.Add(itemGo.transform);
 			}
 			SetLineHeight(tnmtHistoryRankItemList.size);
 			NGUITools.SetActive(noneTipLabel.gameObject, false);
@@ -175,12 +175,12 @@ public class HistoryHonorCupWindow : BaseWindow
 		// Line length spans from the first row's Y to the last row's Y plus lineHeightExtra. For
 		// example, 4 items with itemYSpan 120 and extra 60 give 3*120+60 = 420, which is raised to
 		// the 450 floor.
-		int num = Mathf.RoundToInt((itemCnt - 1f) * itemYSpan + lineHeightExtra);
-		if (num <= 450)
+		int lineHeight = Mathf.RoundToInt((itemCnt - 1f) * itemYSpan + lineHeightExtra);
+		if (lineHeight <= 450)
 		{
-			num = 450;
+			lineHeight = 450;
 		}
-		lineSprite.height = num;
+		lineSprite.height = lineHeight;
 		// The line is shifted up by half the extra, so the extra length is split evenly above the
 		// first row and below the last.
 		VectorUtil.ChangeLocalPosY(lineSprite.transform, lineHeightExtra / 2f);

@@ -155,7 +155,7 @@ public class I18NUtil
         }
     }
 
-    private static string SimpleFormat(string pattern, int length)
+    private static string SimpleFormat(string pattern, int argCount)
     {
         // The output buffer is shared across calls, so the result is copied to a string before
         // returning.
@@ -164,9 +164,9 @@ public class I18NUtil
         bool hasLeft = false;
         // Index is -1 outside braces and the running digit value inside; "{12}" gives 1, then 12.
         int index = -1;
-        int argLength = pattern.Length;
+        int patternLength = pattern.Length;
 
-        for (int i = 0; i < argLength; i++)
+        for (int i = 0; i < patternLength; i++)
         {
             char ch = pattern[i];
 
@@ -177,7 +177,7 @@ public class I18NUtil
                     hasLeft = true;
                     // A doubled "{{" writes one literal brace; a lone "}" outside braces is copied
                     // as is.
-                    if (i + 1 < argLength && pattern[i + 1] == '{')
+                    if (i + 1 < patternLength && pattern[i + 1] == '{')
                     {
                         buffer.Append(ch);
                         i++;
@@ -196,7 +196,7 @@ public class I18NUtil
             {
                 // Only placeholders below the count passed are allowed; "{1}" with one argument
                 // throws.
-                if (index >= length)
+                if (index >= argCount)
                 {
                     throw new Exception("Argument index out of bounds: " + index);
                 }

@@ -101,11 +101,11 @@ public class Account{
 
 	static string nil = "nil";
 	//真是ID 不是nil
-	public static bool IsFinishBind(string type)
+	public static bool IsFinishBind(string value)
 	{
 		// Any value other than "nil", even an empty string, counts as bound. A null argument
 		// throws.
-		if (!type.Equals(nil))
+		if (!value.Equals(nil))
 		{
 			return true;
 		}

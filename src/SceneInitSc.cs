@@ -9,16 +9,16 @@ public class SceneInitSc : MonoBehaviour {
     private void Awake()
     {
 
-        GameObject attactash = Instantiate(Resources.Load("_ScenePrefab/Main Camera")) as GameObject;
+        GameObject mainCameraGo = Instantiate(Resources.Load("_ScenePrefab/Main Camera")) as GameObject;
 
         // Only play type 0 gets the tutorial; any other value gets the main gameplay logic.
         if(LoadingSceneLogic.scenePlayType == 0)
         {
-            attactash.AddComponent<TutorialStrick>();
+            mainCameraGo.AddComponent<TutorialStrick>();
         }
         else
         {
-            attactash.AddComponent<GameMainLogic>();
+            mainCameraGo.AddComponent<GameMainLogic>();
         }
       
 

@@ -42,11 +42,11 @@ public class ShopWindowDailyBoxItemSc : MonoBehaviour
         this.dailyBoxState = dailyBoxState;
         StoreDailySpecialRandomItemCfgData itemCfgData = StoreDailySpecialRandomItemCfgData.GetDataById(dailyBoxState.Item.Id);
         boxCfgData = TierBoxCfgData.GetDataByOffset(itemCfgData.goodsItem.id);
-        StoreDailySpecialCfgData StoreDailySpecialCfgData = StoreDailySpecialCfgData.GetDataById(dailyBoxState.Id);
+        StoreDailySpecialCfgData dailyCfgData = StoreDailySpecialCfgData.GetDataById(dailyBoxState.Id);
 
         // Unlocked when the highest unlocked vs-mode id reaches the slot's unlock tier; ids are
         // zero-based.
-        if (VsModeInfo.GetMaxUnlockVsModeId() >= StoreDailySpecialCfgData.m_UnlockTier)
+        if (VsModeInfo.GetMaxUnlockVsModeId() >= dailyCfgData.m_UnlockTier)
         {
             NGUITools.SetActive(unLockContent, true);
             NGUITools.SetActive(lockedContent, false);
@@ -59,7 +59,7 @@ public class ShopWindowDailyBoxItemSc : MonoBehaviour
 
             // Sold out once purchases reach the limit; a limit of 0 makes the slot sold out from
             // the start.
-            if (dailyBoxState.BuyCnt >= StoreDailySpecialCfgData.m_BuyToplimit)
+            if (dailyBoxState.BuyCnt >= dailyCfgData.m_BuyToplimit)
             {
                 NGUITools.SetActive(buyBtnContent, false);
                 NGUITools.SetActive(sellOutContent, true);
@@ -90,7 +90,7 @@ public class ShopWindowDailyBoxItemSc : MonoBehaviour
             NGUITools.SetActive(lockedContent, true);
 
             // Same zero-based offset as above: unlock tier 2 is shown as 3.
-            lockedLabel.text = I18NUtil.GetValue("daily_item_unlock_tier_Plevel", StoreDailySpecialCfgData.m_UnlockTier + 1);
+            lockedLabel.text = I18NUtil.GetValue("daily_item_unlock_tier_Plevel", dailyCfgData.m_UnlockTier + 1);
         }
     }
 

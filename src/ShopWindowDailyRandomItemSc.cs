@@ -41,9 +41,9 @@ public class ShopWindowDailyRandomItemSc : MonoBehaviour
     {
         this.dailyRandomState = dailyRandomState;
         StoreDailySpecialRandomItemCfgData itemCfgData = StoreDailySpecialRandomItemCfgData.GetDataById(dailyRandomState.Item.Id);
-        StoreDailySpecialCfgData StoreDailySpecialCfgData = StoreDailySpecialCfgData.GetDataById(dailyRandomState.Id);
+        StoreDailySpecialCfgData dailyCfgData = StoreDailySpecialCfgData.GetDataById(dailyRandomState.Id);
 
-        if (VsModeInfo.GetMaxUnlockVsModeId() >= StoreDailySpecialCfgData.m_UnlockTier)
+        if (VsModeInfo.GetMaxUnlockVsModeId() >= dailyCfgData.m_UnlockTier)
         {
             NGUITools.SetActive(unLockContent, true);
             NGUITools.SetActive(lockedContent, false);
@@ -86,7 +86,7 @@ public class ShopWindowDailyRandomItemSc : MonoBehaviour
             itemNumLabel.text = itemCfgData.m_Min + "~" + itemCfgData.m_Max;
 
             // Sold out once purchases reach the limit, same rule as the box slot.
-            if (dailyRandomState.BuyCnt >= StoreDailySpecialCfgData.m_BuyToplimit)
+            if (dailyRandomState.BuyCnt >= dailyCfgData.m_BuyToplimit)
             {
                 NGUITools.SetActive(buyBtnContent, false);
                 NGUITools.SetActive(sellOutContent, true);
@@ -118,7 +118,7 @@ public class ShopWindowDailyRandomItemSc : MonoBehaviour
             NGUITools.SetActive(lockedContent, true);
 
             // Zero-based tier id shown one higher.
-            lockedLabel.text = I18NUtil.GetValue("daily_item_unlock_tier_Plevel", StoreDailySpecialCfgData.m_UnlockTier + 1);
+            lockedLabel.text = I18NUtil.GetValue("daily_item_unlock_tier_Plevel", dailyCfgData.m_UnlockTier + 1);
         }
     }
 

@@ -22,9 +22,9 @@ public class ShopWindowDiamondItemSc : MonoBehaviour
     }
 
     /// <summary>
-    /// isShowAdFree is accepted but not read here.
+    /// isDisplayOriginPrice is accepted but not read here.
     /// </summary>
-    public void UpdateInfo(StoreGemCfgData storeGemCfgData,bool isShowAdFree)
+    public void UpdateInfo(StoreGemCfgData storeGemCfgData,bool isDisplayOriginPrice)
     {
         this.storeGemCfgData = storeGemCfgData;
 

@@ -148,25 +148,25 @@ public class SlowMotionUtil
                     float delta1 = b1 * b1 - 4 * a1 * c1;
                     if (delta1 >= 0)
                     {
-                        float v4 = 0;
+                        float landTime = 0;
                         float ta1 = (-b1 + Mathf.Sqrt(delta1)) / (2 * a1);
                         float ta2 = (-b1 - Mathf.Sqrt(delta1)) / (2 * a1);
                         if (ta1 < ta2)
                         {
-                            v4 = ta2;
+                            landTime = ta2;
                         }
                         else
                         {
-                            v4 = ta1;
+                            landTime = ta1;
                         }
-                        if (v4 <= 0)
+                        if (landTime <= 0)
                         {
                             return false;
                         }
                         // Horizontal landing point, assuming constant horizontal velocity. It
                         // triggers only if that point lies within slowMotionTriggerEnter_Radius of
                         // the hole.
-                        Vector3 beijingDianPos = new Vector3(ballPos.x, 0, ballPos.z) + temDir * v4;
+                        Vector3 beijingDianPos = new Vector3(ballPos.x, 0, ballPos.z) + temDir * landTime;
                         Vector3 xiajiangDianPos = new Vector3(beijingDianPos.x, SceneInitUtil.golfHole.y + 0.04f, beijingDianPos.z);
                         float dis1 = Vector3.Distance(new Vector3(beijingDianPos.x, SceneInitUtil.golfHole.y, beijingDianPos.z), SceneInitUtil.golfHole);
                         if (dis1 <= slowMotionTriggerEnter_Radius)

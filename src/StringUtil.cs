@@ -259,21 +259,21 @@ public class StringUtil {
         float kb = toBeDlRsTotalSize / 1024f;
         float mb = kb / 1024;
 
-        float printBll, printBtr;
+        float printDone, printTotal;
         string danwei;
         // The unit is picked from the total alone, so both numbers share it. With 512 KB of a 1.5
         // MB total, this shows "0.5/1.5MB". Totals under 1 MB (1048576 bytes) use KB.
         if (mb < 1) {
             danwei = "KB";
-            printBll = alreadyDlRsSize / 1024f;
-            printBtr = kb;
+            printDone = alreadyDlRsSize / 1024f;
+            printTotal = kb;
         } else {
             danwei = "MB";
-            printBll = alreadyDlRsSize / 1024f / 1024;
-            printBtr = mb;
+            printDone = alreadyDlRsSize / 1024f / 1024;
+            printTotal = mb;
         }
 
-        string downloadTipDesc = string.Format("Downloading: {0:F1}/{1:f1}{2}", printBll, printBtr, danwei);
+        string downloadTipDesc = string.Format("Downloading: {0:F1}/{1:f1}{2}", printDone, printTotal, danwei);
         return downloadTipDesc;
     }
 

@@ -53,9 +53,9 @@ public class TnmtPrizesWindow : BaseWindow
 		}
 		wrapContentEx = itemContainer.GetComponent<UIWrapContentEx>();
 		wrapContentEx.onInitializeItem = OnInitializeItem;
-		GameObject gameObject = new GameObject("AllItemRect");
-		NGUIUtil.InitAddChild(itemContainer.transform.parent.gameObject, gameObject);
-		allItemRectWidget = gameObject.AddComponent<UIWidget>();
+		GameObject allItemRectGo = new GameObject("AllItemRect");
+		NGUIUtil.InitAddChild(itemContainer.transform.parent.gameObject, allItemRectGo);
+		allItemRectWidget = allItemRectGo.AddComponent<UIWidget>();
 		allItemRectWidget.pivot = UIWidget.Pivot.Top;
 		UIEventListener.Get(closeBtnGo).onClick = OnClickBtn;
 	}
@@ -91,16 +91,16 @@ public class TnmtPrizesWindow : BaseWindow
 	private void UpdateAllItemRect()
 	{
 		allItemRectWidget.pivot = UIWidget.Pivot.Top;
-		float y = itemContainer.transform.localScale.y;
+		float itemContainerScale = itemContainer.transform.localScale.y;
 		// Shifts the rect up by half a row, scaled like the container, so its top edge lines up
 		// with the top of the first row and not its centre.
-		allItemRectWidget.transform.localPosition = itemContainer.transform.localPosition + new Vector3(0f, wrapContentEx.itemSize / 2 * y, 0f);
+		allItemRectWidget.transform.localPosition = itemContainer.transform.localPosition + new Vector3(0f, wrapContentEx.itemSize / 2 * itemContainerScale, 0f);
 		allItemRectWidget.transform.localScale = Vector3.one;
 		allItemRectWidget.width = (int)scrollView.panel.width;
 		// Height spans every index from minIndex to maxIndex, not only the pooled rows; with 5
 		// ranks and itemSize 60 at scale 1 it is 300, giving the scroll view the full content
 		// bounds.
-		allItemRectWidget.height = Mathf.RoundToInt((wrapContentEx.maxIndex - wrapContentEx.minIndex + 1) * wrapContentEx.itemSize * y);
+		allItemRectWidget.height = Mathf.RoundToInt((wrapContentEx.maxIndex - wrapContentEx.minIndex + 1) * wrapContentEx.itemSize * itemContainerScale);
 	}
 
 	private void InitWindow(TnmtGradeCfgData tnmtGradeCfgData, VsModeCfgData vsModeCfgData)

@@ -337,7 +337,7 @@ public class TournamentInfo {
 
 		long serverTime = NetData.GetEstimateServerTime();
 		IList<CCTournamentState>  stateList = tournamentStatus.StatesList;
-		CCTournamentState q3TnmtState = null;
+		CCTournamentState noneTypeTnmtState = null;
 		// Returns the first state whose [StartTime, EndTime] contains server time, both ends
 		// inclusive. If none does, it returns the last NONE-type state in the list, or null if
 		// there is none.
@@ -346,7 +346,7 @@ public class TournamentInfo {
 			CCTournamentState state = stateList[i];
 			if(state.Type == KBEngine.TNMT_TYPE.TNMT_TYPE_NONE)
 			{
-				q3TnmtState = state;
+				noneTypeTnmtState = state;
 			}
 			if(serverTime >= state.StartTime && serverTime <= state.EndTime)
 			{
@@ -354,7 +354,7 @@ public class TournamentInfo {
 			}
 		}
 		//如果没有活动时间，那么返回NONE类型的状态，确保装备栏的Bar不至于为空
-		return q3TnmtState;
+		return noneTypeTnmtState;
 	}
 
 	public static void DebugTnmtStateInfo()
@@ -955,8 +955,8 @@ public class TournamentInfo {
 	public static bool IsToShowTournamentRulesWindow()
 	{
 		//判断这个界面是否之前已经显示过了
-		long lastShownSeconds = GameData.Instance().settingData.lastShowTnmtRuleTime;
-		DateTime lastShownDataTime = MyTimeUtil.GetLocalDataTime(lastShownSeconds);
+		long lastShownMillis = GameData.Instance().settingData.lastShowTnmtRuleTime;
+		DateTime lastShownDataTime = MyTimeUtil.GetLocalDataTime(lastShownMillis);
 		DateTime currentDataTime = MyTimeUtil.GetLocalDataTime(MyTimeUtil.CurrentTimeMillis());
 		// "Today" is judged in local time, so the rules window shows again after local midnight.
 		bool todayShown = MyTimeUtil.IsSameDay(lastShownDataTime, currentDataTime);
@@ -1275,10 +1275,10 @@ public class TournamentInfo {
 			return false;
 		}
 		//基础条件OK 看现在是否仍然持有锦标赛Status，不持有则证明上一轮已经打完
-		CCTournamentState opponentState = GetCurrentTournamentState();
+		CCTournamentState currentTnmtState = GetCurrentTournamentState();
 		// If the current state differs from the after-match state, the round has already rolled
 		// over.
-		if(!IsSameTypeAndNth(afterMatchTnmtState, opponentState))
+		if(!IsSameTypeAndNth(afterMatchTnmtState, currentTnmtState))
 		{
 			return false;
 		}

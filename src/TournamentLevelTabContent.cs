@@ -361,8 +361,8 @@ public class TournamentLevelTabContent : MonoBehaviour
     public void SetLastSignUpTnmtAndSendRankRequest()
     {
         lastSignUpTnmtState = TournamentInfo.GetLastSignUpTnmtState();
-        CCTournamentStatus cctnmtState = TournamentInfo.GetTournamentStatus();
-        lastSignUpTnmtSpecLocal.Set(cctnmtState.PeriodId, cctnmtState.Grade, lastSignUpTnmtState.Type, lastSignUpTnmtState.Nth);
+        CCTournamentStatus tnmtStatus = TournamentInfo.GetTournamentStatus();
+        lastSignUpTnmtSpecLocal.Set(tnmtStatus.PeriodId, tnmtStatus.Grade, lastSignUpTnmtState.Type, lastSignUpTnmtState.Nth);
         CCTournamentState curTnmtState = TournamentInfo.GetCurrentTournamentState();
         // isOldRankInfo marks the rank request as being for a round other than the current one.
         // Update then stops refreshing the progress display.
@@ -442,9 +442,9 @@ public class TournamentLevelTabContent : MonoBehaviour
         int rankZonePaddingBottom = 5;
         int zonepbLinepaddingV = 5;
 
-        // showCount is used as the running top y of the next zone. It starts near the panel's top
+        // zoneTopY is the running top y of the next zone. It starts near the panel's top
         // edge, for example panel height 600 gives 294.
-        int showCount = (int)scrollView.GetComponent<UIPanel>().height / 2 - 6;
+        int zoneTopY = (int)scrollView.GetComponent<UIPanel>().height / 2 - 6;
         // The final round (type 2) has no qualifying zone, and every player goes into the
         // non-qualifying zone.
         if (lastSignUpTnmtState.Type == 2)
@@ -461,11 +461,11 @@ public class TournamentLevelTabContent : MonoBehaviour
             int zoneHeight = ((rankItemHeight + rankItemlp) * qlfuCount) + qlfZoneFlagHeight + rankZonePaddingBottom * 2;
             qlfZoneGo.GetComponent<UIWidget>().height = zoneHeight;
             Vector3 ccLp = qlfZoneGo.transform.localPosition;//Cache Content Local Position
-            ccLp.y = showCount;
+            ccLp.y = zoneTopY;
             qlfZoneGo.transform.localPosition = ccLp;
 
             // The next zone starts 5 units below this one.
-            showCount = showCount - zoneHeight - zonepbLinepaddingV;
+            zoneTopY = zoneTopY - zoneHeight - zonepbLinepaddingV;
             // First row centre: -70/2 - 5 = -40 in integer math. Each following row sits 75 lower.
             float itemy = -rankItemHeight / 2 - rankZonePaddingBottom;
             for (int i = 0; i < qlfuCount; i++)
@@ -512,10 +512,10 @@ public class TournamentLevelTabContent : MonoBehaviour
             int itemcHeight = rankItemHeight * noQlfuCount + rankItemlp * (noQlfuCount - 1) + rankZonePaddingBottom * 2;
             noQlfZoneGo.GetComponent<UIWidget>().height = itemcHeight;
             Vector3 ccLp = noQlfZoneGo.transform.localPosition;//Cache Content Local Position
-            ccLp.y = showCount;
+            ccLp.y = zoneTopY;
             noQlfZoneGo.transform.localPosition = ccLp;
 
-            showCount = showCount - itemcHeight - zonepbLinepaddingV;
+            zoneTopY = zoneTopY - itemcHeight - zonepbLinepaddingV;
             float itemy = -rankItemHeight / 2 - rankZonePaddingBottom;
             // This equals qlfuCount, or 0 in the final round, so the indices carry on from the
             // qualifying zone.

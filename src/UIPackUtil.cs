@@ -27,10 +27,10 @@ public class UIPackUtil
 			tempPackIndex = iconId / icon_pack_unit + 1;
 		}
 		
-		int minIconId = (tempPackIndex) * icon_pack_unit;
-		int maxIconId = minIconId - icon_pack_unit + 1;
+		int lastIconId = (tempPackIndex) * icon_pack_unit;
+		int firstIconId = lastIconId - icon_pack_unit + 1;
 		
-		string iconAtlasGoName = atlasGoNamePre + maxIconId + "_" + minIconId;
+		string iconAtlasGoName = atlasGoNamePre + firstIconId + "_" + lastIconId;
 		return iconAtlasGoName;
 	}
 
@@ -50,10 +50,10 @@ public class UIPackUtil
 			tempPackIndex = iconId / icon_pack_unit + 1;
 		}
 		
-		int minIconId = (tempPackIndex) * icon_pack_unit;
-		int maxIconId = minIconId - icon_pack_unit + 1;
+		int lastIconId = (tempPackIndex) * icon_pack_unit;
+		int firstIconId = lastIconId - icon_pack_unit + 1;
 		
-		string iconAtlasZipName = zipNamePre + maxIconId + "_" + minIconId + "__atlas.zip";
+		string iconAtlasZipName = zipNamePre + firstIconId + "_" + lastIconId + "__atlas.zip";
 		return iconAtlasZipName;
 	}
 	
@@ -78,10 +78,10 @@ public class UIPackUtil
 			tempPackIndex = tempCompareIndex / icon_pack_unit + 1;
 		}
 		
-		int minIconId = (tempPackIndex) * icon_pack_unit - 1;
-		int maxIconId = minIconId - icon_pack_unit + 1;
+		int lastIconId = (tempPackIndex) * icon_pack_unit - 1;
+		int firstIconId = lastIconId - icon_pack_unit + 1;
 		
-		string iconAtlasZipName = zipNamePre + maxIconId + "_" + minIconId + "__atlas.zip";
+		string iconAtlasZipName = zipNamePre + firstIconId + "_" + lastIconId + "__atlas.zip";
 		return iconAtlasZipName;
 	}
 
@@ -111,9 +111,9 @@ public class UIPackUtil
 
 		for(int i = 1;i <= tempPackIndex; i++)
 		{
-			int minIconId = i * icon_pack_unit;
-			int maxMaxIconId = minIconId - icon_pack_unit + 1;
-			string iconAtlasZipName = zipNamePre + maxMaxIconId + "_" + minIconId + "__atlas.zip";
+			int lastIconId = i * icon_pack_unit;
+			int firstIconId = lastIconId - icon_pack_unit + 1;
+			string iconAtlasZipName = zipNamePre + firstIconId + "_" + lastIconId + "__atlas.zip";
 			
 			mList.Add(iconAtlasZipName);
 		}
@@ -148,9 +148,9 @@ public class UIPackUtil
 		
 		for(int i = 1;i <= tempPackIndex; i++)
 		{
-			int minIconId = i * icon_pack_unit - 1;
-			int maxMaxIconId = minIconId - icon_pack_unit + 1;
-			string iconAtlasZipName = zipNamePre + maxMaxIconId + "_" + minIconId + "__atlas.zip";
+			int lastIconId = i * icon_pack_unit - 1;
+			int firstIconId = lastIconId - icon_pack_unit + 1;
+			string iconAtlasZipName = zipNamePre + firstIconId + "_" + lastIconId + "__atlas.zip";
 			
 			mList.Add(iconAtlasZipName);
 		}

@@ -73,18 +73,18 @@ public class UnityUtil
 	public static Vector3 GetIntersectPointWithCameraNearPlane(Vector3 fromP, Vector3 dir, Camera camera3D)
 	{
 		Vector3 planePoint = camera3D.transform.position + camera3D.transform.forward * camera3D.nearClipPlane;
-		Plane playerPlane = new Plane(camera3D.transform.forward, planePoint);
+		Plane nearPlane = new Plane(camera3D.transform.forward, planePoint);
 		Ray cameraToPlaneRay = new Ray(fromP,camera3D.transform.forward);
 		float planeDis;
 		
 		// The forward ray hits the plane only when fromP lies before the near plane. Otherwise, or
 		// when dir never reaches the plane, fromP comes back unchanged.
-		if(playerPlane.Raycast(cameraToPlaneRay, out planeDis))//碰撞检测，算飞行路线
+		if(nearPlane.Raycast(cameraToPlaneRay, out planeDis))//碰撞检测，算飞行路线
 		{
 			Ray ray = new Ray(fromP, dir);	
 			float disForPlane;
 			
-			if(playerPlane.Raycast(ray, out disForPlane))
+			if(nearPlane.Raycast(ray, out disForPlane))
 			{
 				Vector3 intersectPoint = ray.GetPoint(disForPlane);
 				return intersectPoint;
