@@ -28,8 +28,7 @@ public class CCExContestItemLocal
         this.ContestItem = ccExContestItemLocal.ContestItem;
         // Copies the replay so the new entry does not share the instance with the source list; the
         // result holds only this one replay.
-        CCUserReplayItemLocal itemLocal2 = new CCUserReplayItemLocal(userReplayItemLocal);
-        this.UrItems.Add(itemLocal2);
+        this.UrItems.Add(new CCUserReplayItemLocal(userReplayItemLocal));
     }
 
     public static int ReplayItemLocalCompareFunc(CCUserReplayItemLocal left, CCUserReplayItemLocal right)

@@ -70,9 +70,7 @@ public class DoubleCurveLine : MonoBehaviour
         ni_dir = ni_normal * radius;
 
         float distance = Vector3.Distance(st, end);
-        float curDis = distance / maxDragDistance;
-        float offsetRatio = (curDis);
-        offsetRatio = offsetRatio * 0.5f;
+        float offsetRatio = distance / maxDragDistance * 0.5f;
 
         Vector3 p1 = st - ni_dir;
         Vector3 p2 = (st + end) / 2f + ni_dir * offsetRatio;
@@ -158,8 +156,7 @@ public class DoubleCurveLine : MonoBehaviour
 
             // Alpha fades in over the first half of the pairs: with 10 pairs, pair 2 gets 0.4 and
             // pair 5 onward gets 1.
-            float alpha = (2 * i) / (float)numberOfPoints;
-            float c_alpha = alpha;
+            float c_alpha = (2 * i) / (float)numberOfPoints;
             if (c_alpha > 1)
             {
                 c_alpha = 1;
@@ -222,9 +219,7 @@ public class DoubleCurveLine : MonoBehaviour
         ni_dir = ni_dir * radius;
 
         float distance = Vector3.Distance(st, end);
-        float curDis = distance / maxDragDistance;
-        float offsetRatio = (curDis);
-        offsetRatio = offsetRatio * 0.5f;
+        float offsetRatio = distance / maxDragDistance * 0.5f;
 
         Vector3 p0 = st - ni_dir;
         Vector3 p1 = (st + end) / 2f + ni_dir * offsetRatio;

@@ -29,10 +29,7 @@ public class GuideByNotForceCondition
             if (item.Lv > 0)
                 return false;
         }
-        CCClubItem item1 = GetOneUpgradeClub();
-        if (item1 == null)
-            return false;
-        return true;
+        return GetOneUpgradeClub() != null;
     }
     public static CCClubItem GetOneUpgradeClub()
     {

@@ -62,8 +62,7 @@ public class HistoryHonorCupWindow : BaseWindow
 		// off.
 		honorCupSc.SetAutoUpdateScale(false);
 		honorCupSc.SetRankNodeVisible(false);
-		UIEventListener uIEventListener = UIEventListener.Get(closeBtnGo);
-		uIEventListener.onClick = OnClickBtnGo;
+		UIEventListener.Get(closeBtnGo).onClick = OnClickBtnGo;
 	}
 
 	public override void Start()
@@ -190,8 +189,7 @@ public class HistoryHonorCupWindow : BaseWindow
 	{
 		for (int i = 0; i < historyHonorItemScList.size; i++)
 		{
-			HistoryHonorItemSc historyHonorItemSc = historyHonorItemScList[i];
-			historyHonorItemSc.Recycle();
+			historyHonorItemScList[i].Recycle();
 		}
 		historyHonorItemScList.Clear();
 		updateVisibleItemTfList.Clear();

@@ -16,57 +16,37 @@ public class HonorCupInfoUtil
 	public static void FillHonorCupCfgDataList(BetterList<HonorCupCfgData> honorCupCfgDataList)
 	{
 		honorCupCfgDataList.Clear();
-		VsModeCfgData data = VsModeCfgData.GetData(1, 1);
-		VsModeCfgData data2 = VsModeCfgData.GetData(1, 2);
-		VsModeCfgData data3 = VsModeCfgData.GetData(1, 3);
-		HonorCupCfgData worldData = HonorCupCfgData.GetWorldData(0);
-		HonorCupCfgData worldData2 = HonorCupCfgData.GetWorldData(1);
-		HonorCupCfgData worldData3 = HonorCupCfgData.GetWorldData(2);
-		HonorCupCfgData worldData4 = HonorCupCfgData.GetWorldData(3);
-		honorCupCfgDataList.Add(worldData);
-		honorCupCfgDataList.Add(worldData2);
-		honorCupCfgDataList.Add(worldData3);
-		honorCupCfgDataList.Add(worldData4);
-		HonorCupCfgData tnmtData = HonorCupCfgData.GetTnmtData(0, 0);
-		HonorCupCfgData tnmtData2 = HonorCupCfgData.GetTnmtData(0, 1);
-		HonorCupCfgData tnmtData3 = HonorCupCfgData.GetTnmtData(0, 2);
-		HonorCupCfgData tnmtData4 = HonorCupCfgData.GetTnmtData(0, 3);
-		honorCupCfgDataList.Add(tnmtData);
-		honorCupCfgDataList.Add(tnmtData2);
-		honorCupCfgDataList.Add(tnmtData3);
-		honorCupCfgDataList.Add(tnmtData4);
+		VsModeCfgData data = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, 1);
+		VsModeCfgData data2 = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, 2);
+		VsModeCfgData data3 = VsModeCfgData.GetData(UnlockType.enum_golf_round_unlock_9_holes, 3);
+		honorCupCfgDataList.Add(HonorCupCfgData.GetWorldData(0));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetWorldData(1));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetWorldData(2));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetWorldData(3));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(0, 0));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(0, 1));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(0, 2));
+		honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(0, 3));
 		if (data.m_IsValid == 1)
 		{
-			HonorCupCfgData tnmtData5 = HonorCupCfgData.GetTnmtData(1, 0);
-			HonorCupCfgData tnmtData6 = HonorCupCfgData.GetTnmtData(1, 1);
-			HonorCupCfgData tnmtData7 = HonorCupCfgData.GetTnmtData(1, 2);
-			HonorCupCfgData tnmtData8 = HonorCupCfgData.GetTnmtData(1, 3);
-			honorCupCfgDataList.Add(tnmtData5);
-			honorCupCfgDataList.Add(tnmtData6);
-			honorCupCfgDataList.Add(tnmtData7);
-			honorCupCfgDataList.Add(tnmtData8);
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(1, 0));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(1, 1));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(1, 2));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(1, 3));
 		}
 		if (data2.m_IsValid == 1)
 		{
-			HonorCupCfgData tnmtData9 = HonorCupCfgData.GetTnmtData(2, 0);
-			HonorCupCfgData tnmtData10 = HonorCupCfgData.GetTnmtData(2, 1);
-			HonorCupCfgData tnmtData11 = HonorCupCfgData.GetTnmtData(2, 2);
-			HonorCupCfgData tnmtData12 = HonorCupCfgData.GetTnmtData(2, 3);
-			honorCupCfgDataList.Add(tnmtData9);
-			honorCupCfgDataList.Add(tnmtData10);
-			honorCupCfgDataList.Add(tnmtData11);
-			honorCupCfgDataList.Add(tnmtData12);
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(2, 0));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(2, 1));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(2, 2));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(2, 3));
 		}
 		if (data3.m_IsValid == 1)
 		{
-			HonorCupCfgData tnmtData13 = HonorCupCfgData.GetTnmtData(3, 0);
-			HonorCupCfgData tnmtData14 = HonorCupCfgData.GetTnmtData(3, 1);
-			HonorCupCfgData tnmtData15 = HonorCupCfgData.GetTnmtData(3, 2);
-			HonorCupCfgData tnmtData16 = HonorCupCfgData.GetTnmtData(3, 3);
-			honorCupCfgDataList.Add(tnmtData13);
-			honorCupCfgDataList.Add(tnmtData14);
-			honorCupCfgDataList.Add(tnmtData15);
-			honorCupCfgDataList.Add(tnmtData16);
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(3, 0));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(3, 1));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(3, 2));
+			honorCupCfgDataList.Add(HonorCupCfgData.GetTnmtData(3, 3));
 		}
 	}
 

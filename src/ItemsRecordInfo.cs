@@ -88,8 +88,7 @@ public class ItemsRecordInfo
 		}
 		for (int i = 0; i < ccItemDetail.GetItemsCount; i++)
 		{
-			CCItem trueIt = ccItemDetail.GetGetItems(i);
-			ccidBuild.GetItemsList.Add(trueIt);
+			ccidBuild.GetItemsList.Add(ccItemDetail.GetGetItems(i));
 		}
 		return ccidBuild.Build();
 	}

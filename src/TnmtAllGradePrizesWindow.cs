@@ -83,8 +83,7 @@ public class TnmtAllGradePrizesWindow : BaseWindow
     {
         // Rows are indexed from -(itemCnt - 1) up to 0, so the absolute value turns a negative
         // index into a rank.
-        var num = Mathf.Abs(realIndex);
-        var rank = num;
+        var rank = Mathf.Abs(realIndex);
         var rewardCfgData = TnmtRewardCfgData.GetData(tnmtGradeCfgData.m_Id, rank);
         go.GetComponent<TournamentRewardsItem>().UpdateRewardInfo(rank, rewardCfgData);
     }

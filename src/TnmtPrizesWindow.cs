@@ -69,8 +69,7 @@ public class TnmtPrizesWindow : BaseWindow
 	{
 		// realIndex is zero or negative because of the range set in UpdateRankReward, so its
 		// absolute value is the rank shown on the row.
-		int num = Mathf.Abs(realIndex);
-		int rank = num;
+		int rank = Mathf.Abs(realIndex);
 		TnmtRewardCfgData data = TnmtRewardCfgData.GetData(tnmtGradeCfgData.m_Id, rank);
 		go.GetComponent<TournamentRewardsItem>().UpdateRewardInfo(rank, data);
 	}

@@ -58,10 +58,9 @@ public class TournamentPrizeTabContent : MonoBehaviour
         // Wrap indices run from -(n-1) to 0. Abs turns them into ranks 0..n-1, for example n = 8
         // gives -7..0 → 0..7.
         int rank = Mathf.Abs(realIndex);//(0,9);
-        int index = rank;
         TnmtGradeCfgData data = TnmtGradeCfgData.GetDataById(TournamentInfo.GetTournamentStatus().Grade);
-        TnmtRewardCfgData reward = TnmtRewardCfgData.GetData(data.m_Id, index);
-        go.GetComponent<TournamentRewardsItem>().UpdateRewardInfo(index,reward);
+        TnmtRewardCfgData reward = TnmtRewardCfgData.GetData(data.m_Id, rank);
+        go.GetComponent<TournamentRewardsItem>().UpdateRewardInfo(rank,reward);
     }
 
     public void SetPrizes()
