@@ -382,7 +382,7 @@ public class TournamentInfo {
 		{
 			CCTournamentState state = stateList[i];
 			// Any non-zero State counts as signed up, in any stage.
-			if(state.State != 0)
+			if(state.State != TnmtState.play_unsignup)
 			{
 				return true;
 			}
@@ -496,7 +496,7 @@ public class TournamentInfo {
 		{
 			CCTournamentState state = stateList[i];
 			//判断是否报名
-			if(state.State != 0 && serverTime >= state.StartTime)
+			if(state.State != TnmtState.play_unsignup && serverTime >= state.StartTime)
 			{
 				switch(state.Type)
 				{
@@ -784,7 +784,7 @@ public class TournamentInfo {
 		if(serverTime >= tnmtState.StartTime && serverTime <= tnmtState.EndTime-typeCfgData.m_ReserveTime)
 		{
 			//状态检查
-			if(tnmtState.State == 1 || tnmtState.State == 2)
+			if(tnmtState.State == TnmtState.play_signup || tnmtState.State == TnmtState.play_contesting)
 			{
 				//Maximun Hole Num
 				int maximunHoleNum = TnmtTypeCfgData.GetData(tnmtState.Type).m_MaxHoleNum;
@@ -1047,7 +1047,7 @@ public class TournamentInfo {
 
 	public static bool IsPlayerSignedUpTheTnmt(CCTournamentState tnmtState)
 	{
-		if(tnmtState.State != 0)
+		if(tnmtState.State != TnmtState.play_unsignup)
 		{
 			return true;
 		}
@@ -1338,7 +1338,7 @@ public class TournamentInfo {
 			CCTournamentState state = stateList[i];
 
 			//报名了的状态
-			if(state.State != 0)
+			if(state.State != TnmtState.play_unsignup)
 			{
 				TnmtTypeCfgData typeCfgData = TnmtTypeCfgData.GetData(state.Type);
 				// A signed-up state is waiting when its reserve boundary has passed but it has not
