@@ -23,7 +23,7 @@ public class LeagueResultWindowAllBadgeSc : MonoBehaviour {
 	/// matching config index.
 	/// </summary>
 	void Awake () {
-		float opy = 0;
+		float posY = 0;
 		int count = LeagueCfgData.GetCount();
 		for(int index = 0; index < count; index++)
 		{
@@ -31,8 +31,8 @@ public class LeagueResultWindowAllBadgeSc : MonoBehaviour {
 			NGUIUtil.InitAddChild(leagueScrollViewContainer, itemGo);
 			// 拖动生效
 			itemGo.GetComponent<UIDragScrollView>().scrollView = leagueScrollView;
-			opy -= 130;
-			itemGo.transform.localPosition = new Vector3(0, opy, 0);
+			posY -= 130;
+			itemGo.transform.localPosition = new Vector3(0, posY, 0);
 		}
 		leagueScrollViewPanel = leagueScrollView.GetComponent< UIPanel >();
 	}

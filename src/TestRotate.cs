@@ -15,7 +15,7 @@ public class TestRotate : MonoBehaviour
 	}
 
 
-	IEnumerator AA()
+	IEnumerator RotateByEuler()
 	{
 		yield return new WaitForSeconds(1);
 		
@@ -24,7 +24,7 @@ public class TestRotate : MonoBehaviour
 		transform.DORotate(new Vector3(0, 350, 0), 5);
 	}
 
-	IEnumerator BB()
+	IEnumerator RotateByQuaternion()
 	{
 		yield return new WaitForSeconds(1);
 		

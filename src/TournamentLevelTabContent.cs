@@ -734,8 +734,8 @@ public class TournamentLevelTabContent : MonoBehaviour
 
         if (trans != null)
         {
-            Vector3 selfCeterH = trans.TransformPoint(new Vector3(0, 0, 0));
-            ScrollViewUtil.CenterOn(scrollView, selfCeterH, true);
+            Vector3 selfWorldPos = trans.TransformPoint(new Vector3(0, 0, 0));
+            ScrollViewUtil.CenterOn(scrollView, selfWorldPos, true);
         }
 
     }
