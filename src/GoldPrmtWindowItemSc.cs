@@ -41,15 +41,15 @@ public class GoldPrmtWindowItemSc : MonoBehaviour
     }   
 
     /// <summary>
-    /// Only the two gift package types set the config, and other types leave the previous config in
-    /// place.
+    /// The trigger gift package reads its own config; every other type reads the common gift
+    /// config, as the other layouts do.
     /// </summary>
     public void UpdateInfo(CCPromotionItem ccPrmtItem) {
         this.ccPromotionItem = ccPrmtItem;
         if (this.ccPromotionItem.Type == (int)EnumPmtItemType.TriggerGiftPackage) {
             prmtCfgData = TriggerGiftPkgCfgData.GetDataById(this.ccPromotionItem.Id);
         }
-        else if (this.ccPromotionItem.Type == (int)EnumPmtItemType.ComGiftPackage) {
+        else {
             prmtCfgData = ComPmtGiftPkgCfgData.GetDataById(this.ccPromotionItem.Id);
         }
         titleLabel.text = PrmtInfoUtil.GetTitleDesc(this.ccPromotionItem.Type,prmtCfgData.m_TitleDesId);

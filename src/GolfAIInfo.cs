@@ -8,7 +8,7 @@ public class GolfAIInfo
 {
     static int replayChatIndex = 0;
     static public float replayGetChatTime = 0.0f;
-    static public float getAIOperateTime = 0.0f;
+    static public long getAIOperateTime = 0;
 
     static CCGetRobotOperateResponse robotOperateResp = null;
 

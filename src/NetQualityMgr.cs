@@ -73,13 +73,12 @@ public class NetQualityMgr
     {
         if (!m_IsPinging)
         {
-            // Starting a new ping clears both counters, so the state computed on this tick
-            // reflects only the last delay.
+            // Starting a new ping clears the timeout count; the run of unreachable results goes on
+            // until a ping is answered.
             m_Ping = new Ping(m_ServerIP);
             m_IsPinging = true;
             //重置连续超时次数，防止长时间处于Worst状态
             this.m_TimeOutTimes = 0;
-            this.m_UnreachableTimes = 0;
         }
         else if (m_Ping.isDone)
         {

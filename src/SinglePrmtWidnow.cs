@@ -77,8 +77,8 @@ public class SinglePrmtWidnow : BaseWindow
 	{
 		InitBaseWindow();
 		this.ccPrmtItem = ccPrmtItem;
-		// Types 12 and 13 load their own config; type 14 and other types keep the prmtBaseData
-		// from the previous show.
+		// Type 12 loads the trigger gift config, 13 and 14 the common gift config that the layouts
+		// read for them; other types keep the prmtBaseData from the previous show.
 		switch (ccPrmtItem.Type)
 		{
 		case (int)EnumPmtItemType.TriggerGiftPackage:
@@ -88,6 +88,7 @@ public class SinglePrmtWidnow : BaseWindow
 			prmtBaseData = ComPmtGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 			break;
 		case 14:
+			prmtBaseData = ComPmtGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 			break;
 		}
 		// UI type 1 uses the multi-reward layout, 0 the gold layout and 2 the single-image layout;

@@ -379,10 +379,12 @@ public class MatchTests : EngineTest
         Assert.Equal(GolfStrickInfo.OperationType.putter, GolfStrickInfo.GetOperationType());
         Assert.Equal(18, GolfMoveInfo.GetPVPBallStopMoveStatus().Status.FrameId);
 
-        // The first recorded stroke: a swing.
+        // The first recorded stroke: a swing, taken at the time the response came.
+        long sent = MyTimeUtil.CurrentTimeMillis();
         NetMgr.Instance().Request((int)MessageCode.cs_get_robot_operate_req, new byte[0], NetMgr.INVALID_MESSAGE_INDEX);
         Assert.True(RunUntil(GolfAIInfo.HasGetRobotOperateResp, 10));
         Assert.Equal(0, GolfAIInfo.GetStrickData().Type);
+        Assert.InRange((long)GolfAIInfo.getAIOperateTime, sent, MyTimeUtil.CurrentTimeMillis());
         Assert.Empty(EngineLoop.Exceptions);
     }
 

@@ -283,6 +283,14 @@ public class ShopTests : EngineTest
         Assert.Equal(50, UserInfo.baseData.Gem);
         Assert.Equal(10000, UserInfo.baseData.Coin);
         Assert.Equal(1, PromotionInfo.GetAllReadyPrmtList().size);
+
+        // A type-14 promotion after it takes its layout from the common gift config.
+        Windows.openBoxWindow.Back();
+        player.Command("wait 1");
+        Windows.singlePrmtWindow.Show(CCPromotionItem.CreateBuilder().SetType(14).SetId(0).Build());
+        player.Command("wait 1");
+        Assert.True(Windows.singlePrmtWindow.GetComponentInChildren<OneImgPrmtWindowItemSc>().gameObject.activeSelf);
+        Assert.Null(Windows.singlePrmtWindow.GetComponentInChildren<MultiRewardsPrmtWindowItemSc>());
         Assert.Empty(EngineLoop.Exceptions);
     }
 
