@@ -85,8 +85,6 @@ public class SinglePrmtWidnow : BaseWindow
 			prmtBaseData = TriggerGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 			break;
 		case (int)EnumPmtItemType.ComGiftPackage:
-			prmtBaseData = ComPmtGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
-			break;
 		case 14:
 			prmtBaseData = ComPmtGiftPkgCfgData.GetDataById(ccPrmtItem.Id);
 			break;

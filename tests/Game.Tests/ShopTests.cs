@@ -284,7 +284,7 @@ public class ShopTests : EngineTest
         Assert.Equal(10000, UserInfo.baseData.Coin);
         Assert.Equal(1, PromotionInfo.GetAllReadyPrmtList().size);
 
-        // A type-14 promotion after it takes its layout from the common gift config.
+        // A type-14 promotion shown after it takes its layout from the common gift config.
         Windows.openBoxWindow.Back();
         player.Command("wait 1");
         Windows.singlePrmtWindow.Show(CCPromotionItem.CreateBuilder().SetType(14).SetId(0).Build());
